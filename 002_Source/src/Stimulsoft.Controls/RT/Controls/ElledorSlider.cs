@@ -1,0 +1,12 @@
+using Windows.UI.Xaml;
+using Windows.UI.Xaml.Controls;
+
+namespace Stimulsoft.Controls.RT.Controls
+{
+	public sealed class ElledorSlider : Slider
+	{
+		public ElledorSlider()
+		{
+		}
+	}
+}

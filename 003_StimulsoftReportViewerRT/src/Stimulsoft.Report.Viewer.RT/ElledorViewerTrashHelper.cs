@@ -1,0 +1,12 @@
+namespace Stimulsoft.Report.Viewer.RT.Helpers
+{
+    public static class ElledorViewerTrashHelper
+    {
+        #region Methods
+        public static void Collect()
+        {
+            ElledorGotoPageControl.Collect();
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,24 @@
+using System;
+using Stimulsoft.Report.RT.PropertyGrid;
+using Stimulsoft.Report.Design.RT.PropertyGrid.Controls;
+using Stimulsoft.Report.Design.RT.PropertyGrid.Properties;
+
+namespace Stimulsoft.Report.Design.RT.PropertyGrid.PropertiesObject
+{
+    internal sealed class ElledorBorderPropertyObject : ElledorPropertyObject
+    {
+        #region Methods
+        public override IElledorProperty GetProperty(IElledorPropertyGrid progGrid, Object[] objs)
+        {
+            return new ElledorBorderProperty(progGrid, objs);
+        }
+        #endregion
+
+        #region Constructor
+        public ElledorBorderPropertyObject()
+        {
+            this.ObjectId = ElledorPropertyObjectId.Border;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,23 @@
+using System;
+using Stimulsoft.Report.RT.PropertyGrid;
+using Stimulsoft.Report.Design.RT.PropertyGrid.Controls;
+using Stimulsoft.Report.Design.RT.PropertyGrid.Properties;
+namespace Stimulsoft.Report.Design.RT.PropertyGrid.PropertiesObject
+{
+    internal sealed class ElledorImageDialogInfoKeyPropertyObject : ElledorPropertyObject
+    {
+        #region Methods
+        public override IElledorProperty GetProperty(IElledorPropertyGrid progGrid, Object[] objs)
+        {
+            return new ElledorDialogInfoImageProperty(progGrid, objs);
+        }
+        #endregion
+
+        #region Constructor
+        public ElledorImageDialogInfoKeyPropertyObject()
+        {
+            this.ObjectId = ElledorPropertyObjectId.ImageDialogInfoKey;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,112 @@
+using Stimulsoft.Base.RT.Extensions;
+using Stimulsoft.Controls.RT.Controls;
+using Stimulsoft.Helper.RT.Helpers;
+using Stimulsoft.Report.Design.RT.PropertyGrid;
+using Stimulsoft.Report.RT.PropertyGrid;
+using System;
+using System.Reflection;
+using Windows.UI.Xaml;
+using Windows.UI.Xaml.Controls;
+
+namespace Stimulsoft.Report.Design.RT.PropertyGrid.Properties
+{
+    internal sealed class ElledorDecimalProperty : ElledorProperty
+    {
+        #region Fields
+        private ElledorTextBox textBox;
+        private bool isChanged;
+        private decimal defaultValue;
+        #endregion
+
+        #region Methods.Set
+        protected override void SetNewValue(object value)
+        {
+            var v = (decimal)value;
+            if (this.defaultValue == v) return;
+            this.defaultValue = v;
+
+            for (int index = 0; index < this.objs.Length; index++)
+            {
+                Type type = this.objs[index].GetType();
+                PropertyInfo pi = type.GetProperty(this.propertyName);
+                pi.SetValue(this.objs[index], value, null);
+            }
+            this.UpdateReport(this.updatePage, this.updateOnlyComponents, this.updatePropertyGrid, false);
+            this.InvokeChangeValue();
+        }
+        #endregion
+
+        #region Methods
+        private void CheckValue()
+        {
+            if (this.objs.Length > 1)
+            {
+                this.defaultValue = 0;
+            }
+            else
+            {
+                Type type = this.objs[0].GetType();
+                PropertyInfo pi = type.GetProperty(this.propertyName);
+                this.defaultValue = (decimal)pi.GetValue(this.objs[0], null);
+            }
+        }
+        #endregion
+
+        #region Events
+        public override void UpdateProperty()
+        {
+            this.CheckValue();
+            this.textBox.Text = this.defaultValue.ToString();
+            this.isChanged = false;
+        }
+
+        private void TextBoxTextChanged(object sender, Windows.UI.Xaml.Controls.TextChangedEventArgs e)
+        {
+            this.isChanged = true;
+        }
+
+        private void TextBoxLostFocus(object sender, RoutedEventArgs e)
+        {
+            if (!this.isChanged) return;
+            this.isChanged = false;
+
+            bool isError = false;
+            decimal value;
+            if (decimal.TryParse(this.textBox.Text, out value))
+            {
+                this.SetNewValue(value);
+            }
+            else
+            {
+                isError = true;
+            }
+
+            if (isError)
+            {
+                this.textBox.ShowError = Visibility.Visible;
+                ElledorPropertyGridHelper.ShowError();
+            }
+            this.textBox.ShowError = Visibility.Collapsed;
+        }
+        #endregion
+
+        #region this
+        public ElledorDecimalProperty(IElledorPropertyGrid propertyGrid, object[] objs, string propertyName)
+            : base(propertyGrid, objs, propertyName)
+        {
+            this.startEvent = true;
+
+            var grid = this.CreateGrid();
+            this.CheckValue();
+            this.textBox = new ElledorTextBox()
+            {
+                Text = this.defaultValue.ToString()
+            };
+            this.textBox.SetValue(Grid.ColumnProperty, 1);
+            this.textBox.TextChanged += this.TextBoxTextChanged;
+            this.textBox.LostFocus += this.TextBoxLostFocus;
+            grid.Children.Add(this.textBox);
+        }
+        #endregion
+    }
+}
