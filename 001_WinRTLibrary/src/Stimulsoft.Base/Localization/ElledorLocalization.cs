@@ -5,7 +5,7 @@ namespace Stimulsoft.Base.Localization
     /// <summary>
     /// Holds the loaded translations of the user interface strings, by category and key.
     /// </summary>
-    public static class ElledorLocalization
+    public static partial class ElledorLocalization
     {
         #region Fields
         private static readonly Dictionary<string, string> strings = new Dictionary<string, string>();

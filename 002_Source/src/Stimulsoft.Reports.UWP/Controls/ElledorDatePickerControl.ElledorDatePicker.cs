@@ -13,6 +13,13 @@ namespace Stimulsoft.Controls.RT.Controls
         private Popup popupWindow;
         internal ElledorDatePickerControl ElledorDatePickerControl;
 
+        public ElledorDatePicker()
+        {
+            this.DefaultStyleKey = typeof(ElledorDatePicker);
+            this.DateTimeFormat = ElledorDateTimeFormat.Date;
+            this.currentlySelectedDate = DateTime.Today;
+        }
+
         private string dateFormat;
         ElledorDateTimeFormat dateTimeFormat;
         public ElledorDateTimeFormat DateTimeFormat

@@ -6,7 +6,7 @@ using Stimulsoft.Controls.RT.Helpers;
 
 namespace Stimulsoft.Controls.RT.Controls
 {
-    internal sealed class ElledorDatePickerControl : ContentControl
+    internal sealed partial class ElledorDatePickerControl : ContentControl
     {
         enum DatePickerState
         {

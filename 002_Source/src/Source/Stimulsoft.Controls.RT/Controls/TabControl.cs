@@ -122,6 +122,11 @@ namespace Stimulsoft.Controls.RT.Controls
 
         #region SelectionChanged
 
+        /// <summary>
+        /// Represents the method that handles the selection or unselection of a tab.
+        /// </summary>
+        public delegate void SelectionChangedEventHandler(TabControl sender, TabItem item);
+
         public event SelectionChangedEventHandler SelectionChanged;
 
         private void InvokeSelectionChanged(TabItem item)

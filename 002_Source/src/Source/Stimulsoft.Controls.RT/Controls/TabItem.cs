@@ -34,6 +34,11 @@ namespace Stimulsoft.Controls.RT.Controls
         private bool pointerEntered;        
         internal bool isSelected;
 
+        public TabItem()
+        {
+            this.DefaultStyleKey = typeof(TabItem);
+        }
+
         public bool IsSelected
         {
             get { return isSelected; }

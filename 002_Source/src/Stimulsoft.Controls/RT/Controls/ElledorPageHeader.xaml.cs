@@ -16,6 +16,13 @@ namespace Stimulsoft.Controls.RT.Controls
         private Border headerBorder;
         private TextBlock headerLabel;
 
+        public ElledorPageHeader(ElledorPageBase page)
+        {
+            this.page = page;
+            this.InitializeComponent();
+            this.Loaded += this.ThisLoaded;
+        }
+
         public string Title
         {
             set { labelHeader.Text = value.ToUpperInvariant(); }            

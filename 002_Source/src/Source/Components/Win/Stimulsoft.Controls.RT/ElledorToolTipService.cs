@@ -14,3 +14,78 @@ namespace Stimulsoft.Controls.RT
         }
     }
 }
+
+namespace Stimulsoft.Controls.RT
+{
+    /// <summary>
+    /// The tool tips of one viewer or designer: a title, a description and the help page, on its ribbon's controls.
+    /// The tool tips close when the ribbon shows another tab; Clean removes them all (before they are set again in
+    /// another language), Dispose removes them and forgets the ribbons.
+    /// </summary>
+    public sealed class ElledorToolTipService : System.IDisposable
+    {
+        #region Fields
+        private readonly System.Collections.Generic.List<DependencyObject> elements = new System.Collections.Generic.List<DependencyObject>();
+        private readonly System.Collections.Generic.List<TabControl> tabControls = new System.Collections.Generic.List<TabControl>();
+        #endregion
+
+        #region Methods
+        /// <summary>
+        /// Sets the tool tip of a ribbon's control.
+        /// </summary>
+        /// <param name="element">The control.</param>
+        /// <param name="tabControl">The ribbon's tab control: the tool tip closes when it shows another tab.</param>
+        /// <param name="header">The title of the tool tip.</param>
+        /// <param name="text">The description.</param>
+        /// <param name="helpUrl">The help page about the control, relative to the online help.</param>
+        public void SetDesignerToolTip(DependencyObject element, TabControl tabControl, string header, string text, string helpUrl)
+        {
+            var panel = new StackPanel { MaxWidth = 300 };
+            panel.Children.Add(new TextBlock { Text = header ?? string.Empty, FontWeight = Windows.UI.Text.FontWeights.Bold, TextWrapping = TextWrapping.Wrap });
+            if (!string.IsNullOrEmpty(text))
+                panel.Children.Add(new TextBlock { Text = text, TextWrapping = TextWrapping.Wrap, Margin = new Thickness(0, 6, 0, 0) });
+
+            var toolTip = new ElledorToolTip { Content = panel, Placement = PlacementMode.Bottom, Tag = helpUrl };
+            ToolTipService.SetToolTip(element, toolTip);
+
+            if (!this.elements.Contains(element)) this.elements.Add(element);
+
+            if (tabControl != null && !this.tabControls.Contains(tabControl))
+            {
+                this.tabControls.Add(tabControl);
+                tabControl.SelectionChanged += this.TabControlSelectionChanged;
+            }
+        }
+
+        /// <summary>
+        /// Removes the tool tips set by this service.
+        /// </summary>
+        public void Clean()
+        {
+            foreach (var element in this.elements)
+                ToolTipService.SetToolTip(element, null);
+
+            this.elements.Clear();
+        }
+
+        public void Dispose()
+        {
+            this.Clean();
+
+            foreach (var tabControl in this.tabControls)
+                tabControl.SelectionChanged -= this.TabControlSelectionChanged;
+
+            this.tabControls.Clear();
+        }
+
+        private void TabControlSelectionChanged(object sender, TabItem item)
+        {
+            foreach (var element in this.elements)
+            {
+                var toolTip = ToolTipService.GetToolTip(element) as ToolTip;
+                if (toolTip != null) toolTip.IsOpen = false;
+            }
+        }
+        #endregion
+    }
+}

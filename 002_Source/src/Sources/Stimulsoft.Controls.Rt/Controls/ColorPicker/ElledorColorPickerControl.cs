@@ -8,7 +8,7 @@ using Windows.UI.Xaml.Shapes;
 
 namespace Stimulsoft.Controls.RT.Controls.ColorPicker
 {
-    public sealed class ElledorColorPickerControl : Control
+    public sealed partial class ElledorColorPickerControl : Control
     {
         #region Fields
         private bool _lock;
