@@ -55,14 +55,14 @@ namespace Stimulsoft.Tests
             }
         }
 
-        private static XDocument LoadGenericXaml()
+        private static XDocument LoadGenericXaml(string file = "Themes/Generic.xaml")
         {
             for (var dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent)
             {
-                string path = Path.Combine(dir.FullName, "002_Source", "Themes", "Generic.xaml");
+                string path = Path.Combine(dir.FullName, "002_Source", file);
                 if (File.Exists(path)) return XDocument.Load(path);
             }
-            throw new FileNotFoundException("002_Source/Themes/Generic.xaml");
+            throw new FileNotFoundException("002_Source/" + file);
         }
         #endregion
 
@@ -352,10 +352,15 @@ namespace Stimulsoft.Tests
             foreach (var type in new[] { "ElledorDatePickerMonthControl", "ElledorDatePickerYearControl", "ElledorDayItem", "ElledorYearItem", "ElledorColorPickerControl" })
                 Assert.NotNull(styleOf(type));
 
-            // The resources looked up by key.
-            var keyed = doc.Root.Elements().Where(e => e.Attribute(XamlNs + "Key") != null).ToDictionary(e => (string)e.Attribute(XamlNs + "Key"));
-            foreach (var key in new[] { "ElledorWindowRTStyle", "Office15ErrorBackground", "Office15ErrorBorderBrush" })
+            // The resources looked up by key are in the theme that ElledorThemesHelper.LoadTheme merges; it gives each brush
+            // the colour of the same key in the colour file of every theme and style.
+            var keyed = LoadGenericXaml("Theme/StimulsoftControlsTheme.xaml").Root.Elements().Where(e => e.Attribute(XamlNs + "Key") != null).ToDictionary(e => (string)e.Attribute(XamlNs + "Key"));
+            foreach (var key in new[] { "ElledorWindowRTStyle", "Office15ErrorBackground", "Office15ErrorBorderBrush", "ElledorGlobalLabelStyle", "ElledorProgressRingStyle" })
                 Assert.True(keyed.ContainsKey(key), "no resource " + key);
+            foreach (ElledorWinRTThemes theme in Enum.GetValues(typeof(ElledorWinRTThemes)))
+                foreach (ElledorWinRTThemeStyle themeStyle in Enum.GetValues(typeof(ElledorWinRTThemeStyle)))
+                    foreach (var color in LoadGenericXaml($"Theme/Office2013/{theme.ToString().Remove(0, 10)}{themeStyle}.xaml").Root.Elements())
+                        Assert.Equal("SolidColorBrush", keyed[(string)color.Attribute(XamlNs + "Key")].Name.LocalName);
 
             // Every part a control declares with TemplatePart is in its style, of the declared type.
             int checkedParts = 0;

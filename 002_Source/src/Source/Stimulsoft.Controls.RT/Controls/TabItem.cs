@@ -37,6 +37,7 @@ namespace Stimulsoft.Controls.RT.Controls
         public TabItem()
         {
             this.DefaultStyleKey = typeof(TabItem);
+            this.PointerPressed += this.tabItemPointerPressed;
         }
 
         public bool IsSelected
@@ -142,6 +143,8 @@ namespace Stimulsoft.Controls.RT.Controls
             if (isSelected) return;
 
             var parent = Parent as TabControl;
+            // The TabControl places its items in the TabPanel of its template: look up the visual tree for it.
+            for (DependencyObject element = this; parent == null && element != null; element = VisualTreeHelper.GetParent(element)) parent = element as TabControl;
             if (parent == null) return;
 
             int index = parent.Items.IndexOf(this);

@@ -1,0 +1,121 @@
+using System;
+using Windows.UI;
+using Windows.UI.Xaml;
+using Windows.UI.Xaml.Controls;
+using Windows.UI.Xaml.Media;
+
+namespace Stimulsoft.Controls.RT.Controls
+{
+    /// <summary>
+    /// A text box with an editor button ("...") beside it: the button raises EditorButtonClick, where the caller opens its editor.
+    /// </summary>
+    public class ElledorEditableTextBox : UserControl
+    {
+        #region Fields
+        private readonly TextBox textBox;
+        private readonly Button editorButton;
+        #endregion
+
+        #region Properties
+        public string Text
+        {
+            get
+            {
+                return this.textBox.Text;
+            }
+            set
+            {
+                this.textBox.Text = value ?? string.Empty;
+            }
+        }
+
+        public bool IsReadOnly
+        {
+            get
+            {
+                return this.textBox.IsReadOnly;
+            }
+            set
+            {
+                this.textBox.IsReadOnly = value;
+            }
+        }
+
+        /// <summary>
+        /// Shows or hides the editor button.
+        /// </summary>
+        public Visibility ShowEditButton
+        {
+            get
+            {
+                return this.editorButton.Visibility;
+            }
+            set
+            {
+                this.editorButton.Visibility = value;
+            }
+        }
+
+        /// <summary>
+        /// Visible marks the text as wrong with a red border.
+        /// </summary>
+        public Visibility ShowError
+        {
+            get
+            {
+                return this.textBox.BorderBrush is SolidColorBrush brush && brush.Color == Colors.Red ? Visibility.Visible : Visibility.Collapsed;
+            }
+            set
+            {
+                if (value == Visibility.Visible)
+                {
+                    this.textBox.BorderBrush = new SolidColorBrush(Colors.Red);
+                }
+                else
+                {
+                    this.textBox.ClearValue(Control.BorderBrushProperty);
+                }
+            }
+        }
+        #endregion
+
+        #region Events
+        public event TextChangedEventHandler TextChanged;
+
+        /// <summary>
+        /// Occurs when the editor button is clicked.
+        /// </summary>
+        public event EventHandler EditorButtonClick;
+        #endregion
+
+        #region Handlers
+        private void TextBoxTextChanged(object sender, TextChangedEventArgs e)
+        {
+            if (this.TextChanged != null) this.TextChanged(this, e);
+        }
+
+        private void EditorButtonClicked(object sender, RoutedEventArgs e)
+        {
+            if (this.EditorButtonClick != null) this.EditorButtonClick(this, EventArgs.Empty);
+        }
+        #endregion
+
+        #region Constructor
+        public ElledorEditableTextBox()
+        {
+            this.textBox = new TextBox();
+            this.textBox.TextChanged += this.TextBoxTextChanged;
+            this.editorButton = new Button { Content = "...", Margin = new Thickness(2, 0, 0, 0) };
+            this.editorButton.Click += this.EditorButtonClicked;
+
+            var grid = new Grid();
+            grid.ColumnDefinitions.Add(new ColumnDefinition());
+            grid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
+            Grid.SetColumn(this.editorButton, 1);
+            grid.Children.Add(this.textBox);
+            grid.Children.Add(this.editorButton);
+            this.Content = grid;
+        }
+        #endregion
+    }
+}
