@@ -43,6 +43,15 @@ namespace Stimulsoft.Controls.RT.Controls
 
         #endregion
 
+        #region Constructor
+
+        public RibbonMainMenu2013Control()
+        {
+            this.DefaultStyleKey = typeof(RibbonMainMenu2013Control);
+        }
+
+        #endregion
+
         #region override
 
         protected override void OnApplyTemplate()
