@@ -87,7 +87,7 @@ namespace Stimulsoft.XamlCompiler
             foreach (var element in root.DescendantsAndSelf())
             {
                 string name = (string)element.Attribute(XName.Get("Name", XamlNamespace)) ?? (string)element.Attribute("Name");
-                if (name == null || IsInTemplateOrResources(element)) continue;
+                if (name == null || IsInTemplate(element)) continue;
                 string fieldType = ResolveType(compilation, element, element.Name);
                 if (fieldType == null) continue;
                 string modifier = ((string)element.Attribute(XName.Get("FieldModifier", XamlNamespace)) ?? "private").ToLowerInvariant();
@@ -127,7 +127,9 @@ namespace Stimulsoft.XamlCompiler
             sb.AppendLine($"        {Generated}\n        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]");
             sb.AppendLine("        public void InitializeComponent() {");
             sb.AppendLine("            if (_contentLoaded) {\n                return;\n            }\n            _contentLoaded = true;");
-            string uri = isApplication ? "ms-appx:///" + relative : "ms-appx:///" + compilation.AssemblyName + "/" + relative;
+            // An application's own XAML lies at the root of its package, a library's under the library's name.
+            bool isLibrary = compilation.Options.OutputKind == OutputKind.DynamicallyLinkedLibrary;
+            string uri = isLibrary ? "ms-appx:///" + compilation.AssemblyName + "/" + relative : "ms-appx:///" + relative;
             string location = isApplication ? "Application" : "Nested";
             sb.AppendLine($"            global::Windows.UI.Xaml.Application.LoadComponent(this, new global::System.Uri(\"{uri}\"), global::Windows.UI.Xaml.Controls.Primitives.ComponentResourceLocation.{location});");
             foreach (var find in finds) sb.AppendLine(find);
@@ -146,13 +148,12 @@ namespace Stimulsoft.XamlCompiler
             return sb.ToString();
         }
 
-        private static bool IsInTemplateOrResources(XElement element)
+        private static bool IsInTemplate(XElement element)
         {
             for (var parent = element.Parent; parent != null; parent = parent.Parent)
             {
                 string local = parent.Name.LocalName;
-                if (local.EndsWith("Template", StringComparison.Ordinal) || local.EndsWith(".Resources", StringComparison.Ordinal) ||
-                    local == "ResourceDictionary" || local == "Style" || local.EndsWith(".ContentTemplate", StringComparison.Ordinal))
+                if (local.EndsWith("Template", StringComparison.Ordinal) || local == "Style")
                 {
                     return true;
                 }

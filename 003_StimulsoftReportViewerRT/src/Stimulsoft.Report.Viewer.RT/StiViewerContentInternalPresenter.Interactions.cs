@@ -4,6 +4,7 @@ using System.Threading.Tasks;
 using Windows.Foundation;
 using Windows.UI.Xaml;
 using Windows.UI.Xaml.Controls;
+using Stimulsoft.Base;
 using Stimulsoft.Controls.RT.Controls;
 using Stimulsoft.Report.Chart;
 using Stimulsoft.Report.Components;
@@ -15,7 +16,7 @@ using Stimulsoft.Report.Viewer.RT.Viewer.Visuals;
 
 namespace Stimulsoft.Report.Viewer.RT
 {
-    internal partial class StiViewerContentInternalPresenter
+    internal partial class ElledorViewerContentInternalPresenter
     {
         private async void ProcessHyperlinkString(string hyperlink)
         {
@@ -53,45 +54,45 @@ namespace Stimulsoft.Report.Viewer.RT
                     }
                     catch(Exception ex)
                     {
-                        StiExceptionProvider.Show(ex);
+                        ElledorExceptionProvider.Show(ex);
                     }
                 }
             }
         }
 
-        private static bool ProcessInteractionCollapsing(IStiInteraction interactionComp, StiReport report, StiPage page, StiComponent comp, ref bool forceRenderReport)
+        internal static bool ProcessInteractionCollapsing(IElledorInteraction interactionComp, ElledorReport report, ElledorPage page, ElledorComponent comp, ref bool forceRenderReport)
         {
-            var bandInteraction = interactionComp.Interaction as StiBandInteraction;
+            var bandInteraction = interactionComp.Interaction as ElledorBandInteraction;
             if (bandInteraction != null && bandInteraction.CollapsingEnabled)
             {
                 var index = 0;
-                var container = comp as StiContainer;
+                var container = comp as ElledorContainer;
                 if (container != null)
                     index = container.CollapsingIndex;
 
                 if (report.InteractionCollapsingStates == null)
-                    report.InteractionCollapsingStates = new StiHashtable();
+                    report.InteractionCollapsingStates = new ElledorHashtable();
 
-                var names = report.InteractionCollapsingStates[comp.Name] as StiHashtable;
+                var names = report.InteractionCollapsingStates[comp.Name] as ElledorHashtable;
                 if (names == null)
                 {
-                    names = new StiHashtable();
+                    names = new ElledorHashtable();
                     report.InteractionCollapsingStates[comp.Name] = names;
                 }
 
-                names[index] = !StiDataBandV2Builder.IsCollapsed(comp as StiContainer, false);
+                names[index] = !ElledorDataBandV2Builder.IsCollapsed(comp as ElledorContainer, false);
                 forceRenderReport = true;
             }
 
             return false;
         }
 
-        private async Task ProcessDrillDownAsync(StiComponent comp, StiInteraction interaction, StiSeriesInteractionData seriesInteraction, StiPage page)
+        private async Task ProcessDrillDownAsync(ElledorComponent comp, ElledorInteraction interaction, ElledorSeriesInteractionData seriesInteraction, ElledorPage page)
         {
             #region Add main report to tab
             if (this.TabStripReports.Items.Count == 0)
             {
-                ComboBoxItem comboBox1 = new StiComboBoxItem()
+                ComboBoxItem comboBox1 = new ElledorComboBoxItem()
                 {
                     Content = string.IsNullOrEmpty(this.viewerControl.actualReport.ReportAlias) ? this.viewerControl.actualReport.ReportName : this.viewerControl.actualReport.ReportAlias
                 };
@@ -112,21 +113,21 @@ namespace Stimulsoft.Report.Viewer.RT
             StackPanelReports.Visibility = Visibility.Visible;
         }
 
-        private async Task ProcessDrillDownPageAsync(StiComponent comp, StiInteraction interaction, StiSeriesInteractionData seriesInteraction)
+        private async Task ProcessDrillDownPageAsync(ElledorComponent comp, ElledorInteraction interaction, ElledorSeriesInteractionData seriesInteraction)
         {
-            StiReport newReport = null;
-            StiReport templateReport = InteractionMainReport;
+            ElledorReport newReport = null;
+            ElledorReport templateReport = InteractionMainReport;
 
-            StiPage page = null;
+            ElledorPage page = null;
             if (interaction != null) page = interaction.DrillDownPage;
-            if (seriesInteraction != null && seriesInteraction.Series != null && seriesInteraction.Series.Interaction != null) page = ((StiSeriesInteraction)seriesInteraction.Series.Interaction).DrillDownPage;
+            if (seriesInteraction != null && seriesInteraction.Series != null && seriesInteraction.Series.Interaction != null) page = ((ElledorSeriesInteraction)seriesInteraction.Series.Interaction).DrillDownPage;
 
             if (page == null)
             {
-                foreach (StiPage pg in templateReport.Pages)
+                foreach (ElledorPage pg in templateReport.Pages)
                 {
                     if ((interaction != null && interaction.DrillDownPageGuid == pg.Guid) ||
-                        (seriesInteraction != null && ((StiSeries)seriesInteraction.Series).DrillDownPageGuid == pg.Guid))
+                        (seriesInteraction != null && ((ElledorSeries)seriesInteraction.Series).DrillDownPageGuid == pg.Guid))
                     {
                         page = pg;
                         break;
@@ -135,10 +136,10 @@ namespace Stimulsoft.Report.Viewer.RT
 
                 if (page == null && InteractionMainReport != null)
                 {
-                    foreach (StiPage pg in InteractionMainReport.Pages)
+                    foreach (ElledorPage pg in InteractionMainReport.Pages)
                     {
                         if ((interaction != null && interaction.DrillDownPageGuid == pg.Guid) ||
-                            (seriesInteraction != null && ((StiSeries)seriesInteraction.Series).DrillDownPageGuid == pg.Guid))
+                            (seriesInteraction != null && ((ElledorSeries)seriesInteraction.Series).DrillDownPageGuid == pg.Guid))
                         {
                             page = pg;
                             templateReport = InteractionMainReport;
@@ -153,19 +154,19 @@ namespace Stimulsoft.Report.Viewer.RT
                 if (this.viewerControl.actualReport.NeedsCompiling)
                 {
                     object clone = await this.viewerControl.actualReport.CloneAsync();
-                    newReport = clone as StiReport;
+                    newReport = clone as ElledorReport;
                 }
 
                 else if (!this.viewerControl.actualReport.NeedsCompiling)
                 {
-                    if (this.viewerControl.actualReport.CalculationMode == StiCalculationMode.Interpretation)
+                    if (this.viewerControl.actualReport.CalculationMode == ElledorCalculationMode.Interpretation)
                     {
                         using (var stream = new System.IO.MemoryStream())
                         {
                             await this.viewerControl.actualReport.SaveAsync(stream);
                             stream.Seek(0, System.IO.SeekOrigin.Begin);
 
-                            newReport = new StiReport();
+                            newReport = new ElledorReport();
                             await newReport.LoadAsync(stream);
                         }
                     }
@@ -173,13 +174,13 @@ namespace Stimulsoft.Report.Viewer.RT
                     else
                     {
                         object clone = await this.viewerControl.actualReport.CloneAsync();
-                        newReport = clone as StiReport;
+                        newReport = clone as ElledorReport;
                     }
                 }
 
                 newReport.RegBusinessObject(this.viewerControl.actualReport.BusinessObjectsStore);
 
-                foreach (StiPage pg in newReport.Pages)
+                foreach (ElledorPage pg in newReport.Pages)
                 {
                     if (pg.Name == page.Name)
                     {
@@ -188,22 +189,22 @@ namespace Stimulsoft.Report.Viewer.RT
                     }
                     else pg.Enabled = false;
                 }
-                StiComponentsCollection comps = newReport.GetComponents();
-                foreach (StiComponent childComp in comps)
+                ElledorComponentsCollection comps = newReport.GetComponents();
+                foreach (ElledorComponent childComp in comps)
                 {
-                    #region StiInteraction
+                    #region ElledorInteraction
                     if (childComp.Interaction != null && childComp.Interaction.DrillDownEnabled && childComp.Interaction.DrillDownPageGuid == page.Guid)
                         childComp.Interaction.DrillDownPage = null;
                     #endregion
 
-                    #region StiSeriesInteraction
-                    if (childComp is StiChart)
+                    #region ElledorSeriesInteraction
+                    if (childComp is ElledorChart)
                     {
-                        StiChart chart = childComp as StiChart;
-                        foreach (IStiSeries series in chart.Series)
+                        ElledorChart chart = childComp as ElledorChart;
+                        foreach (IElledorSeries series in chart.Series)
                         {
-                            if (series.Interaction != null && ((StiSeriesInteraction)series.Interaction).DrillDownEnabled && ((StiSeriesInteraction)series.Interaction).DrillDownPageGuid == page.Guid)
-                                ((StiSeriesInteraction)series.Interaction).DrillDownPage = null;
+                            if (series.Interaction != null && ((ElledorSeriesInteraction)series.Interaction).DrillDownEnabled && ((ElledorSeriesInteraction)series.Interaction).DrillDownPageGuid == page.Guid)
+                                ((ElledorSeriesInteraction)series.Interaction).DrillDownPage = null;
                         }
                     }
                     #endregion
@@ -237,7 +238,7 @@ namespace Stimulsoft.Report.Viewer.RT
             this.scrollViewer.ScrollToVerticalOffset(0);
         }
 
-        private void FillDrillDownParameters(StiComponent comp, StiReport report, StiSeriesInteractionData seriesInteractionData)
+        private void FillDrillDownParameters(ElledorComponent comp, ElledorReport report, ElledorSeriesInteractionData seriesInteractionData)
         {
             if (comp.DrillDownParameters != null && comp.DrillDownParameters.Count > 0)
             {
@@ -275,7 +276,7 @@ namespace Stimulsoft.Report.Viewer.RT
             }
         }
 
-        internal void RefreshInteractions(StiReport rpt = null)
+        internal void RefreshInteractions(ElledorReport rpt = null)
         {
             var report = rpt;
             if (report == null)
@@ -284,11 +285,11 @@ namespace Stimulsoft.Report.Viewer.RT
                 report = this.viewerControl.Report;
             }
 
-            var datasList = new List<StiDataBand>();
+            var datasList = new List<ElledorDataBand>();
             var comps = report.GetComponents();
-            foreach (StiComponent comp in comps)
+            foreach (ElledorComponent comp in comps)
             {
-                var dataBand = comp as StiDataBand;
+                var dataBand = comp as ElledorDataBand;
                 if (dataBand != null && dataBand.Sort != null && dataBand.Sort.Length > 0)
                 {
                     datasList.Add(dataBand);
@@ -298,15 +299,15 @@ namespace Stimulsoft.Report.Viewer.RT
             var listOfInteractions = GetListOfInteractions(report);
             foreach (var dataBand in datasList)
             {
-                var listForDataBand = new List<StiInteraction>();
-                var listOfInteractionForDataBandInitial = listOfInteractions[dataBand.Name] as List<StiInteraction>;
+                var listForDataBand = new List<ElledorInteraction>();
+                var listOfInteractionForDataBandInitial = listOfInteractions[dataBand.Name] as List<ElledorInteraction>;
                 if (listOfInteractionForDataBandInitial == null)
                     continue;
 
-                foreach (StiInteraction io in listOfInteractionForDataBandInitial)
+                foreach (ElledorInteraction io in listOfInteractionForDataBandInitial)
                 {
                     io.SortingIndex = 0;
-                    io.SortingDirection = StiInteractionSortDirection.None;
+                    io.SortingDirection = ElledorInteractionSortDirection.None;
                 }
 
                 var sortingIndex = 1;
@@ -326,12 +327,12 @@ namespace Stimulsoft.Report.Viewer.RT
                     {
                         if (sortingColumnsString.Length > 0)
                         {
-                            foreach (StiInteraction io in listOfInteractionForDataBandInitial)
+                            foreach (ElledorInteraction io in listOfInteractionForDataBandInitial)
                             {
                                 if (io.GetSortColumnsString() != sortingColumnsString) continue;
 
-                                if (sortingIsnextASC) io.SortingDirection = StiInteractionSortDirection.Ascending;
-                                else io.SortingDirection = StiInteractionSortDirection.Descending;
+                                if (sortingIsnextASC) io.SortingDirection = ElledorInteractionSortDirection.Ascending;
+                                else io.SortingDirection = ElledorInteractionSortDirection.Descending;
                                 io.SortingIndex = sortingIndex;
 
                                 listOfInteractionForDataBandInitial.Remove(io);
@@ -359,25 +360,25 @@ namespace Stimulsoft.Report.Viewer.RT
             }
         }
 
-        private static StiHashtable GetListOfInteractions(StiReport templateReport)
+        private static ElledorHashtable GetListOfInteractions(ElledorReport templateReport)
         {
-            var listOfInteractions = new StiHashtable();
-            foreach (StiPage page in templateReport.RenderedPages)
+            var listOfInteractions = new ElledorHashtable();
+            foreach (ElledorPage page in templateReport.RenderedPages)
             {
                 var comps = page.GetComponents();
-                foreach (StiComponent comp in comps)
+                foreach (ElledorComponent comp in comps)
                 {
-                    var interactionComp = comp as IStiInteraction;
+                    var interactionComp = comp as IElledorInteraction;
                     if (interactionComp == null) continue;
 
                     var interaction = interactionComp.Interaction;
                     if (interaction == null || !interaction.SortingEnabled) continue;
 
                     var dataBandName = interaction.GetSortDataBandName();
-                    var interactionList = listOfInteractions[dataBandName] as List<StiInteraction>;
+                    var interactionList = listOfInteractions[dataBandName] as List<ElledorInteraction>;
                     if (interactionList == null)
                     {
-                        interactionList = new List<StiInteraction>();
+                        interactionList = new List<ElledorInteraction>();
                         listOfInteractions[dataBandName] = interactionList;
                     }
 
@@ -390,26 +391,26 @@ namespace Stimulsoft.Report.Viewer.RT
 
         private void InteractionFindSelectedContainer(string name, int index, int pageIndex)
         {
-            StiContainer containerForSelection = null;
+            ElledorContainer containerForSelection = null;
 
             var page = this.viewerControl.actualReport.RenderedPages[pageIndex];
             var comps = page.GetComponents();
-            foreach (StiComponent comp in comps)
+            foreach (ElledorComponent comp in comps)
             {
-                if (comp.Name != name || comp is StiContainer == false || ((StiContainer)comp).CollapsingIndex != index) continue;
-                containerForSelection = comp as StiContainer;
+                if (comp.Name != name || comp is ElledorContainer == false || ((ElledorContainer)comp).CollapsingIndex != index) continue;
+                containerForSelection = comp as ElledorContainer;
                 break;
             }
 
             if (containerForSelection == null)
             {
-                foreach (StiPage pg in this.viewerControl.actualReport.RenderedPages)
+                foreach (ElledorPage pg in this.viewerControl.actualReport.RenderedPages)
                 {
                     var cmps = pg.GetComponents();
-                    foreach (StiComponent cmp in cmps)
+                    foreach (ElledorComponent cmp in cmps)
                     {
-                        if (cmp.Name != name || cmp is StiContainer == false || ((StiContainer)cmp).CollapsingIndex != index) continue;
-                        containerForSelection = cmp as StiContainer;
+                        if (cmp.Name != name || cmp is ElledorContainer == false || ((ElledorContainer)cmp).CollapsingIndex != index) continue;
+                        containerForSelection = cmp as ElledorContainer;
                         break;
                     }
                 }
@@ -422,19 +423,19 @@ namespace Stimulsoft.Report.Viewer.RT
             this.InvalidateVisualComponent(containerForSelection);
         }
 
-        private void InteractionSetSelectedStyle(StiContainer container)
+        private void InteractionSetSelectedStyle(ElledorContainer container)
         {
             InteractionStoreComponentStyle(container);
 
             var selectedStyle = this.viewerControl.Report.Styles["InteractionSelectedStyle"];
-            if (selectedStyle == null) selectedStyle = StiOptions.Viewer.InteractionSelectedStyle;
+            if (selectedStyle == null) selectedStyle = ElledorOptions.Viewer.InteractionSelectedStyle;
             selectedStyle.SetStyleToComponent(container);
         }
 
-        private void SetInteractionComponentSelected(StiContainer container)
+        private void SetInteractionComponentSelected(ElledorContainer container)
         {
-            if (InteractionStoredInteractionComponentSelected == null) InteractionStoredInteractionComponentSelected = new StiHashtable();
-            var lastComp = InteractionStoredInteractionComponentSelected[container.Name] as StiContainer;
+            if (InteractionStoredInteractionComponentSelected == null) InteractionStoredInteractionComponentSelected = new ElledorHashtable();
+            var lastComp = InteractionStoredInteractionComponentSelected[container.Name] as ElledorContainer;
             if (lastComp != null && lastComp != container)
             {
                 InteractionRestoreComponentStyle(lastComp);
@@ -444,49 +445,49 @@ namespace Stimulsoft.Report.Viewer.RT
             InteractionStoredInteractionComponentSelected[container.Name] = container;
         }
 
-        private static void InteractionStoreComponentStyle(StiContainer container)
+        private static void InteractionStoreComponentStyle(ElledorContainer container)
         {
-            if (InteractionStoredInteractionComponentStyles == null) InteractionStoredInteractionComponentStyles = new StiHashtable();
+            if (InteractionStoredInteractionComponentStyles == null) InteractionStoredInteractionComponentStyles = new ElledorHashtable();
             if (InteractionStoredInteractionComponentStyles[container] != null) return;
 
-            var style = new StiStyle();
-            style.GetStyleFromComponent(container, (StiStyleElements)(StiStyleElements.All - StiStyleElements.TextOptions));
+            var style = new ElledorStyle();
+            style.GetStyleFromComponent(container, (ElledorStyleElements)(ElledorStyleElements.All - ElledorStyleElements.TextOptions));
             InteractionStoredInteractionComponentStyles[container] = style;
         }
 
-        private static void InteractionRestoreComponentStyle(StiContainer container)
+        private static void InteractionRestoreComponentStyle(ElledorContainer container)
         {
-            if (InteractionStoredInteractionComponentStyles != null && InteractionStoredInteractionComponentStyles[container] is StiStyle)
-                ((StiStyle)InteractionStoredInteractionComponentStyles[container]).SetStyleToComponent(container);
+            if (InteractionStoredInteractionComponentStyles != null && InteractionStoredInteractionComponentStyles[container] is ElledorStyle)
+                ((ElledorStyle)InteractionStoredInteractionComponentStyles[container]).SetStyleToComponent(container);
         }
 
-        private void InteractionSetMouseOverStyle(StiContainer container)
+        private void InteractionSetMouseOverStyle(ElledorContainer container)
         {
             InteractionStoreComponentStyle(container);
 
             var selectedStyle = this.viewerControl.actualReport.Styles["InteractionMouseOverStyle"];
-            if (selectedStyle == null) selectedStyle = StiOptions.Viewer.InteractionMouseOverStyle;
+            if (selectedStyle == null) selectedStyle = ElledorOptions.Viewer.InteractionMouseOverStyle;
             selectedStyle.SetStyleToComponent(container);
         }
 
-        private void InteractionSetMouseOverSelectedStyle(StiContainer container)
+        private void InteractionSetMouseOverSelectedStyle(ElledorContainer container)
         {
             InteractionStoreComponentStyle(container);
 
             var selectedStyle = this.viewerControl.actualReport.Styles["InteractionMouseOverSelectedStyle"];
-            if (selectedStyle == null) selectedStyle = StiOptions.Viewer.InteractionMouseOverSelectedStyle;
+            if (selectedStyle == null) selectedStyle = ElledorOptions.Viewer.InteractionMouseOverSelectedStyle;
             selectedStyle.SetStyleToComponent(container);
         }
 
-        private bool IsInteractionSelectedContainer(StiContainer container)
+        private bool IsInteractionSelectedContainer(ElledorContainer container)
         {
             return InteractionStoredInteractionComponentSelected != null &&
                 InteractionStoredInteractionComponentSelected[container.Name] == container;
         }
 
-        private void AddDataBandSelectedLine(StiContainer container)
+        private void AddDataBandSelectedLine(ElledorContainer container)
         {
-            if (InteractionDatabandSelectedLineTable == null) InteractionDatabandSelectedLineTable = new StiHashtable();
+            if (InteractionDatabandSelectedLineTable == null) InteractionDatabandSelectedLineTable = new ElledorHashtable();
 
             if (InteractionDatabandSelectedLineTable.ContainsKey(container.Name))
             {
@@ -495,20 +496,20 @@ namespace Stimulsoft.Report.Viewer.RT
             else InteractionDatabandSelectedLineTable.Add(container.Name, container.CollapsingIndex + 1);
         }
 
-        private async void InvokeClickComponentInteraction(StiComponent comp)
+        private async void InvokeClickComponentInteraction(ElledorComponent comp)
         {
-            StiContainer container = comp as StiContainer;
-            if (container != null && container.Interaction is StiBandInteraction && ((StiBandInteraction)container.Interaction).SelectionEnabled)
+            ElledorContainer container = comp as ElledorContainer;
+            if (container != null && container.Interaction is ElledorBandInteraction && ((ElledorBandInteraction)container.Interaction).SelectionEnabled)
             {
                 InteractionSetSelectedStyle(container);
                 SetInteractionComponentSelected(container);
                 InvalidateVisualComponent(container);
 
-                var interactionStoredInteractionComponentSelectedNames = new StiHashtable();
-                var interactionStoredInteractionComponentSelectedCollapsingIndex = new StiHashtable();
+                var interactionStoredInteractionComponentSelectedNames = new ElledorHashtable();
+                var interactionStoredInteractionComponentSelectedCollapsingIndex = new ElledorHashtable();
                 if (InteractionStoredInteractionComponentSelected != null)
                 {
-                    foreach (StiContainer cont in InteractionStoredInteractionComponentSelected.Values)
+                    foreach (ElledorContainer cont in InteractionStoredInteractionComponentSelected.Values)
                     {
                         interactionStoredInteractionComponentSelectedNames[cont.Name] = this.viewerControl.actualReport.RenderedPages.IndexOf(cont.Page);
                         interactionStoredInteractionComponentSelectedCollapsingIndex[cont.Name] = cont.CollapsingIndex;
@@ -517,7 +518,7 @@ namespace Stimulsoft.Report.Viewer.RT
 
                 InteractionStoredInteractionComponentStyles.Clear();
 
-                var dataBand = this.viewerControl.actualReport.GetComponentByName(container.Name) as StiDataBand;
+                var dataBand = this.viewerControl.actualReport.GetComponentByName(container.Name) as ElledorDataBand;
                 if (dataBand != null)
                 {
                     var latestCurrentPrintPage = this.viewerControl.CurrentPrintPage;
@@ -543,9 +544,9 @@ namespace Stimulsoft.Report.Viewer.RT
                     if (InteractionStoredInteractionComponentSelected != null)
                     {
                         var lastComponents = InteractionStoredInteractionComponentSelected.Values;
-                        InteractionStoredInteractionComponentSelected = new StiHashtable();
+                        InteractionStoredInteractionComponentSelected = new ElledorHashtable();
 
-                        foreach (StiContainer cont in lastComponents)
+                        foreach (ElledorContainer cont in lastComponents)
                         {
                             #region MyRegion
                             var lastPageIndex = (int)interactionStoredInteractionComponentSelectedNames[cont.Name];

@@ -8,6 +8,7 @@ using Windows.UI.Input;
 using Windows.UI.Xaml;
 using Windows.UI.Xaml.Controls;
 using Windows.UI.Xaml.Input;
+using Stimulsoft.Base;
 using Stimulsoft.Base.Drawing;
 using Stimulsoft.Base.Localization;
 using Stimulsoft.Base.RT.Extensions;
@@ -19,6 +20,7 @@ using Stimulsoft.Report.Dictionary;
 using Stimulsoft.Report.Engine;
 using Stimulsoft.Report.RT.Exceptions;
 using Stimulsoft.Report.RT.Helpers;
+using Stimulsoft.Report.RT.VisualComponents.Viewer;
 using Stimulsoft.Report.Viewer.RT.Find;
 using Stimulsoft.Report.Viewer.RT.Helpers;
 using Stimulsoft.Report.Viewer.RT.Ribbon;
@@ -28,9 +30,9 @@ using Stimulsoft.Report.Viewer.RT.Viewer.Visuals;
 
 namespace Stimulsoft.Report.Viewer.RT
 {
-    internal sealed partial class StiViewerContentInternalPresenter
+    internal sealed partial class ElledorViewerContentInternalPresenter
     {
-        #region StiEvents
+        #region ElledorEvents
         internal bool isLeftMouseButtonPressed = false;
         #endregion
 
@@ -38,12 +40,12 @@ namespace Stimulsoft.Report.Viewer.RT
 
         #region ToolBar
 
-        internal readonly StiRibbon2013MainMenu ribbon2013MainMenu = new StiRibbon2013MainMenu();
-        internal readonly StiAppBar topAppBar;
+        internal readonly ElledorRibbon2013MainMenu ribbon2013MainMenu;
+        internal readonly ElledorAppBar topAppBar;
         internal bool LockRefreshReports = false;
         #endregion
 
-        private readonly StiViewerControl viewerControl;
+        private readonly ElledorViewerControl viewerControl;
         private readonly Grid StackPanelReports = null;
         internal ComboBox TabStripReports = null;
         internal Button buttonCloseReport = null;
@@ -53,51 +55,51 @@ namespace Stimulsoft.Report.Viewer.RT
         public Dictionary<string, object> ParametersDataColumnsVariables = null;
 
         #region Find
-        public StiFindHelper FindHelper
+        public ElledorFindHelper FindHelper
         {
             get
             {
-                if (this.findHelper == null) this.findHelper = new StiFindHelper();
+                if (this.findHelper == null) this.findHelper = new ElledorFindHelper();
                 return this.findHelper;
             }
         }
-        private StiFindHelper findHelper = null;
+        private ElledorFindHelper findHelper = null;
 
         #endregion
 
         #region Editor
-        public StiTextEditor TextEditor
+        public ElledorTextEditor TextEditor
         {
             get
             {
-                if (this.textEditor == null) this.textEditor = new StiTextEditor();
+                if (this.textEditor == null) this.textEditor = new ElledorTextEditor();
                 return this.textEditor;
             }
         }
-        private StiTextEditor textEditor = null;
+        private ElledorTextEditor textEditor = null;
         #endregion
 
         #region Highlights
-        public System.Collections.StiHashtable<StiComponent, StiSelectionVisual> Highlights
+        public ElledorHashtable<ElledorComponent, ElledorSelectionVisual> Highlights
         {
             get
             {
-                if (this.highlights == null) this.highlights = new StiHashtable<StiComponent, StiSelectionVisual>();
+                if (this.highlights == null) this.highlights = new ElledorHashtable<ElledorComponent, ElledorSelectionVisual>();
                 return this.highlights;
             }
         }
-        private StiHashtable<StiComponent, StiSelectionVisual> highlights = null;
+        private ElledorHashtable<ElledorComponent, ElledorSelectionVisual> highlights = null;
         #endregion
 
         #region Interactions
         internal const int InteractionSelectedCurrentPrintPageNone = -1;
         public static int InteractionSelectedCurrentPrintPage = InteractionSelectedCurrentPrintPageNone;
 
-        public static List<StiReport> InteractionReports
+        public static List<ElledorReport> InteractionReports
         {
             get
             {
-                if (interactionReports == null) interactionReports = new List<StiReport>();
+                if (interactionReports == null) interactionReports = new List<ElledorReport>();
                 return interactionReports;
             }
             set
@@ -105,15 +107,15 @@ namespace Stimulsoft.Report.Viewer.RT
                 interactionReports = value;
             }
         }
-        private static List<StiReport> interactionReports = null;
+        private static List<ElledorReport> interactionReports = null;
 
-        public static StiReport InteractionMainReport = null;
+        public static ElledorReport InteractionMainReport = null;
 
-        public static StiHashtable InteractionDatabandSelectedLineTable
+        public static ElledorHashtable InteractionDatabandSelectedLineTable
         {
             get
             {
-                if (interactionDatabandSelectedLineTable == null) interactionDatabandSelectedLineTable = new StiHashtable();
+                if (interactionDatabandSelectedLineTable == null) interactionDatabandSelectedLineTable = new ElledorHashtable();
                 return interactionDatabandSelectedLineTable;
             }
             set
@@ -123,13 +125,13 @@ namespace Stimulsoft.Report.Viewer.RT
         }
         internal bool LockDatabandSelectedLine = false;
 
-        private static StiHashtable interactionDatabandSelectedLineTable = null;
+        private static ElledorHashtable interactionDatabandSelectedLineTable = null;
 
-        public static StiHashtable InteractionStoredInteractionComponentStyles
+        public static ElledorHashtable InteractionStoredInteractionComponentStyles
         {
             get
             {
-                if (interactionStoredInteractionComponentStyles == null) interactionStoredInteractionComponentStyles = new StiHashtable();
+                if (interactionStoredInteractionComponentStyles == null) interactionStoredInteractionComponentStyles = new ElledorHashtable();
                 return interactionStoredInteractionComponentStyles;
             }
             set
@@ -137,13 +139,13 @@ namespace Stimulsoft.Report.Viewer.RT
                 interactionStoredInteractionComponentStyles = value;
             }
         }
-        private static StiHashtable interactionStoredInteractionComponentStyles = null;
+        private static ElledorHashtable interactionStoredInteractionComponentStyles = null;
 
-        public static StiHashtable InteractionStoredInteractionComponentSelected
+        public static ElledorHashtable InteractionStoredInteractionComponentSelected
         {
             get
             {
-                if (interactionStoredInteractionComponentSelected == null) interactionStoredInteractionComponentSelected = new StiHashtable();
+                if (interactionStoredInteractionComponentSelected == null) interactionStoredInteractionComponentSelected = new ElledorHashtable();
                 return interactionStoredInteractionComponentSelected;
             }
             set
@@ -151,13 +153,13 @@ namespace Stimulsoft.Report.Viewer.RT
                 interactionStoredInteractionComponentSelected = value;
             }
         }
-        private static StiHashtable interactionStoredInteractionComponentSelected = null;
+        private static ElledorHashtable interactionStoredInteractionComponentSelected = null;
 
-        public static StiHashtable InteractionChartComponentToInteraction
+        public static ElledorHashtable InteractionChartComponentToInteraction
         {
             get
             {
-                if (interactionChartComponentToInteraction == null) interactionChartComponentToInteraction = new StiHashtable();
+                if (interactionChartComponentToInteraction == null) interactionChartComponentToInteraction = new ElledorHashtable();
                 return interactionChartComponentToInteraction;
             }
             set
@@ -165,13 +167,13 @@ namespace Stimulsoft.Report.Viewer.RT
                 interactionChartComponentToInteraction = value;
             }
         }
-        private static StiHashtable interactionChartComponentToInteraction = null;
+        private static ElledorHashtable interactionChartComponentToInteraction = null;
 
-        public static StiHashtable InteractionComponentsMouseOver
+        public static ElledorHashtable InteractionComponentsMouseOver
         {
             get
             {
-                if (interactionComponentsMouseOver == null) interactionComponentsMouseOver = new StiHashtable();
+                if (interactionComponentsMouseOver == null) interactionComponentsMouseOver = new ElledorHashtable();
                 return interactionComponentsMouseOver;
             }
             set
@@ -179,7 +181,7 @@ namespace Stimulsoft.Report.Viewer.RT
                 interactionComponentsMouseOver = value;
             }
         }
-        private static StiHashtable interactionComponentsMouseOver = null;
+        private static ElledorHashtable interactionComponentsMouseOver = null;
         #endregion
 
         #region Chart interactions
@@ -187,8 +189,8 @@ namespace Stimulsoft.Report.Viewer.RT
         private bool chartInteractionDragEnabled = false;
 
         public static Point InteractionChartInteractionDragStartPoint;
-        public static StiCellGeom InteractionChartInteractionDragGeom;
-        public static StiChart InteractionChartInteractionDragChart;
+        public static ElledorCellGeom InteractionChartInteractionDragGeom;
+        public static ElledorChart InteractionChartInteractionDragChart;
         #endregion
         #endregion /Fields
 
@@ -261,7 +263,7 @@ namespace Stimulsoft.Report.Viewer.RT
 
             UpdateHighlightsPlacement();
             if (this.FindHelper.FindedComponents == null || this.FindHelper.FindedComponents.Count == 0)
-                await StiMessageBox.ShowAsync(StiLocalization.Get("Editor", "CantFind"), StiLocalization.Get("FormViewer", "title"), StiMessageBoxButton.OK);
+                await ElledorMessageBox.ShowAsync(ElledorLocalization.Get("Editor", "CantFind"), ElledorLocalization.Get("FormViewer", "title"), ElledorMessageBoxButton.OK);
         }
 
         internal async Task InvokeFindPreviousAsync()
@@ -275,7 +277,7 @@ namespace Stimulsoft.Report.Viewer.RT
 
             UpdateHighlightsPlacement();
             if (this.FindHelper.FindedComponents == null || this.FindHelper.FindedComponents.Count == 0)
-                await StiMessageBox.ShowAsync(StiLocalization.Get("Editor", "CantFind"), StiLocalization.Get("FormViewer", "title"), StiMessageBoxButton.OK);
+                await ElledorMessageBox.ShowAsync(ElledorLocalization.Get("Editor", "CantFind"), ElledorLocalization.Get("FormViewer", "title"), ElledorMessageBoxButton.OK);
         }
 
         internal void InvokeFindClose()
@@ -301,17 +303,17 @@ namespace Stimulsoft.Report.Viewer.RT
         #endregion
 
         #region Methods.Editable
-        internal void EditableCheckEditableComponents(StiReport report)
+        internal void EditableCheckEditableComponents(ElledorReport report)
         {
             this.EditableIsEditableComponentsPresent = false;
             if (report == null) return;
 
-            foreach (StiPage page in report.RenderedPages)
+            foreach (ElledorPage page in report.RenderedPages)
             {
-                StiComponentsCollection comps = page.GetComponents();
-                foreach (StiComponent comp in comps)
+                ElledorComponentsCollection comps = page.GetComponents();
+                foreach (ElledorComponent comp in comps)
                 {
-                    if (!(comp is IStiEditable) || !((IStiEditable)comp).Editable) continue;
+                    if (!(comp is IElledorEditable) || !((IElledorEditable)comp).Editable) continue;
 
                     this.EditableIsEditableComponentsPresent = true;
                     return;
@@ -323,7 +325,7 @@ namespace Stimulsoft.Report.Viewer.RT
         #endregion
 
         #region Methods.Bookmarks
-        internal void BookmarksCheckBookmarks(StiReport report)
+        internal void BookmarksCheckBookmarks(ElledorReport report)
         {
             this.BookmarksIsBookmarksPresent = false;
             if (report != null && report.Bookmark != null && report.Bookmark.Bookmarks.Count > 0)
@@ -336,7 +338,7 @@ namespace Stimulsoft.Report.Viewer.RT
         #endregion
 
         #region Method.ReportTabs
-        public void AddReportToTabs(StiReport newReport, StiComponent source)
+        public void AddReportToTabs(ElledorReport newReport, ElledorComponent source)
         {
             if (newReport == null) return;
 
@@ -345,7 +347,7 @@ namespace Stimulsoft.Report.Viewer.RT
                 AddMainReportToTabs();
             }                
 
-            ComboBoxItem comboBox = new StiComboBoxItem()
+            ComboBoxItem comboBox = new ElledorComboBoxItem()
             {
                 Content = newReport.ReportAlias,
                 Tag = source
@@ -357,7 +359,7 @@ namespace Stimulsoft.Report.Viewer.RT
 
         private void AddMainReportToTabs()
         {
-            ComboBoxItem comboBox = new StiComboBoxItem()
+            ComboBoxItem comboBox = new ElledorComboBoxItem()
             {
                 Content = string.IsNullOrEmpty(this.viewerControl.actualReport.ReportAlias)? this.viewerControl.actualReport.ReportName : this.viewerControl.actualReport.ReportAlias
             };
@@ -400,7 +402,7 @@ namespace Stimulsoft.Report.Viewer.RT
             
             for (int index = 0; index < 3; index++)
             {
-                StiPageVisual pageVisual = this.View.VisualPages[index];
+                ElledorPageVisual pageVisual = this.View.VisualPages[index];
 
                 #region Set visual page size
                 pageVisual.Width = 828;
@@ -414,7 +416,7 @@ namespace Stimulsoft.Report.Viewer.RT
                 {
                     case 0:
                         {
-                            pageVisual.PagePosition = StiVisualPagePosition.Root;
+                            pageVisual.PagePosition = ElledorVisualPagePosition.Root;
                             pageVisual.Visibility = Visibility.Visible;
 
                             pageVisual.DestLeft = this.WidthOfView < 826 ? 10 : (int)((this.WidthOfView - 826) / 2);
@@ -423,7 +425,7 @@ namespace Stimulsoft.Report.Viewer.RT
                         break;
                     case 1:
                         {
-                            pageVisual.PagePosition = StiVisualPagePosition.Next;
+                            pageVisual.PagePosition = ElledorVisualPagePosition.Next;
                             pageVisual.Visibility = Visibility.Collapsed;
                             pageVisual.DestLeft = this.WidthOfView + 150;
                             pageVisual.Left = pageVisual.DestLeft;
@@ -431,7 +433,7 @@ namespace Stimulsoft.Report.Viewer.RT
                         break;
                     case 2:
                         {
-                            pageVisual.PagePosition = StiVisualPagePosition.Previous;
+                            pageVisual.PagePosition = ElledorVisualPagePosition.Previous;
                             pageVisual.Visibility = Visibility.Collapsed;
                             pageVisual.DestLeft = -900;
                             pageVisual.Left = pageVisual.DestLeft;
@@ -443,7 +445,7 @@ namespace Stimulsoft.Report.Viewer.RT
             }
         }
 
-        internal StiPageVisual GetVisualPage(StiVisualPagePosition pos)
+        internal ElledorPageVisual GetVisualPage(ElledorVisualPagePosition pos)
         {
             if (this.View.VisualPages[0].PagePosition == pos)
                 return this.View.VisualPages[0];
@@ -454,26 +456,26 @@ namespace Stimulsoft.Report.Viewer.RT
             return this.View.VisualPages[2];
         }
 
-        internal void AssignNewVisualPage(StiVisualPagePosition animationMode)
+        internal void AssignNewVisualPage(ElledorVisualPagePosition animationMode)
         {
-            if (animationMode == StiVisualPagePosition.Root)
+            if (animationMode == ElledorVisualPagePosition.Root)
                 return;
 
-            StiPageVisual rootPageVisual;
-            StiPageVisual newPageVisual;
-            StiPageVisual currentPageVisual;
+            ElledorPageVisual rootPageVisual;
+            ElledorPageVisual newPageVisual;
+            ElledorPageVisual currentPageVisual;
 
             double destLeftRoot;
             double oldLeftRoot;
 
-            if (animationMode == StiVisualPagePosition.Previous)
+            if (animationMode == ElledorVisualPagePosition.Previous)
             {
                 #region Assign new Prev Page
-                rootPageVisual = this.GetVisualPage(StiVisualPagePosition.Root);
-                newPageVisual = this.GetVisualPage(StiVisualPagePosition.Next);
-                currentPageVisual = this.GetVisualPage(StiVisualPagePosition.Previous);
-                currentPageVisual.PagePosition = StiVisualPagePosition.Next;
-                rootPageVisual.PagePosition = StiVisualPagePosition.Previous;
+                rootPageVisual = this.GetVisualPage(ElledorVisualPagePosition.Root);
+                newPageVisual = this.GetVisualPage(ElledorVisualPagePosition.Next);
+                currentPageVisual = this.GetVisualPage(ElledorVisualPagePosition.Previous);
+                currentPageVisual.PagePosition = ElledorVisualPagePosition.Next;
+                rootPageVisual.PagePosition = ElledorVisualPagePosition.Previous;
 
                 destLeftRoot = this.WidthOfView + 150;
                 oldLeftRoot = 0 - rootPageVisual.Width - 150;
@@ -482,18 +484,18 @@ namespace Stimulsoft.Report.Viewer.RT
             else
             {
                 #region Assign new Next Page
-                rootPageVisual = this.GetVisualPage(StiVisualPagePosition.Root);
-                newPageVisual = this.GetVisualPage(StiVisualPagePosition.Previous);
-                currentPageVisual = this.GetVisualPage(StiVisualPagePosition.Next);
-                currentPageVisual.PagePosition = StiVisualPagePosition.Previous;
-                rootPageVisual.PagePosition = StiVisualPagePosition.Next;
+                rootPageVisual = this.GetVisualPage(ElledorVisualPagePosition.Root);
+                newPageVisual = this.GetVisualPage(ElledorVisualPagePosition.Previous);
+                currentPageVisual = this.GetVisualPage(ElledorVisualPagePosition.Next);
+                currentPageVisual.PagePosition = ElledorVisualPagePosition.Previous;
+                rootPageVisual.PagePosition = ElledorVisualPagePosition.Next;
 
                 destLeftRoot = 0 - currentPageVisual.Width - 150;
                 oldLeftRoot = this.WidthOfView + 150;
                 #endregion
             }
 
-            newPageVisual.PagePosition = StiVisualPagePosition.Root;
+            newPageVisual.PagePosition = ElledorVisualPagePosition.Root;
 
             var topNew = this.WidthOfView < newPageVisual.Width ? 10 : (int)((this.WidthOfView - newPageVisual.Width) / 2);
 
@@ -517,7 +519,7 @@ namespace Stimulsoft.Report.Viewer.RT
             currentPageVisual.AnimateTo(oldLeftRoot, currentPageVisualDestTop, TimeSpan.Zero, TimeSpan.Zero, false, true);
         }
 
-        internal void PreviewPageVisual(StiVisualPagePosition animationMode)
+        internal void PreviewPageVisual(ElledorVisualPagePosition animationMode)
         {
             this.AssignNewVisualPage(animationMode);
             this.RenderCurrentPageContent();
@@ -525,20 +527,20 @@ namespace Stimulsoft.Report.Viewer.RT
 
         internal void RenderCurrentPageContent()
         {
-            StiPageVisual pageVisual = this.GetVisualPage(StiVisualPagePosition.Root);
+            ElledorPageVisual pageVisual = this.GetVisualPage(ElledorVisualPagePosition.Root);
 
             #region Draw content to page
             if (this.viewerControl.actualReport != null)
             {
-                StiPage page = this.viewerControl.actualReport.RenderedPages[this.viewerControl.actualReport.CurrentPrintPage];
+                ElledorPage page = this.viewerControl.actualReport.RenderedPages[this.viewerControl.actualReport.CurrentPrintPage];
                 if (page == null)
                 {
                     pageVisual.ShowEmptyPageContent();
                 }
                 else if (pageVisual.Page != page)
                 {
-                    RectangleD paintPageRect = StiRoundHelper.GetPaintRectangle(page, true);
-                    RectangleD paintRectBackGround = StiRoundHelper.GetPaintRectangle(page, false);
+                    RectangleD paintPageRect = ElledorRoundHelper.GetPaintRectangle(page, true);
+                    RectangleD paintRectBackGround = ElledorRoundHelper.GetPaintRectangle(page, false);
 
                     #region Resize content
                     double widthOfNewContent = paintPageRect.Width + 2;
@@ -564,13 +566,13 @@ namespace Stimulsoft.Report.Viewer.RT
                     };
 
                     #region Fill canvas
-                    foreach (StiComponent comp in page.Components)
+                    foreach (ElledorComponent comp in page.Components)
                     {
-                        var uiElement = StiVisualComponentHelper.GetViewerVisualComponent(comp);
+                        var uiElement = ElledorVisualComponentHelper.GetViewerVisualComponent(comp);
                         canvas.Children.Add(uiElement);
                     }
 
-                    StiPageVisualHelper.DrawPage(canvas, page);
+                    ElledorPageVisualHelper.DrawPage(canvas, page);
                     #endregion
 
                     pageVisual.BorderInternal.Background = page.Brush.ToWinRTBrushWithoutTransparency();
@@ -600,9 +602,9 @@ namespace Stimulsoft.Report.Viewer.RT
             #endregion
         }
         
-        internal void SetNewReport(StiReport value)
+        internal void SetNewReport(ElledorReport value)
         {
-            StiVisual.LockAnimation = true;
+            ElledorVisual.LockAnimation = true;
             
             #region interactions
             this.RefreshInteractions(this.viewerControl.actualReport);
@@ -621,7 +623,7 @@ namespace Stimulsoft.Report.Viewer.RT
             #endregion
 
             this.viewerControl.actualReport = value;
-            if (value != null && value.RenderedPages.Count == 0) value.RenderedPages.Add(new StiPage(value));
+            if (value != null && value.RenderedPages.Count == 0) value.RenderedPages.Add(new ElledorPage(value));
 
             this.AssignNewReport();
 
@@ -630,20 +632,20 @@ namespace Stimulsoft.Report.Viewer.RT
             this.RenderCurrentPageContent();
             this.RefreshDialogs();
 
-            StiVisual.LockAnimation = false;
+            ElledorVisual.LockAnimation = false;
             
             ribbon2013MainMenu.UpdateControlsState();
         }
 
-        internal void InvalidateVisualComponent(StiComponent comp)
+        internal void InvalidateVisualComponent(ElledorComponent comp)
         {
-            StiPageVisual pageVisual = this.GetVisualPage(StiVisualPagePosition.Root);
+            ElledorPageVisual pageVisual = this.GetVisualPage(ElledorVisualPagePosition.Root);
             pageVisual.UpdateVisualComponent(comp);
         }
 
         public void UpdateCurrentVisualPageContent()
         {
-            StiPageVisual pageVisual = this.GetVisualPage(StiVisualPagePosition.Root);
+            ElledorPageVisual pageVisual = this.GetVisualPage(ElledorVisualPagePosition.Root);
             if (pageVisual != null) pageVisual.ResetPage();
 
             this.RenderCurrentPageContent();
@@ -657,20 +659,20 @@ namespace Stimulsoft.Report.Viewer.RT
             double timeDelay = this.GetTimeDelay();
             double timeDelayStep = 0;
 
-            System.Collections.StiHashtable hashtable = (System.Collections.StiHashtable)this.Highlights.Clone();
+            ElledorHashtable hashtable = (ElledorHashtable)this.Highlights.Clone();
 
-            StiPageVisual pageVisual = this.GetVisualPage(StiVisualPagePosition.Root);
+            ElledorPageVisual pageVisual = this.GetVisualPage(ElledorVisualPagePosition.Root);
             if (pageVisual != null)
             {
-                StiPage page = pageVisual.Page;
-                StiComponentsCollection comps = page.GetComponents();
+                ElledorPage page = pageVisual.Page;
+                ElledorComponentsCollection comps = page.GetComponents();
                 
-                foreach (StiComponent comp in comps)
+                foreach (ElledorComponent comp in comps)
                 {
-                    if(comp.HighlightState == StiHighlightState.Hide)
+                    if(comp.HighlightState == ElledorHighlightState.Hide)
                         continue;
 
-                    if (editorPresent && comp.HighlightState == StiHighlightState.Underline)
+                    if (editorPresent && comp.HighlightState == ElledorHighlightState.Underline)
                         continue;
 
                     hashtable[comp] = null;
@@ -681,16 +683,16 @@ namespace Stimulsoft.Report.Viewer.RT
                         rectD.X = newLeft;
                     }
 
-                    if (comp.HighlightState == StiHighlightState.Underline)
+                    if (comp.HighlightState == ElledorHighlightState.Underline)
                         rectD.Inflate(2, 2);
 
-                    StiSelectionVisual selectionVisual = null;
+                    ElledorSelectionVisual selectionVisual = null;
                     if (this.Highlights.ContainsKey(comp)) 
                         selectionVisual = this.Highlights[comp];
 
                     if (selectionVisual == null)
                     {
-                        selectionVisual = new StiSelectionVisual
+                        selectionVisual = new ElledorSelectionVisual
                         {
                             Left = rectD.X,
                             Top = rectD.Y
@@ -717,9 +719,9 @@ namespace Stimulsoft.Report.Viewer.RT
                 }
             }
 
-            foreach (StiComponent comp in hashtable.Keys)
+            foreach (ElledorComponent comp in hashtable.Keys)
             {
-                var selectionVisual = hashtable[comp] as StiSelectionVisual;
+                var selectionVisual = hashtable[comp] as ElledorSelectionVisual;
                 if (selectionVisual == null)
                     continue;
 
@@ -734,8 +736,8 @@ namespace Stimulsoft.Report.Viewer.RT
 
             while (index < this.View.Visuals.Count)
             {
-                StiVisual visual = this.View.Visuals[index];
-                if (visual is StiPageVisual)
+                ElledorVisual visual = this.View.Visuals[index];
+                if (visual is ElledorPageVisual)
                 {
                     index++;
                     continue;
@@ -747,16 +749,16 @@ namespace Stimulsoft.Report.Viewer.RT
             this.Highlights.Clear();
         }
 
-        public void ShowBookmark(StiComponent component)
+        public void ShowBookmark(ElledorComponent component)
         {
             this.viewerControl.CurrentPrintPage = component.Report.RenderedPages.IndexOf(component.Page);
-            StiBookmarkVisual bookmark = this.GetBookmark();
+            ElledorBookmarkVisual bookmark = this.GetBookmark();
             RectangleD rectD = this.GetComponentRect(component, true);
             rectD.Inflate(1, 1);
 
             if (bookmark == null)
             {
-                bookmark = new StiBookmarkVisual
+                bookmark = new ElledorBookmarkVisual
                 {
                     Opacity = 0,
                     Left = rectD.X,
@@ -775,9 +777,9 @@ namespace Stimulsoft.Report.Viewer.RT
             bookmark.AnimateOpacityTo(0.9, 0.5, 0.1);
         }
 
-        internal StiBookmarkVisual GetBookmark()
+        internal ElledorBookmarkVisual GetBookmark()
         {
-            return this.View.Visuals.FirstOrDefault(r => r is StiBookmarkVisual) as StiBookmarkVisual;
+            return this.View.Visuals.FirstOrDefault(r => r is ElledorBookmarkVisual) as ElledorBookmarkVisual;
         }
         #endregion
 
@@ -795,16 +797,16 @@ namespace Stimulsoft.Report.Viewer.RT
             return delay;
         }
 
-        private StiComponent FindComponentByTag(string value)
+        private ElledorComponent FindComponentByTag(string value)
         {
-            foreach (StiPage page in this.viewerControl.actualReport.RenderedPages)
+            foreach (ElledorPage page in this.viewerControl.actualReport.RenderedPages)
             {
                 if (page.TagValue != null && page.TagValue.ToString() == value)
                     return page;
 
-                StiComponentsCollection comps = page.GetComponents();
+                ElledorComponentsCollection comps = page.GetComponents();
 
-                foreach (StiComponent comp in comps)
+                foreach (ElledorComponent comp in comps)
                 {
                     if (comp.TagValue != null && comp.TagValue.ToString() == value)
                         return comp;
@@ -813,16 +815,16 @@ namespace Stimulsoft.Report.Viewer.RT
             return null;
         }
 
-        private StiComponent FindComponentByBookmark(string value)
+        private ElledorComponent FindComponentByBookmark(string value)
         {
-            foreach (StiPage page in this.viewerControl.actualReport.RenderedPages)
+            foreach (ElledorPage page in this.viewerControl.actualReport.RenderedPages)
             {
                 if (page.BookmarkValue != null && page.BookmarkValue.ToString() == value)
                     return page;
 
-                StiComponentsCollection comps = page.GetComponents();
+                ElledorComponentsCollection comps = page.GetComponents();
 
-                foreach (StiComponent comp in comps)
+                foreach (ElledorComponent comp in comps)
                 {
                     if (comp.BookmarkValue != null && comp.BookmarkValue.ToString() == value)
                     {
@@ -833,12 +835,12 @@ namespace Stimulsoft.Report.Viewer.RT
             return null;
         }
            
-        internal RectangleD GetComponentRect(StiComponent comp, bool applyOffsetOnPage)
+        internal RectangleD GetComponentRect(ElledorComponent comp, bool applyOffsetOnPage)
         {
-            RectangleD rectD = StiRoundHelper.GetPaintRectangle(comp);
+            RectangleD rectD = ElledorRoundHelper.GetPaintRectangle(comp);
             if (applyOffsetOnPage)
             {
-                var pageVisual = this.GetVisualPage(StiVisualPagePosition.Root);
+                var pageVisual = this.GetVisualPage(ElledorVisualPagePosition.Root);
                 var page = pageVisual.Page;
                 var unit = page.Unit;
                 rectD.X += pageVisual.DestLeft + 3 + Math.Round(unit.ConvertToHInches(page.Margins.Left));
@@ -853,7 +855,7 @@ namespace Stimulsoft.Report.Viewer.RT
 
             if (this.viewerControl.actualReport != null && !this.viewerControl.actualReport.IsDocument)
             {
-                foreach (StiVariable variable in this.viewerControl.actualReport.Dictionary.Variables)
+                foreach (ElledorVariable variable in this.viewerControl.actualReport.Dictionary.Variables)
                 {
                     if (!variable.RequestFromUser) continue;
 
@@ -890,13 +892,13 @@ namespace Stimulsoft.Report.Viewer.RT
             if (this.viewerControl.IsToolEditorActivated)
             {
                 this.isLeftMouseButtonPressed = false;
-                foreach (StiComponent comp in this.TextEditor.AllComponents)
+                foreach (ElledorComponent comp in this.TextEditor.AllComponents)
                 {
                     RectangleD rect = this.GetComponentRect(comp, true);
 
                     if (rect.Contains(point.Position))
                     {
-                        var checkBox = comp as StiCheckBox;
+                        var checkBox = comp as Stimulsoft.Report.Components.ElledorCheckBox;
                         if (checkBox != null)
                         {
                             string[] array = null;
@@ -929,9 +931,9 @@ namespace Stimulsoft.Report.Viewer.RT
                         else
                         {
                             this.TextEditor.DestroyEditor(this.viewerControl);
-                            this.TextEditor.Component.HighlightState = StiHighlightState.Show;
+                            this.TextEditor.Component.HighlightState = ElledorHighlightState.Show;
                             this.TextEditor.Index = this.TextEditor.Components.IndexOf(comp);
-                            comp.HighlightState = StiHighlightState.Underline;
+                            comp.HighlightState = ElledorHighlightState.Underline;
                             this.TextEditor.CreateEditor(this.viewerControl);
                             this.UpdateHighlightsPlacement();
                         }
@@ -945,10 +947,10 @@ namespace Stimulsoft.Report.Viewer.RT
             #region Chart interaction
             else
             {
-                var pageVisual = this.GetVisualPage(StiVisualPagePosition.Root);
+                var pageVisual = this.GetVisualPage(ElledorVisualPagePosition.Root);
                 var comps = pageVisual.Page.GetComponents();
                 comps.Add(pageVisual.Page);
-                foreach (StiComponent comp in comps)
+                foreach (ElledorComponent comp in comps)
                 {
                     var rect = this.GetComponentRect(comp, true);
                     if (rect.Contains(point.Position))
@@ -977,12 +979,12 @@ namespace Stimulsoft.Report.Viewer.RT
             if (InteractionSelectedCurrentPrintPage != InteractionSelectedCurrentPrintPageNone)
                 this.viewerControl.CurrentPrintPage = InteractionSelectedCurrentPrintPage;
 
-            var pageVisual = this.GetVisualPage(StiVisualPagePosition.Root);
+            var pageVisual = this.GetVisualPage(ElledorVisualPagePosition.Root);
             if (pageVisual != null)
             {
                 var comps = pageVisual.Page.GetComponents();
                 comps.Add(pageVisual.Page);
-                foreach (StiComponent comp in comps)
+                foreach (ElledorComponent comp in comps)
                 {
                     var rect = this.GetComponentRect(comp, true);
                     if (rect.Contains(point.Position))
@@ -997,7 +999,7 @@ namespace Stimulsoft.Report.Viewer.RT
 
         private async Task ViewClick(Point pts)
         {
-            var pageVisual = this.GetVisualPage(StiVisualPagePosition.Root);
+            var pageVisual = this.GetVisualPage(ElledorVisualPagePosition.Root);
 
             #region Chart editor interaction
             var isMouseDown = false;
@@ -1006,7 +1008,7 @@ namespace Stimulsoft.Report.Viewer.RT
                 #region Process interactions
                 var comps = pageVisual.Page.GetComponents();
                 comps.Add(pageVisual.Page);
-                foreach (StiComponent child in comps)
+                foreach (ElledorComponent child in comps)
                 {
                     var rect = this.GetComponentRect(child, true);
                     if (!rect.Contains(pts.X, pts.Y))
@@ -1016,7 +1018,7 @@ namespace Stimulsoft.Report.Viewer.RT
                     this.viewerControl.actualReport.InvokeClick(child, EventArgs.Empty);
                     this.InvokeClickComponentInteraction(child);
 
-                    #region IStiGeomInteraction
+                    #region IElledorGeomInteraction
                     var res = this.ProcessChartInteractionClick(pts, child, rect);
                     if (!string.IsNullOrEmpty(res.HyperlinkString))
                         this.ProcessHyperlinkString(res.HyperlinkString);
@@ -1028,11 +1030,11 @@ namespace Stimulsoft.Report.Viewer.RT
                     }
                     #endregion
 
-                    #region IStiInteraction
+                    #region IElledorInteraction
                     if (this.isLeftMouseButtonPressed == false) continue;
 
-                    var component = child as IStiInteraction;
-                    IStiInteraction isMouseDownComp = component;
+                    var component = child as IElledorInteraction;
+                    IElledorInteraction isMouseDownComp = component;
                     var tabItemLatestIndex = 0;
                     foreach (ComboBoxItem item in this.TabStripReports.Items)
                     {
@@ -1049,11 +1051,11 @@ namespace Stimulsoft.Report.Viewer.RT
                     if (isMouseDownComp != null && isMouseDownComp.Interaction != null)
                     {
                         var report = this.viewerControl.Report;
-                        var isRefresh = StiViewerContentInternalPresenter.ProcessInteractionSorting(component, report, pageVisual.Page, child, ref isMouseDown);
+                        var isRefresh = ElledorViewerContentInternalPresenter.ProcessInteractionSorting(component, report, pageVisual.Page, child, ref isMouseDown);
                         if (isRefresh) return;
                         if (isMouseDown) break;
 
-                        #region IStiInteraction, IStiDrillDown.DrillDown
+                        #region IElledorInteraction, IElledorDrillDown.DrillDown
                         var item1 = isMouseDownComp.Interaction;
                         if (item1 != null && item1.DrillDownEnabled)
                         {
@@ -1062,14 +1064,14 @@ namespace Stimulsoft.Report.Viewer.RT
                         }
                         #endregion
 
-                        #region IStiInteraction, IStiCollapsing.Collapsing
-                        isRefresh = StiViewerContentInternalPresenter.ProcessInteractionCollapsing(component, report, pageVisual.Page, child, ref isMouseDown);
+                        #region IElledorInteraction, IElledorCollapsing.Collapsing
+                        isRefresh = ElledorViewerContentInternalPresenter.ProcessInteractionCollapsing(component, report, pageVisual.Page, child, ref isMouseDown);
                         if (isRefresh) return;
                         if (isMouseDown) break;
                         #endregion
                     }
 
-                    #region IStiInteraction.Behavior
+                    #region IElledorInteraction.Behavior
                     if (child.HyperlinkValue != null)
                         this.ProcessHyperlinkString(child.HyperlinkValue.ToString());
                     #endregion
@@ -1111,7 +1113,7 @@ namespace Stimulsoft.Report.Viewer.RT
 
             if (InteractionComponentsMouseOver != null)
             {
-                foreach (StiComponent comp in InteractionComponentsMouseOver.Values)
+                foreach (ElledorComponent comp in InteractionComponentsMouseOver.Values)
                 {
                     this.ProcessChartInteractionMouseLeave(comp);
                 }
@@ -1127,57 +1129,57 @@ namespace Stimulsoft.Report.Viewer.RT
                 this.chartInteractionRecallTimer.Stop();
         }
 
-        private void ProcessChartInteractionMouseUp(Point pts, StiComponent comp, RectangleD rect)
+        private void ProcessChartInteractionMouseUp(Point pts, ElledorComponent comp, RectangleD rect)
         {
             if (this.chartInteractionDragEnabled)
                 return;
 
             this.StopRecallTimer();
 
-            if (!(comp is StiChart))
+            if (!(comp is ElledorChart))
                 return;
 
-            StiCellGeom cell;
-            var interaction = StiChartInteractionHelper.GetInteraction(comp as StiChart, rect, (float)pts.X, (float)pts.Y, out cell);
+            ElledorCellGeom cell;
+            var interaction = ElledorChartInteractionHelper.GetInteraction(comp as ElledorChart, rect, (float)pts.X, (float)pts.Y, out cell);
             if (interaction == null)
                 return;
 
-            var opt = new StiInteractionOptions();
+            var opt = new ElledorInteractionOptions();
             interaction.InvokeMouseUp(opt);
             if (!opt.UpdateContext)
                 return;
 
             this.InvalidateVisualComponent(comp);
-            StiChartInteractionHelper.ResetChartGeomCache();
+            ElledorChartInteractionHelper.ResetChartGeomCache();
         }
 
-        private void ProcessChartInteractionMouseDown(Point pts, StiComponent comp, RectangleD rect)
+        private void ProcessChartInteractionMouseDown(Point pts, ElledorComponent comp, RectangleD rect)
         {
             this.ProcessChartInteractionMouseDown(pts, comp, rect, false);
         }
 
         public static Point InteractionChartInteractionPoint;
         public static RectangleD InteractionChartInteractionRect;
-        public static StiChart InteractionChartInteractionLatestChart = null;
-        private void ProcessChartInteractionMouseDown(Point pts, StiComponent comp, RectangleD rect, bool calledFromTimer)
+        public static ElledorChart InteractionChartInteractionLatestChart = null;
+        private void ProcessChartInteractionMouseDown(Point pts, ElledorComponent comp, RectangleD rect, bool calledFromTimer)
         {
             if (this.chartInteractionDragEnabled)
                 return;
 
-            if (!(comp is StiChart))
+            if (!(comp is ElledorChart))
                 return;
 
-            StiCellGeom cell;
-            var interaction = StiChartInteractionHelper.GetInteraction(comp as StiChart, rect, (float)pts.X, (float)pts.Y, out cell);
+            ElledorCellGeom cell;
+            var interaction = ElledorChartInteractionHelper.GetInteraction(comp as ElledorChart, rect, (float)pts.X, (float)pts.Y, out cell);
             if (interaction == null)
                 return;
 
-            var opt = new StiInteractionOptions();
+            var opt = new ElledorInteractionOptions();
 
             if (calledFromTimer)
                 opt.IsRecalled = true;
 
-            var cellGeom = interaction as StiCellGeom;
+            var cellGeom = interaction as ElledorCellGeom;
             if (cellGeom != null && cell != null)
             {
                 var cellRect = cell.GetRect(cellGeom);
@@ -1189,7 +1191,7 @@ namespace Stimulsoft.Report.Viewer.RT
             if (opt.UpdateContext)
             {
                 this.InvalidateVisualComponent(comp);
-                StiChartInteractionHelper.ResetChartGeomCache();
+                ElledorChartInteractionHelper.ResetChartGeomCache();
 
                 if (opt.RecallEvent)
                 {
@@ -1206,7 +1208,7 @@ namespace Stimulsoft.Report.Viewer.RT
                             this.ProcessChartInteractionMouseDown(InteractionChartInteractionPoint, InteractionChartInteractionLatestChart, InteractionChartInteractionRect, true);
                         };
 
-                        InteractionChartInteractionLatestChart = comp as StiChart;
+                        InteractionChartInteractionLatestChart = comp as ElledorChart;
                         InteractionChartInteractionPoint = pts;
                         InteractionChartInteractionRect = rect;
                         this.chartInteractionRecallTimer.Start();
@@ -1228,19 +1230,19 @@ namespace Stimulsoft.Report.Viewer.RT
 
             this.chartInteractionDragEnabled = true;
             InteractionChartInteractionDragStartPoint = pts;
-            InteractionChartInteractionDragChart = comp as StiChart;
+            InteractionChartInteractionDragChart = comp as ElledorChart;
         }
 
-        private void ProcessChartInteractionMouseLeave(StiComponent comp)
+        private void ProcessChartInteractionMouseLeave(ElledorComponent comp)
         {
             if (this.chartInteractionDragEnabled)
                 return;
 
-            var interaction = InteractionChartComponentToInteraction[comp] as IStiGeomInteraction;
+            var interaction = InteractionChartComponentToInteraction[comp] as IElledorGeomInteraction;
             if (interaction == null)
                 return;
 
-            var opt = new StiInteractionOptions();
+            var opt = new ElledorInteractionOptions();
             interaction.InvokeMouseLeave(opt);
             this.StopRecallTimer();
 
@@ -1250,25 +1252,25 @@ namespace Stimulsoft.Report.Viewer.RT
             }
         }
 
-        private StiChartInteractionResult ProcessChartInteractionClick(Point pts, StiComponent comp, RectangleD rect)
+        private ElledorChartInteractionResult ProcessChartInteractionClick(Point pts, ElledorComponent comp, RectangleD rect)
         {
-            var res = new StiChartInteractionResult();
+            var res = new ElledorChartInteractionResult();
             if (this.chartInteractionDragEnabled)
                 return res;
 
-            var chart = comp as StiChart;
+            var chart = comp as ElledorChart;
             if (chart != null)
             {
-                StiCellGeom cell;
-                var interaction = StiChartInteractionHelper.GetInteraction(chart, rect, (float)pts.X, (float)pts.Y, out cell);
+                ElledorCellGeom cell;
+                var interaction = ElledorChartInteractionHelper.GetInteraction(chart, rect, (float)pts.X, (float)pts.Y, out cell);
                 if (interaction != null)
                 {
-                    var opt = new StiInteractionOptions();
+                    var opt = new ElledorInteractionOptions();
                     interaction.InvokeClick(opt);
                     if (opt.UpdateContext)
                     {
                         this.InvalidateVisualComponent(comp);
-                        StiChartInteractionHelper.ResetChartGeomCache();
+                        ElledorChartInteractionHelper.ResetChartGeomCache();
                     }
 
                     res.HyperlinkString = opt.InteractionHyperlink;
@@ -1291,11 +1293,11 @@ namespace Stimulsoft.Report.Viewer.RT
             var report = this.viewerControl.actualReport;
             if (report == null) return;
 
-            foreach (StiPage page in report.RenderedPages)
+            foreach (ElledorPage page in report.RenderedPages)
             {
                 page.Report = report;
                 var comps = page.GetComponents();
-                foreach (StiComponent comp in comps)
+                foreach (ElledorComponent comp in comps)
                 {
                     comp.Page = page;
                     comp.Report = report;
@@ -1303,7 +1305,7 @@ namespace Stimulsoft.Report.Viewer.RT
             }
 
             #region MyRegion
-            StiPageVisual pageVisual = this.GetVisualPage(StiVisualPagePosition.Root);
+            ElledorPageVisual pageVisual = this.GetVisualPage(ElledorVisualPagePosition.Root);
             pageVisual.ShowEmptyPageContent();
 
             this.RenderCurrentPageContent();

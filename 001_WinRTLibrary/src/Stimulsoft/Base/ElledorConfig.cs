@@ -3,7 +3,7 @@ namespace Stimulsoft.Base
     /// <summary>
     /// The configuration of the product on the machine it runs on.
     /// </summary>
-    public static class ElledorConfig
+    public static partial class ElledorConfig
     {
         #region Properties
         /// <summary>

@@ -73,7 +73,7 @@ namespace Stimulsoft.Report.Viewer.RT.Export
             this.viewerControl = (ElledorViewerControl) e.Parameter;
 
             this.cvs1.Source = ElledorExportData.GetGroupsByCategory();
-            this.semanticZoom.ZoomedOutView.ItemsSource = this.cvs1.View.CollectionGroups;
+            ((ListViewBase)this.semanticZoom.ZoomedOutView).ItemsSource = this.cvs1.View.CollectionGroups;
         }
         #endregion
 

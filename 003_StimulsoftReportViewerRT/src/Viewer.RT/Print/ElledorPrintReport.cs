@@ -8,6 +8,7 @@ using System.Threading.Tasks;
 using Windows.UI.ViewManagement;
 using Windows.UI.Xaml.Controls;
 using Stimulsoft.Report.RT.Helpers;
+using Stimulsoft.Report.RT.VisualComponents.Viewer;
 using System.Runtime.InteropServices.WindowsRuntime;
 using Stimulsoft.Report.Viewer.RT.Helpers;
 using Stimulsoft.Base.RT.Extensions;

@@ -14,7 +14,7 @@ internal sealed class ElledorBookmarkVisual : ElledorVisual
             Color.FromArgb(
                 150,
                 255, 255, 255));
-        BorderInternal.BorderBrush = Brushes.Red;
+        BorderInternal.BorderBrush = new SolidColorBrush(Colors.Red);
     }
     #endregion
 }

@@ -85,7 +85,7 @@ internal sealed class ElledorPageVisual : ElledorVisual
     {
         borderContent = new Border
         {
-            Background = Brushes.White,
+            Background = new SolidColorBrush(Colors.White),
             BorderBrush = ((Brush)Application.Current.Resources["office15AppButton2010PressedBackground"]),
             BorderThickness = new Thickness(2)
         };

@@ -33,7 +33,7 @@ internal sealed class ElledorSelectionVisual : ElledorVisual
             Color.FromArgb(
                 50,
                 0, 215, 255));
-        BorderInternal.BorderBrush = Brushes.Gray;
+        BorderInternal.BorderBrush = new SolidColorBrush(Colors.Gray);
     }
     #endregion
 }

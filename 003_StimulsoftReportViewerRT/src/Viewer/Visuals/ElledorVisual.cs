@@ -45,7 +45,7 @@ internal abstract class ElledorVisual : UserControl
 
     #region Methods
 
-    public void AnimateOpacityTo(double opacity, double duration, double delay)
+    public void AnimateOpacityTo(double opacity, double duration, double delay = 0)
     {
         if (Opacity == opacity) return;
 
@@ -176,8 +176,8 @@ internal abstract class ElledorVisual : UserControl
 
     protected virtual void InitBorder()
     {
-        BorderInternal.Background = Brushes.White;
-        BorderInternal.BorderBrush = Brushes.Black;
+        BorderInternal.Background = new SolidColorBrush(Colors.White);
+        BorderInternal.BorderBrush = new SolidColorBrush(Colors.Black);
         BorderInternal.BorderThickness = new Thickness(1);
     }
     #endregion

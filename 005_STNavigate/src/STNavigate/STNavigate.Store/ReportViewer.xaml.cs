@@ -40,6 +40,15 @@ namespace STNavigate
                 return this.navigationHelper;
             }
         }
+        public ReportViewer()
+        {
+            this.InitializeComponent();
+            this.defaultViewModel = new ObservableDictionary();
+            this.navigationHelper = new NavigationHelper(this);
+            this.navigationHelper.LoadState += this.navigationHelper_LoadState;
+            this.navigationHelper.SaveState += this.navigationHelper_SaveState;
+            this.Loaded += this.ReportViewer_Loaded;
+        }
         private void ReportViewer_Loaded(object sender, RoutedEventArgs e)
         {
             this.LoadReport();

@@ -6,7 +6,7 @@ namespace Stimulsoft.Base.Drawing
     /// <summary>
     /// The border of a component or a page: its sides, size and colour.
     /// </summary>
-    public class ElledorBorder
+    public partial class ElledorBorder
     {
         #region Properties
         /// <summary>

@@ -3,7 +3,7 @@ namespace Stimulsoft.Base.Drawing
     /// <summary>
     /// Describes a rectangle with coordinates and sizes of type double.
     /// </summary>
-    public struct RectangleD
+    public partial struct RectangleD
     {
         #region Fields
         private double x;

@@ -183,7 +183,7 @@ namespace Stimulsoft.Report.Viewer.RT.Export.Native
                 return;
 
             _contentLoaded = true;
-            Application.LoadComponent(this, new Uri("ms-appx:///Stimulsoft.Report.Viewer.RT/Export/Native/ElledorExcelExportSetupPage.xaml"), global::Windows.UI.Xaml.Controls.Primitives.ComponentResourceLocation.Nested);
+            Application.LoadComponent(this, new Uri("ms-appx:///Stimulsoft.Report.Viewer.RT/src/Stimulsoft.Report.Viewer.RT/Export/Native/ElledorExcelExportSetupPage.xaml"), global::Windows.UI.Xaml.Controls.Primitives.ComponentResourceLocation.Nested);
 
             this.appBar = (ElledorAppBar)this.FindName("appBar");
             this.buttonExport = (ElledorAppBarButton)this.FindName("buttonExport");

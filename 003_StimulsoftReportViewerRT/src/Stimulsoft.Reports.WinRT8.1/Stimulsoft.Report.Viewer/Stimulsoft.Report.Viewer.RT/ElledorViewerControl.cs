@@ -32,7 +32,6 @@ using Stimulsoft.Controls.RT.Ribbon2013.Desktop;
 using Stimulsoft.Controls.RT.Internal.Ribbon.Core.Category;
 using Stimulsoft.Controls.RT.Internal.Ribbon.Groups;
 using Stimulsoft.Controls.RT.Ribbon2013;
-using Stimulsoft.Helper.RT;
 using Stimulsoft.Report.Export;
 
 namespace Stimulsoft.Report.Viewer.RT
@@ -139,10 +138,7 @@ namespace Stimulsoft.Report.Viewer.RT
             set
             {
                 if (this.actualReport == null || (!lockCurrentPrintPage && this.actualReport.CurrentPrintPage == value)) return;
-                if (value < 0)
-                    value = 0;
-                else if (value >= this.actualReport.RenderedPages.Count)
-                    value = this.actualReport.RenderedPages.Count - 1;
+                value = Helpers.ElledorViewerHelper.ClampPageIndex(value, this.actualReport.RenderedPages.Count);
 
                 ElledorVisualPagePosition position = value < this.actualReport.CurrentPrintPage ? ElledorVisualPagePosition.Previous : ElledorVisualPagePosition.Next;
                 this.viewerPresenter.RemoveHighlights();
@@ -465,12 +461,7 @@ namespace Stimulsoft.Report.Viewer.RT
 
         internal ElledorComponentsCollection GetComponentsOnPages()
         {
-            var comps = new ElledorComponentsCollection();
-            foreach (ElledorPage page in actualReport.RenderedPages)
-            {
-                comps.AddRange(page.GetComponents());
-            }
-            return comps;
+            return Helpers.ElledorViewerHelper.GetComponentsOnPages(actualReport);
         }
 
         public async void Localize()
@@ -488,6 +479,7 @@ namespace Stimulsoft.Report.Viewer.RT
             {
                 if (Stimulsoft.Report.ElledorOptions.WinRT.AutomaticallyLoadThemeInApplication)
                     Stimulsoft.Report.RT.Helpers.ElledorThemesHelper.LoadTheme();             
+                Helpers.ElledorViewerResourcesHelper.LoadResources();
 
                 InitializeComponent();
                 
@@ -518,9 +510,9 @@ namespace Stimulsoft.Report.Viewer.RT
                 };
                 var border = new Border
                 {
-                    Background = Windows.UI.Xaml.Media.Brushes.White,
+                    Background = new SolidColorBrush(Windows.UI.Colors.White),
                     BorderThickness = new Thickness(1),
-                    BorderBrush = Windows.UI.Xaml.Media.Brushes.Black,
+                    BorderBrush = new SolidColorBrush(Windows.UI.Colors.Black),
                     Child = textBlock
                 };
                 this.Content = border;
@@ -617,7 +609,9 @@ namespace Stimulsoft.Report.Viewer.RT
         public void InvokeReportExport()
         {
             if (actualReport != null)
+            {
                 this.rootFrame.Navigate(typeof(Export.ElledorExportReportPage), this);
+            }
         }
 
         public async Task InvokeReportSaveAsync()

@@ -21,14 +21,13 @@ using Windows.UI.ViewManagement;
 using Stimulsoft.Base;
 using Stimulsoft.Base.Localization;
 using Stimulsoft.Base.Drawing;
-using Stimulsoft.Base.Json;
 
 using Stimulsoft.Report;
 using Stimulsoft.Report.Viewer.RT.Print;
 using Stimulsoft.Report.Components;
 using Stimulsoft.Report.Export;
-using Stimulsoft.Report.Editors;
 using Stimulsoft.Report.Viewer.RT;
+using Stimulsoft.Report.Viewer.RT.Helpers;
 using Stimulsoft.Report.RT.Helpers;
 
 using Stimulsoft.Controls.RT;
@@ -234,15 +233,12 @@ namespace Stimulsoft.Report.Viewer.RT.Ribbon
 
         internal void RefreshPageNofM()
         {
-            string text = string.Empty;
-            if (this.viewerControl.CurrentPrintPage != -1)
-                text = string.Format(ElledorLocalization.Get("FormViewer", "PageNofM"), this.viewerControl.CurrentPrintPage + 1 , this.viewerControl.TotalPageCount);
-            this.buttonPageGoToLabel.Text = text;
+            this.buttonPageGoToLabel.Text = ElledorViewerHelper.GetPageNofM(this.viewerControl.CurrentPrintPage, this.viewerControl.TotalPageCount);
         }
 
         private void ApplyNewPageValue(int value)
         {
-            this.viewerControl.CurrentPrintPage = value;
+            this.viewerControl.CurrentPrintPage = value - 1;
         }
 
         #region Ribbon Navigate

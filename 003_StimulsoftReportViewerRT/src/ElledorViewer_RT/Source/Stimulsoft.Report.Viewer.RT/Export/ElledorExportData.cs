@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using Stimulsoft.Base;
 using Stimulsoft.Base.Services;
 using Stimulsoft.Report.Export;
 using System.ComponentModel;

@@ -19,7 +19,7 @@ namespace Stimulsoft.Report.Viewer.RT.Parameters.Value
 
     #endregion
 
-    internal sealed class ElledorValueImageItemControl : UserControl, IElledorValueItemControl
+    internal sealed partial class ElledorValueImageItemControl : UserControl, IElledorValueItemControl
     {
         #region IElledorValueItemControl
 

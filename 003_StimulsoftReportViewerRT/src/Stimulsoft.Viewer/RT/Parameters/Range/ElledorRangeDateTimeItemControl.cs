@@ -114,7 +114,7 @@ namespace Stimulsoft.Report.Viewer.RT.Parameters.Range
                 }
             }
 
-            if (rangeItemsList.Count == 0)
+            if (rangeItemsList.Count > 0)
             {
                 ElledorParameterDropDownItem dropDownButtonItem = new ElledorParameterDropDownItem();
                 panelContent.Children.Add(dropDownButtonItem.button);

@@ -1,0 +1,32 @@
+using Windows.UI;
+using Windows.UI.Xaml.Media;
+
+namespace Stimulsoft.Base.Drawing
+{
+    public static partial class Brushes
+    {
+        #region Properties
+        /// <summary>
+        /// Gets a new solid brush of red.
+        /// </summary>
+        public static Brush Red
+        {
+            get
+            {
+                return new SolidColorBrush(Colors.Red);
+            }
+        }
+
+        /// <summary>
+        /// Gets a new solid brush of dim gray.
+        /// </summary>
+        public static Brush DimGray
+        {
+            get
+            {
+                return new SolidColorBrush(Colors.DimGray);
+            }
+        }
+        #endregion
+    }
+}

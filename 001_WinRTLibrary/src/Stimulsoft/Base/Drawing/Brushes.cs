@@ -1,0 +1,24 @@
+using Windows.UI;
+using Windows.UI.Xaml.Media;
+
+namespace Stimulsoft.Base.Drawing
+{
+    /// <summary>
+    /// Brushes of the named colours, as System.Drawing has them.
+    /// </summary>
+    public static partial class Brushes
+    {
+        #region Properties
+        /// <summary>
+        /// Gets a new solid brush of white.
+        /// </summary>
+        public static Brush White
+        {
+            get
+            {
+                return new SolidColorBrush(Colors.White);
+            }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,39 @@
+using Windows.UI;
+
+namespace Stimulsoft.Base.Drawing
+{
+    /// <summary>
+    /// The colour that stands for a brush where one colour is shown (a sample, a condition's colour).
+    /// </summary>
+    public static class ElledorBrushColor
+    {
+        #region Methods
+        extension(ElledorBrush)
+        {
+            /// <summary>
+            /// Returns the colour of a brush: a solid or glass brush's colour, a gradient's or glare's start colour, a hatch's
+            /// fore colour; transparent for an empty brush or none.
+            /// </summary>
+            public static Color ToColor(ElledorBrush brush)
+            {
+                var solid = brush as ElledorSolidBrush;
+                if (solid != null) return solid.Color;
+
+                var glass = brush as ElledorGlassBrush;
+                if (glass != null) return glass.Color;
+
+                var gradient = brush as ElledorGradientBrush;
+                if (gradient != null) return gradient.StartColor;
+
+                var glare = brush as ElledorGlareBrush;
+                if (glare != null) return glare.StartColor;
+
+                var hatch = brush as ElledorHatchBrush;
+                if (hatch != null) return hatch.ForeColor;
+
+                return Colors.Transparent;
+            }
+        }
+        #endregion
+    }
+}

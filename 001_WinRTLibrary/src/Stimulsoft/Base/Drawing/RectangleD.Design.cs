@@ -1,0 +1,86 @@
+namespace Stimulsoft.Base.Drawing
+{
+    public partial struct RectangleD
+    {
+        #region Properties
+        /// <summary>
+        /// Gets an empty rectangle.
+        /// </summary>
+        public static RectangleD Empty
+        {
+            get
+            {
+                return new RectangleD(0, 0, 0, 0);
+            }
+        }
+
+        public double Left
+        {
+            get
+            {
+                return this.X;
+            }
+        }
+
+        public double Top
+        {
+            get
+            {
+                return this.Y;
+            }
+        }
+
+        public double Right
+        {
+            get
+            {
+                return this.X + this.Width;
+            }
+        }
+
+        public double Bottom
+        {
+            get
+            {
+                return this.Y + this.Height;
+            }
+        }
+
+        public SizeD Size
+        {
+            get
+            {
+                return new SizeD(this.Width, this.Height);
+            }
+        }
+        #endregion
+
+        #region Methods
+        /// <summary>
+        /// Returns whether a point is inside the rectangle (its left and top edges included, its right and bottom not),
+        /// as ElledorRectangleDExtensions.Contains tells.
+        /// </summary>
+        public bool Contains(double x, double y)
+        {
+            return ElledorRectangleDExtensions.Contains(this, x, y);
+        }
+
+        /// <summary>
+        /// Returns the rectangle with its place and size on the nearest lines of a grid of the given step.
+        /// </summary>
+        public RectangleD AlignToGrid(double gridSize)
+        {
+            return new RectangleD(ElledorAlignValue.AlignToGrid(this.X, gridSize), ElledorAlignValue.AlignToGrid(this.Y, gridSize),
+                ElledorAlignValue.AlignToGrid(this.Width, gridSize), ElledorAlignValue.AlignToGrid(this.Height, gridSize));
+        }
+
+        /// <summary>
+        /// Grows the rectangle by the given amounts on each side (shrinks it for negative amounts).
+        /// </summary>
+        public void Inflate(double x, double y)
+        {
+            ElledorRectangleDExtensions.Inflate(ref this, x, y);
+        }
+        #endregion
+    }
+}

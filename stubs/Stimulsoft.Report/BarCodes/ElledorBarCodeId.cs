@@ -1,0 +1,45 @@
+// Stand-in for the report engine: the kinds of bar code.
+namespace Stimulsoft.Report.BarCodes
+{
+    public enum ElledorBarCodeId
+    {
+        AustraliaPost4StateBarCode,
+        Code11BarCode,
+        Code128aBarCode,
+        Code128bBarCode,
+        Code128cBarCode,
+        Code128AutoBarCode,
+        Code39BarCode,
+        Code39ExtBarCode,
+        Code93BarCode,
+        Code93ExtBarCode,
+        CodabarBarCode,
+        DataMatrixBarCode,
+        EAN128aBarCode,
+        EAN128bBarCode,
+        EAN128cBarCode,
+        EAN128AutoBarCode,
+        EAN13BarCode,
+        EAN8BarCode,
+        FIMBarCode,
+        Isbn10BarCode,
+        Isbn13BarCode,
+        ITF14BarCode,
+        Jan13BarCode,
+        Jan8BarCode,
+        MsiBarCode,
+        Pdf417BarCode,
+        PharmacodeBarCode,
+        PlesseyBarCode,
+        PostnetBarCode,
+        QRCodeBarCode,
+        DutchKIXBarCode,
+        RoyalMail4StateBarCode,
+        UpcABarCode,
+        UpcEBarCode,
+        UpcSup2BarCode,
+        UpcSup5BarCode,
+        Interleaved2of5BarCode,
+        Standard2of5BarCode
+    }
+}

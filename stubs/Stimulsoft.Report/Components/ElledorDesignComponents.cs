@@ -1,0 +1,175 @@
+// Stand-in for the report engine: the components the designer's toolbox places (images, shapes, primitives, panels,
+// sub-reports, rich texts, texts in cells, zip codes): their plain data, no drawing.
+using Stimulsoft.Base.Drawing;
+using Windows.UI;
+
+namespace Stimulsoft.Report.Components
+{
+    /// <summary>
+    /// A component that shows an image.
+    /// </summary>
+    public class ElledorView : ElledorComponent
+    {
+        /// <summary>
+        /// Gets or sets the image the designer shows for the component.
+        /// </summary>
+        public Windows.UI.Xaml.Media.Imaging.WriteableBitmap ImageToDraw { get; set; }
+    }
+
+    public partial class ElledorImage : ElledorView, IElledorBorder
+    {
+        #region Properties
+        public string DataColumn { get; set; }
+
+        public ElledorExpression ImageURL { get; set; } = new ElledorExpression();
+
+        public ElledorExpression ImageData { get; set; } = new ElledorExpression();
+
+        public string File { get; set; }
+
+        public override RectangleD DefaultClientRectangle
+        {
+            get
+            {
+                return new RectangleD(0, 0, 100, 100);
+            }
+        }
+        #endregion
+    }
+
+    public class ElledorRichText : ElledorComponent, IElledorBorder
+    {
+        public Color BackColor { get; set; } = Colors.Transparent;
+    }
+
+    public partial class ElledorTextInCells : ElledorText
+    {
+    }
+
+    public class ElledorZipCode : ElledorComponent, IElledorBorder
+    {
+        /// <summary>
+        /// Gets or sets the thickness of the lines of the digits.
+        /// </summary>
+        public double Size { get; set; } = 1;
+    }
+
+    public class ElledorPanel : ElledorContainer
+    {
+        public int Columns { get; set; }
+
+        public double ColumnWidth { get; set; }
+
+        public double ColumnGaps { get; set; }
+
+        /// <summary>
+        /// Returns the width of a column of the panel: its width less the gaps, parted between the columns.
+        /// </summary>
+        public double GetColumnWidth()
+        {
+            if (this.ColumnWidth > 0 || this.Columns <= 1) return this.ColumnWidth > 0 ? this.ColumnWidth : this.Width;
+            return (this.Width - this.ColumnGaps * (this.Columns - 1)) / this.Columns;
+        }
+
+        public override RectangleD DefaultClientRectangle
+        {
+            get
+            {
+                return new RectangleD(0, 0, 200, 100);
+            }
+        }
+    }
+
+    public class ElledorClone : ElledorContainer, IElledorClone
+    {
+        /// <summary>
+        /// Gets or sets the container whose components the clone shows.
+        /// </summary>
+        public ElledorContainer Container { get; set; }
+    }
+
+    public partial class ElledorSubReport : ElledorContainer
+    {
+        /// <summary>
+        /// Gets or sets the page that the sub-report shows.
+        /// </summary>
+        public ElledorPage SubReportPage { get; set; }
+    }
+
+    /// <summary>
+    /// A line or a frame drawn on the page.
+    /// </summary>
+    public abstract class ElledorLinePrimitive : ElledorComponent, IElledorIgnoryStyle
+    {
+        public Color Color { get; set; } = Colors.Black;
+
+        /// <summary>
+        /// Gets or sets the thickness of the line.
+        /// </summary>
+        public double Size { get; set; } = 1;
+
+        public ElledorPenStyle Style { get; set; }
+    }
+
+    public class ElledorHorizontalLinePrimitive : ElledorLinePrimitive
+    {
+        public ElledorCap StartCap { get; set; } = new ElledorCap();
+
+        public ElledorCap EndCap { get; set; } = new ElledorCap();
+    }
+
+    public class ElledorVerticalLinePrimitive : ElledorCrossLinePrimitive
+    {
+        public ElledorCap StartCap { get; set; } = new ElledorCap();
+
+        public ElledorCap EndCap { get; set; } = new ElledorCap();
+    }
+
+    /// <summary>
+    /// A primitive drawn between two point primitives that may lie in different bands.
+    /// </summary>
+    public abstract class ElledorCrossLinePrimitive : ElledorLinePrimitive
+    {
+    }
+
+    public class ElledorRectanglePrimitive : ElledorCrossLinePrimitive
+    {
+    }
+
+    public class ElledorRoundedRectanglePrimitive : ElledorRectanglePrimitive
+    {
+        public double Round { get; set; } = 0.2;
+    }
+
+    /// <summary>
+    /// The point that a cross primitive starts or ends at.
+    /// </summary>
+    public abstract class ElledorPointPrimitive : ElledorComponent, IElledorIgnoryStyle
+    {
+        public string ReferenceToGuid { get; set; }
+    }
+
+    public class ElledorStartPointPrimitive : ElledorPointPrimitive
+    {
+    }
+
+    public class ElledorEndPointPrimitive : ElledorPointPrimitive
+    {
+    }
+
+    /// <summary>
+    /// The end of a line: its form, colour and size.
+    /// </summary>
+    public class ElledorCap
+    {
+        public ElledorCapStyle Style { get; set; }
+
+        public Color Color { get; set; } = Colors.Black;
+
+        public double Width { get; set; } = 10;
+
+        public double Height { get; set; } = 10;
+
+        public bool Fill { get; set; } = true;
+    }
+}

@@ -1,0 +1,92 @@
+// Stand-in for the report engine: the types a data column may have, with their names.
+using System;
+using System.Collections.Generic;
+
+namespace Stimulsoft.Report.Dictionary
+{
+    /// <summary>
+    /// A type offered for a column: the type, its full name and its short name.
+    /// </summary>
+    public class ElledorTypeWrapper
+    {
+        #region Fields
+        private static readonly Dictionary<Type, string> names = new Dictionary<Type, string>
+        {
+            { typeof(bool), "bool" }, { typeof(byte), "byte" }, { typeof(byte[]), "byte[]" }, { typeof(char), "char" },
+            { typeof(DateTime), "DateTime" }, { typeof(decimal), "decimal" }, { typeof(double), "double" },
+            { typeof(Guid), "Guid" }, { typeof(short), "short" }, { typeof(int), "int" }, { typeof(long), "long" },
+            { typeof(System.Drawing.Image), "Image" }, { typeof(object), "object" }, { typeof(sbyte), "sbyte" },
+            { typeof(float), "float" }, { typeof(string), "string" }, { typeof(TimeSpan), "TimeSpan" },
+            { typeof(ushort), "ushort" }, { typeof(uint), "uint" }, { typeof(ulong), "ulong" }
+        };
+
+        /// <summary>
+        /// The simple types, by their short names (string is the 16th, at index 15).
+        /// </summary>
+        public static readonly Type[] SimpleTypes =
+        {
+            typeof(bool), typeof(byte), typeof(byte[]), typeof(char), typeof(DateTime), typeof(decimal), typeof(double),
+            typeof(Guid), typeof(short), typeof(int), typeof(long), typeof(System.Drawing.Image), typeof(object), typeof(sbyte),
+            typeof(float), typeof(string), typeof(TimeSpan), typeof(ushort), typeof(uint), typeof(ulong)
+        };
+        #endregion
+
+        #region Properties
+        public Type Type { get; private set; }
+
+        /// <summary>
+        /// Gets the full name of the type (Type.ToString()).
+        /// </summary>
+        public string TypeStr
+        {
+            get
+            {
+                return this.Type.ToString();
+            }
+        }
+        #endregion
+
+        #region Methods
+        /// <summary>
+        /// Returns a wrapper for each simple type and for its nullable type, the simple types first.
+        /// </summary>
+        public static ElledorTypeWrapper[] GetTypeWrappers()
+        {
+            var wrappers = new List<ElledorTypeWrapper>();
+            foreach (Type type in SimpleTypes)
+            {
+                wrappers.Add(new ElledorTypeWrapper(type));
+            }
+            foreach (Type type in SimpleTypes)
+            {
+                if (type.IsValueType) wrappers.Add(new ElledorTypeWrapper(typeof(Nullable<>).MakeGenericType(type)));
+            }
+            return wrappers.ToArray();
+        }
+
+        /// <summary>
+        /// Returns the short name of a type ("int?" for a nullable int); its full name when it has none.
+        /// </summary>
+        public static string ToString(Type type)
+        {
+            var underlying = Nullable.GetUnderlyingType(type);
+            if (underlying != null) return ToString(underlying) + "?";
+
+            string name;
+            return names.TryGetValue(type, out name) ? name : type.ToString();
+        }
+
+        public override string ToString()
+        {
+            return ToString(this.Type);
+        }
+        #endregion
+
+        #region Constructors
+        public ElledorTypeWrapper(Type type)
+        {
+            this.Type = type;
+        }
+        #endregion
+    }
+}

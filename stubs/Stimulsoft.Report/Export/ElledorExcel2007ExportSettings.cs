@@ -1,0 +1,7 @@
+// Stand-in for the report engine: the settings of the Excel 2007 export.
+namespace Stimulsoft.Report.Export
+{
+    public partial class ElledorExcel2007ExportSettings : ElledorExportSettings
+    {
+    }
+}

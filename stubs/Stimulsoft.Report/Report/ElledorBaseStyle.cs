@@ -1,0 +1,191 @@
+// Stand-in for the report engine: the base of the report's styles, and how a style is written to and read from XML
+// (the public properties of plain values; no other serializer).
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using System.Xml.Linq;
+using Stimulsoft.Base.Drawing;
+using Stimulsoft.Report.Components;
+using Stimulsoft.Report.RT.PropertyGrid;
+using Color = Windows.UI.Color;
+
+namespace Stimulsoft.Report
+{
+    /// <summary>
+    /// A named style of a report: of components, charts, cross-tabs or dialogs.
+    /// </summary>
+    public class ElledorBaseStyle : IElledorPropertyGridObject
+    {
+        #region Properties
+        public string Name { get; set; }
+
+        public string Description { get; set; }
+
+        /// <summary>
+        /// Gets the conditions under which the style applies to a component.
+        /// </summary>
+        public ElledorStyleConditionsCollection Conditions { get; private set; } = new ElledorStyleConditionsCollection();
+
+        public ElledorComponentId ComponentId
+        {
+            get
+            {
+                return ElledorPropertyGridObjectHelper.GetComponentId(this);
+            }
+        }
+        #endregion
+
+        #region Methods
+        /// <summary>
+        /// Returns the name, description and conditions of the style; the kinds of styles add their appearance.
+        /// </summary>
+        public virtual Dictionary<ElledorPropertyCategories, IElledorPropertyObject[]> GetProperties(IElledorPropertyGrid propertyGrid, ElledorLevel level)
+        {
+            var helper = propertyGrid.PropertiesHelper;
+            return new Dictionary<ElledorPropertyCategories, IElledorPropertyObject[]>
+            {
+                { ElledorPropertyCategories.Design, new[] { helper.Name(), helper.Description() } },
+                { ElledorPropertyCategories.Data, new[] { helper.StyleConditions() } }
+            };
+        }
+
+        /// <summary>
+        /// Takes the given elements of the style from a component.
+        /// </summary>
+        public virtual void GetStyleFromComponent(ElledorComponent component, ElledorStyleElements styleElements)
+        {
+        }
+
+        /// <summary>
+        /// Applies the style to a component.
+        /// </summary>
+        public virtual void SetStyleToComponent(ElledorComponent component)
+        {
+        }
+
+        /// <summary>
+        /// Writes the style as an XML document.
+        /// </summary>
+        public string SaveToString()
+        {
+            return "<?xml version=\"1.0\" encoding=\"utf-8\"?>" + this.ToXml().ToString(SaveOptions.DisableFormatting);
+        }
+
+        /// <summary>
+        /// Reads a style written by SaveToString.
+        /// </summary>
+        public static ElledorBaseStyle LoadStyleFromString(string text)
+        {
+            return FromXml(XDocument.Parse(text).Root);
+        }
+
+        internal XElement ToXml()
+        {
+            var element = new XElement("Style");
+            if (!(this is ElledorStyle)) element.Add(new XAttribute("Type", this.GetType().Name));
+            WriteProperties(element, this);
+            foreach (ElledorStyleCondition condition in this.Conditions)
+            {
+                var conditionElement = new XElement("Condition");
+                WriteProperties(conditionElement, condition);
+                element.Add(conditionElement);
+            }
+            return element;
+        }
+
+        internal static ElledorBaseStyle FromXml(XElement element)
+        {
+            string typeName = (string)element.Attribute("Type") ?? "ElledorStyle";
+            var style = (ElledorBaseStyle)Activator.CreateInstance(typeof(ElledorBaseStyle).Assembly.GetType("Stimulsoft.Report." + typeName, true));
+            ReadProperties(element, style);
+            foreach (XElement conditionElement in element.Elements("Condition"))
+            {
+                var condition = new ElledorStyleCondition();
+                ReadProperties(conditionElement, condition);
+                style.Conditions.Add(condition);
+            }
+            return style;
+        }
+
+        private static PropertyInfo[] GetProperties(object obj)
+        {
+            return obj.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance)
+                .Where(p => p.CanRead && p.GetSetMethod() != null && p.GetIndexParameters().Length == 0).ToArray();
+        }
+
+        private static void WriteProperties(XElement element, object obj)
+        {
+            foreach (PropertyInfo property in GetProperties(obj))
+            {
+                string text = ToText(property.GetValue(obj));
+                if (text != null) element.Add(new XAttribute(property.Name, text));
+            }
+        }
+
+        private static void ReadProperties(XElement element, object obj)
+        {
+            foreach (PropertyInfo property in GetProperties(obj))
+            {
+                string text = (string)element.Attribute(property.Name);
+                if (text != null) property.SetValue(obj, FromText(property.PropertyType, text));
+            }
+        }
+
+        private static string ToText(object value)
+        {
+            if (value == null) return null;
+            if (value is string || value is bool || value is int || value is double || value is float || value is Enum)
+                return Convert.ToString(value, CultureInfo.InvariantCulture);
+            if (value is Color) return ToText((Color)value);
+            if (value is Color[]) return string.Join(",", ((Color[])value).Select(ToText));
+            if (value is ElledorSolidBrush) return ToText(((ElledorSolidBrush)value).Color);
+            if (value is ElledorBrush) return null;
+            if (value is System.Drawing.Font)
+            {
+                var font = (System.Drawing.Font)value;
+                return string.Format(CultureInfo.InvariantCulture, "{0};{1};{2}", font.Name, font.Size, font.Style);
+            }
+            if (value is ElledorBorder)
+            {
+                var border = (ElledorBorder)value;
+                return string.Format(CultureInfo.InvariantCulture, "{0};{1};{2}", border.Side, border.Size, ToText(border.Color));
+            }
+            return null;
+        }
+
+        private static string ToText(Color c)
+        {
+            return string.Format(CultureInfo.InvariantCulture, "#{0:X2}{1:X2}{2:X2}{3:X2}", c.A, c.R, c.G, c.B);
+        }
+
+        private static object FromText(Type type, string text)
+        {
+            if (type == typeof(Color)) return ToColor(text);
+            if (type == typeof(Color[])) return text.Split(',').Select(ToColor).ToArray();
+            if (type == typeof(ElledorBrush)) return new ElledorSolidBrush(ToColor(text));
+            if (type == typeof(System.Drawing.Font))
+            {
+                string[] parts = text.Split(';');
+                return new System.Drawing.Font(parts[0], float.Parse(parts[1], CultureInfo.InvariantCulture),
+                    (System.Drawing.FontStyle)Enum.Parse(typeof(System.Drawing.FontStyle), parts[2]));
+            }
+            if (type == typeof(ElledorBorder))
+            {
+                string[] parts = text.Split(';');
+                return new ElledorBorder((ElledorBorderSides)Enum.Parse(typeof(ElledorBorderSides), parts[0]),
+                    double.Parse(parts[1], CultureInfo.InvariantCulture), ToColor(parts[2]));
+            }
+            if (type.IsEnum) return Enum.Parse(type, text);
+            return Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
+        }
+
+        private static Color ToColor(string text)
+        {
+            uint argb = uint.Parse(text.TrimStart('#'), NumberStyles.HexNumber, CultureInfo.InvariantCulture);
+            return Color.FromArgb((byte)(argb >> 24), (byte)(argb >> 16), (byte)(argb >> 8), (byte)argb);
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,115 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
+using Stimulsoft.Report;
+using Stimulsoft.Report.Dictionary;
+using Stimulsoft.Report.Viewer.RT.Parameters;
+using Stimulsoft.Report.Viewer.RT.Parameters.Range;
+using Stimulsoft.Report.Viewer.RT.Parameters.Value;
+using Windows.UI.Xaml.Controls;
+using Xunit;
+
+namespace Stimulsoft.Tests
+{
+    /// <summary>
+    /// Tests of the viewer's parameters panel through its code that creates no WinRT object: the page writing the
+    /// item controls' values back into the report's variables, and the labels of the offered items.
+    /// </summary>
+    public class ViewerParametersTests
+    {
+        #region Helpers
+        /// <summary>
+        /// A value control that gives a fixed value; made without its constructor, so no WinRT object is created.
+        /// </summary>
+        private sealed class FixedValueControl : UserControl, IElledorValueItemControl
+        {
+            public object FixedValue;
+
+            public object Value
+            {
+                get
+                {
+                    return this.FixedValue;
+                }
+            }
+
+            public ElledorRequestFromUserType RequestFromUserType
+            {
+                get
+                {
+                    return ElledorRequestFromUserType.StringValue;
+                }
+            }
+        }
+
+        private sealed class FixedRangeControl : UserControl, IElledorRangeItemControl
+        {
+            public object FixedValue;
+
+            public object Value
+            {
+                get
+                {
+                    return this.FixedValue;
+                }
+            }
+
+            public ElledorRequestFromUserType RequestFromUserType
+            {
+                get
+                {
+                    return ElledorRequestFromUserType.IntRange;
+                }
+            }
+        }
+
+        private static T Uninitialized<T>()
+        {
+            var value = (T)RuntimeHelpers.GetUninitializedObject(typeof(T));
+            GC.SuppressFinalize(value);
+            return value;
+        }
+
+        /// <summary>
+        /// Runs the page's Submit step that writes each control's value into its variable (CheckVariablesAsync).
+        /// </summary>
+        private static Task SubmitAsync(ElledorReport report, Dictionary<string, UserControl> controls)
+        {
+            var page = Uninitialized<ElledorParametersPage>();
+            var type = typeof(ElledorParametersPage);
+            type.GetField("report", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, report);
+            type.GetField("controlVariables", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, controls);
+            return (Task)type.GetMethod("CheckVariablesAsync", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, null);
+        }
+        #endregion
+
+        [Fact]
+        public async Task SubmitWritesEachControlsValueIntoItsVariable()
+        {
+            var report = new ElledorReport();
+            report.Dictionary.Variables.Add(new ElledorVariable("Name", "old") { RequestFromUser = true });
+            report.Dictionary.Variables.Add(new ElledorVariable("Years", null) { RequestFromUser = true, Type = typeof(IntRange) });
+            var name = Uninitialized<FixedValueControl>();
+            name.FixedValue = "Anna";
+            var years = Uninitialized<FixedRangeControl>();
+            years.FixedValue = new IntRange(2000, 2010);
+
+            await SubmitAsync(report, new Dictionary<string, UserControl> { { "Name", name }, { "Years", years } });
+
+            Assert.Equal("Anna", report["Name"]);
+            Assert.Equal("Anna", report.Dictionary.Variables["Name"].ValueObject);
+            Assert.Same(years.FixedValue, report["Years"]);
+        }
+
+        [Fact]
+        public void OfferedItemsShowTheirLabelOrElseTheirKey()
+        {
+            Assert.Equal("North", new ElledorDialogInfoValue(1L, "North").ToString());
+            Assert.Equal("2", new ElledorDialogInfoValue(2L, string.Empty).ToString());
+            Assert.Equal("Low[1-5]", new ElledorDialogInfoRange(1L, 5L, "Low").ToString());
+            Assert.Equal("[a-c]", new ElledorDialogInfoRange('a', 'c', null).ToString());
+        }
+    }
+}
