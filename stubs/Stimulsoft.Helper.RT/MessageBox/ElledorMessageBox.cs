@@ -12,7 +12,7 @@ namespace Stimulsoft.Helper.RT.MessageBox
         /// <summary>
         /// Shows a message with buttons and returns the button the user chose.
         /// </summary>
-        public static async Task<ElledorMessageBoxResult> ShowAsync(string text, string caption, ElledorMessageBoxButton button)
+        public static async Task<ElledorMessageBoxResult> ShowAsync(string text, string caption, ElledorMessageBoxButton button = ElledorMessageBoxButton.OK)
         {
             var dialog = new MessageDialog(text, caption);
             switch (button)

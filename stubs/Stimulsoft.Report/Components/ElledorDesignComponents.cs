@@ -35,11 +35,21 @@ namespace Stimulsoft.Report.Components
             }
         }
         #endregion
+
+        #region Methods
+        /// <summary>
+        /// Returns the transform that turns the image by the component's rotation; the stand-in turns no image.
+        /// </summary>
+        public Windows.UI.Xaml.Media.Transform RotateImageComponent(Windows.UI.Xaml.Controls.Image image, RectangleD rect)
+        {
+            return new Windows.UI.Xaml.Media.TranslateTransform();
+        }
+        #endregion
     }
 
     public class ElledorRichText : ElledorComponent, IElledorBorder
     {
-        public Color BackColor { get; set; } = Colors.Transparent;
+        public Color BackColor { get; set; } = Color.FromArgb(0, 255, 255, 255);
     }
 
     public partial class ElledorTextInCells : ElledorText
@@ -101,7 +111,7 @@ namespace Stimulsoft.Report.Components
     /// </summary>
     public abstract class ElledorLinePrimitive : ElledorComponent, IElledorIgnoryStyle
     {
-        public Color Color { get; set; } = Colors.Black;
+        public Color Color { get; set; } = Color.FromArgb(255, 0, 0, 0);
 
         /// <summary>
         /// Gets or sets the thickness of the line.
@@ -134,6 +144,13 @@ namespace Stimulsoft.Report.Components
 
     public class ElledorRectanglePrimitive : ElledorCrossLinePrimitive
     {
+        public bool LeftSide { get; set; } = true;
+
+        public bool TopSide { get; set; } = true;
+
+        public bool RightSide { get; set; } = true;
+
+        public bool BottomSide { get; set; } = true;
     }
 
     public class ElledorRoundedRectanglePrimitive : ElledorRectanglePrimitive
@@ -164,7 +181,7 @@ namespace Stimulsoft.Report.Components
     {
         public ElledorCapStyle Style { get; set; }
 
-        public Color Color { get; set; } = Colors.Black;
+        public Color Color { get; set; } = Color.FromArgb(255, 0, 0, 0);
 
         public double Width { get; set; } = 10;
 

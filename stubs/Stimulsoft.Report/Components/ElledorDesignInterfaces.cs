@@ -31,7 +31,7 @@ namespace Stimulsoft.Report.Components
     /// <summary>
     /// A component whose data come from a business object.
     /// </summary>
-    public interface IElledorBusinessObject
+    public partial interface IElledorBusinessObject
     {
         ElledorBusinessObject BusinessObject { get; }
     }

@@ -9,7 +9,7 @@ namespace Stimulsoft.Report.Components
         #region Properties
         public ElledorShapeTypeService ShapeType { get; set; } = new ElledorRectangleShapeType();
 
-        public Color BorderColor { get; set; } = Colors.Black;
+        public Color BorderColor { get; set; } = Color.FromArgb(255, 0, 0, 0);
 
         public double Size { get; set; } = 1;
         #endregion

@@ -16,7 +16,7 @@ namespace Stimulsoft.Report.Components
 
         public bool WordWrap { get; set; }
 
-        public ElledorBrush TextBrush { get; set; } = new ElledorSolidBrush(Colors.Black);
+        public ElledorBrush TextBrush { get; set; } = new ElledorSolidBrush(Color.FromArgb(255, 0, 0, 0));
 
         public ElledorMargins Margins { get; set; } = new ElledorMargins(0, 0, 0, 0);
 

@@ -65,6 +65,11 @@ namespace Stimulsoft.Base.Drawing
             return ElledorRectangleDExtensions.Contains(this, x, y);
         }
 
+        public System.Drawing.RectangleF ToRectangleF()
+        {
+            return new System.Drawing.RectangleF((float)this.X, (float)this.Y, (float)this.Width, (float)this.Height);
+        }
+
         /// <summary>
         /// Returns the rectangle with its place and size on the nearest lines of a grid of the given step.
         /// </summary>
