@@ -7,7 +7,6 @@ using Windows.UI.Xaml.Controls.Primitives;
 using Windows.UI.Xaml.Markup;
 using Windows.UI.Xaml.Media;
 using Stimulsoft.Controls.RT.Controls;
-using Stimulsoft.Controls.RT.Styles;
 using Stimulsoft.Base.Drawing;
 using Stimulsoft.Base.Localization;
 using System.CodeDom.Compiler;

@@ -16,6 +16,7 @@ namespace Stimulsoft.Report.Design.RT.Editors
     using Stimulsoft.Report.Design.RT.Editors.SystemTextEditor;
     using Stimulsoft.Report.Components;
     using Stimulsoft.Base;
+    using Stimulsoft.Base.Services;
     using Windows.UI.ViewManagement;
     using Stimulsoft.Report.Dictionary;
     using Stimulsoft.Report;

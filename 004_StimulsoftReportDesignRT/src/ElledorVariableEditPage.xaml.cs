@@ -266,6 +266,7 @@ namespace Stimulsoft.Report.Design.RT.Dictionary
                 if (ElledorTypeFinder.FindType(type, typeof (Image)))
                     type = typeof (WriteableBitmap);
 
+                this.category = variable.Category;
                 this.textBoxVariableName.Text = variable.Name;
                 this.textBoxVariableAlias.Text = variable.Alias;
                 this.textBoxDescription.Text = variable.Description ?? string.Empty;
@@ -363,11 +364,11 @@ namespace Stimulsoft.Report.Design.RT.Dictionary
                         if (variable.ValueObject is bool)
                             this.checkBoxDefaultValue.IsChecked = (bool) variable.ValueObject;
                     }
-                    else if (type == typeof (Image))
+                    else if (type == typeof (WriteableBitmap))
                     {
                         this.Image = variable.ValueObject as WriteableBitmap;
                         this.pictureBox.Source = this.Image;
-                        this.Type = typeof (Image);
+                        this.Type = typeof (WriteableBitmap);
                     }
                     else
                     {
@@ -458,6 +459,21 @@ namespace Stimulsoft.Report.Design.RT.Dictionary
         #endregion
 
         #region Methods
+        /// <summary>
+        /// Sets the value of a variable of a type from the texts: a range of a range type from its From and To texts
+        /// (an end that does not parse keeps its default), the text of any other type.
+        /// </summary>
+        internal static void SetValue(ElledorVariable variable, Type type, string text, string fromText, string toText)
+        {
+            if (ElledorTypeFinder.FindType(type, typeof (Range)))
+            {
+                var range = (Range) Activator.CreateInstance(type);
+                range.Parse(fromText, toText);
+                variable.ValueObject = range;
+            }
+            else
+                variable.Value = text;
+        }
         private void CheckDefault()
         {
             if (this.comboBoxInitBy.SelectedIndex != 0 ||
@@ -914,7 +930,6 @@ namespace Stimulsoft.Report.Design.RT.Dictionary
 
             await designerControl.UndoRedoSaveAsync();
 
-            if (!isEditMode)
             {
                 var type = this.Type;
                 string expression;
@@ -997,7 +1012,7 @@ namespace Stimulsoft.Report.Design.RT.Dictionary
                             }
                         }
                     }
-                    else if (type == typeof (Image))
+                    else if (type == typeof (WriteableBitmap))
                     {
                         if (this.Image == null)
                         {
@@ -1017,14 +1032,7 @@ namespace Stimulsoft.Report.Design.RT.Dictionary
                     }
                     else
                     {
-                        if (ElledorTypeFinder.FindType(type, typeof (Range)))
-                        {
-                            var range = (Range) Activator.CreateInstance(type);
-                            range.Parse(this.textBoxDefaultValueFrom.Text, this.textBoxDefaultValueTo.Text);
-                            variable.ValueObject = range;
-                        }
-                        else
-                            variable.Value = this.textBoxDefaultValue.Text;
+                        SetValue(variable, type, this.textBoxDefaultValue.Text, this.textBoxDefaultValueFrom.Text, this.textBoxDefaultValueTo.Text);
                     }
                 }
 
@@ -1070,7 +1078,10 @@ namespace Stimulsoft.Report.Design.RT.Dictionary
                     }
                 }
 
-                designerControl.Report.Dictionary.Variables.Add(variable);
+                if (isEditMode)
+                    designerControl.Report.Dictionary.Variables[designerControl.Report.Dictionary.Variables.IndexOf(this.variable)] = variable;
+                else
+                    designerControl.Report.Dictionary.Variables.Add(variable);
             }
 
             await designerControl.DictionaryPanelService.UpdateCurrentDictionaryElementAsync();

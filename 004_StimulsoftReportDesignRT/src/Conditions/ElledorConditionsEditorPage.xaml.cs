@@ -494,7 +494,7 @@ namespace Stimulsoft.Report.Design.RT.Conditions
         {
             conditions.Clear();
 
-            for (int i = this.listViewConditions.Items.Count - 1; i >= 0; i--)
+            for (int i = 0; i < this.listViewConditions.Items.Count; i++)
             {
                 #region Highlight
                 var control = listViewConditions.Items[i] as ElledorConditionZoneControl;
@@ -513,9 +513,9 @@ namespace Stimulsoft.Report.Design.RT.Conditions
                     if (control.permissions[2]) perms |= ElledorConditionPermissions.FontStyleBold;
                     if (control.permissions[3]) perms |= ElledorConditionPermissions.FontStyleItalic;
                     if (control.permissions[4]) perms |= ElledorConditionPermissions.FontStyleUnderline;
-                    if (control.permissions[5]) perms |= ElledorConditionPermissions.FontStyleStrikeout;
-                    if (control.permissions[6]) perms |= ElledorConditionPermissions.TextColor;
-                    if (control.permissions[7]) perms |= ElledorConditionPermissions.BackColor;
+                    if (control.permissions[5]) perms |= ElledorConditionPermissions.TextColor;
+                    if (control.permissions[6]) perms |= ElledorConditionPermissions.BackColor;
+                    if (control.permissions[7]) perms |= ElledorConditionPermissions.Borders;
                     string style = control.SelectedStyle != null ? control.SelectedStyle.Name : string.Empty;
                     if (control.SelectedStyle != null)
                     {

@@ -4,7 +4,6 @@ namespace Stimulsoft.Report.Design.RT.Ribbon
     using Stimulsoft.Base.Localization;
     using Stimulsoft.Base.RT.Extensions;
     using Stimulsoft.Controls;
-    using Stimulsoft.Helper.RT.Controls;
     using Stimulsoft.Helper.RT.Localization;
     using Stimulsoft.Report;
     using Windows.ApplicationModel;

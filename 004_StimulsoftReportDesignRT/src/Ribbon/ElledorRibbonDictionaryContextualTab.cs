@@ -1,10 +1,10 @@
 #region Using directives
 
+using System;
 using System.Collections.Generic;
 
 using Stimulsoft.Base.Localization;
 using Stimulsoft.Base.RT.Extensions;
-using Stimulsoft.Base.Restrictions;
 using Stimulsoft.Controls.RT.Controls;
 using Stimulsoft.Helper.RT.MessageBox;
 using Stimulsoft.Report.Design.RT.Dictionary;
@@ -183,7 +183,7 @@ namespace Stimulsoft.Report.Design.RT.Ribbon
                 {
                     name = column.BusinessObject.Name + "." + column.Name;
                 }
-                type = ElledorDataType.Column;
+                type = ElledorDataType.DataColumn;
             }
 
             var variable = valueTag as ElledorVariable;
@@ -381,7 +381,7 @@ namespace Stimulsoft.Report.Design.RT.Ribbon
             var varElement = dictElement as ElledorVariableElement;
             if (varElement != null)
             {
-                if(this.designerControl.Report.Variables.ContainsKey(varElement.Variable)) this.designerControl.Report.Variables.Remove(varElement.Variable);
+                if(this.designerControl.Report.Dictionary.Variables.Contains(varElement.Variable)) this.designerControl.Report.Dictionary.Variables.Remove(varElement.Variable);
                 await this.designerControl.DictionaryPanelService.UpdateCurrentDictionaryElementAsync();
             }
         }

@@ -16,14 +16,9 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid.Properties
         #endregion
 
         #region ElledorProperty override
-        protected override void SetNewValue(object value)
+        protected override async void SetNewValue(object value)
         {
-            for (int index = 0; index < this.objs.Length; index++)
-            {
-                Type type = this.objs[index].GetType();
-                PropertyInfo property = type.GetProperty(this.propertyName);
-                property.SetValue(this.objs[index], this.defaultValue, null);
-            }
+            await this.SetValueAsync(this.defaultValue);
             this.InvokeChangeValue();
         }
 
@@ -43,7 +38,7 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid.Properties
 
         private void DatePickerDateChanged(object sender, ElledorDateChangedEventArgs e)
         {
-            defaultValue = e.NewDateTime;
+            defaultValue = e.NewDate;
             this.SetNewValue(null);
         }
 

@@ -2,8 +2,8 @@ namespace Stimulsoft.Report.Design.RT
 {
     using Stimulsoft.Controls.RT;
     using Stimulsoft.Controls.RT.Controls;
-    using Stimulsoft.Controls.RT.Controls.Panels;
     using Stimulsoft.Controls.RT.Helpers;
+    using Stimulsoft.Base;
     using Stimulsoft.Helper.RT.SettingsPane;
     using Stimulsoft.Report;
     using Stimulsoft.Report.Components;
@@ -55,9 +55,9 @@ namespace Stimulsoft.Report.Design.RT
         internal bool LockAddSelectedToPropertyGrid;
         internal bool LockRefreshDesigner;
 
-        public ElledorRestrictions Restrictions = null;
+        public ElledorDictionaryRestrictions Restrictions = null;
 
-        public async Task UndoRedoSaveAsync(bool onlyCurrentPage)
+        public async Task UndoRedoSaveAsync(bool onlyCurrentPage = false)
         {
             if (this.report == null) return;
             if (this.UndoRedo.ServiceEnabled)

@@ -18,6 +18,22 @@ namespace Stimulsoft.Report.Design.RT.Styles
         private readonly ElledorStyleConditionsCollection conditions;
         #endregion
 
+        #region Constructor
+
+        public ElledorStyleConditionsEditorWindow(ElledorStyleConditionsCollection conditions)
+        {
+            this.InitializeComponent();
+            if (Windows.ApplicationModel.DesignMode.DesignModeEnabled)
+                return;
+
+            this.conditions = conditions;
+            this.HasHelpButton = true;
+            this.Localize();
+            this.Loaded += this.ThisLoaded;
+        }
+
+        #endregion
+
         #region Methods
 
         /// <summary>
@@ -83,7 +99,7 @@ namespace Stimulsoft.Report.Design.RT.Styles
                     continue;
 
                 var zone = (ElledorStyleConditionZoneControl)item;
-                var type = ElledorStyleConditionType.ComponentType;
+                var type = (ElledorStyleConditionType)0;
                 if (zone.checkBoxComponentType.IsChecked == true)
                     type |= ElledorStyleConditionType.ComponentType;
                 if (zone.checkBoxPlacement.IsChecked == true)

@@ -42,7 +42,7 @@ namespace Stimulsoft.Report.Design.RT.Styles
     internal static class ElledorStyleControlCreater
     {
         #region Methods
-        public static Grid GetControl(ElledorBaseStyle baseStyle, bool bigContent)
+        public static Grid GetControl(ElledorBaseStyle baseStyle, bool bigContent = true)
         {
             if (bigContent)
                 return GetControl(baseStyle, 4);

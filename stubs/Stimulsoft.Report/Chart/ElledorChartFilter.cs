@@ -1,6 +1,5 @@
 // Stand-in for the report engine: the filters and conditions of a chart's series.
 using System.Collections.ObjectModel;
-using Stimulsoft.Base.Drawing;
 using Stimulsoft.Report.Components;
 using Windows.UI;
 
@@ -21,12 +20,7 @@ namespace Stimulsoft.Report.Chart
         public string Value { get; set; }
         #endregion
 
-        #region Constructors
-        public ElledorChartFilter()
-            : this(ElledorFilterItem.Argument, ElledorFilterDataType.String, ElledorFilterCondition.EqualTo, string.Empty)
-        {
-        }
-
+        #region Constructor
         public ElledorChartFilter(ElledorFilterItem item, ElledorFilterDataType dataType, ElledorFilterCondition condition, string value)
         {
             this.Item = item;
@@ -50,12 +44,7 @@ namespace Stimulsoft.Report.Chart
         public Color Color { get; set; }
         #endregion
 
-        #region Constructors
-        public ElledorChartCondition()
-        {
-            this.Color = ElledorColors.White;
-        }
-
+        #region Constructor
         public ElledorChartCondition(Color color, ElledorFilterItem item, ElledorFilterDataType dataType, ElledorFilterCondition condition, string value)
             : base(item, dataType, condition, value)
         {

@@ -121,7 +121,7 @@ namespace Stimulsoft.Report.Components
     {
     }
 
-    public class ElledorGroupHeaderBand : ElledorBand
+    public partial class ElledorGroupHeaderBand : ElledorBand
     {
         public override Color HeaderStartColor { get { return Color.FromArgb(255, 255, 240, 220); } }
 

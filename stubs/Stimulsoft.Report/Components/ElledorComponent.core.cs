@@ -7,9 +7,24 @@ namespace Stimulsoft.Report.Components
     /// <summary>
     /// A component is a service of the engine: the designer's toolbox lists the components registered as services.
     /// </summary>
-    public partial class ElledorComponent : ElledorService
+    public partial class ElledorComponent : ElledorService, IElledorBrush
     {
         #region Properties
+        /// <summary>
+        /// Gets or sets whether the component grows to show all its content when the report renders.
+        /// </summary>
+        public bool CanGrow { get; set; }
+
+        /// <summary>
+        /// Gets or sets whether the component shrinks to its content when the report renders.
+        /// </summary>
+        public bool CanShrink { get; set; }
+
+        /// <summary>
+        /// Gets or sets whether the component grows to the height of its container when the report renders.
+        /// </summary>
+        public bool GrowToHeight { get; set; }
+
         public double Right
         {
             get

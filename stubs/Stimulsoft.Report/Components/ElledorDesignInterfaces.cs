@@ -14,6 +14,30 @@ namespace Stimulsoft.Report.Components
     }
 
     /// <summary>
+    /// A component that draws a background.
+    /// </summary>
+    public interface IElledorBrush
+    {
+        ElledorBrush Brush { get; set; }
+    }
+
+    /// <summary>
+    /// A component that draws a text in a font.
+    /// </summary>
+    public interface IElledorFont
+    {
+        System.Drawing.Font Font { get; set; }
+    }
+
+    /// <summary>
+    /// A component that draws a text in a colour.
+    /// </summary>
+    public interface IElledorTextBrush
+    {
+        ElledorBrush TextBrush { get; set; }
+    }
+
+    /// <summary>
     /// A component that the report's styles and the designer's last format do not apply to (the primitives).
     /// </summary>
     public interface IElledorIgnoryStyle
@@ -44,7 +68,7 @@ namespace Stimulsoft.Report.Components
         ElledorContainer Container { get; set; }
     }
 
-    public partial class ElledorText : IElledorBorder
+    public partial class ElledorText : IElledorBorder, IElledorFont, IElledorTextBrush
     {
     }
 

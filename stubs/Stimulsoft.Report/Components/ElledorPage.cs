@@ -31,7 +31,7 @@ namespace Stimulsoft.Report.Components
         {
             get
             {
-                return ElledorUnit.HundredthsOfInch;
+                return this.Report != null ? this.Report.Unit : ElledorUnit.HundredthsOfInch;
             }
         }
 

@@ -9,7 +9,7 @@ namespace Stimulsoft.Report.CrossTab
     /// A cross-tab: a container of cross fields (rows, columns, summaries, totals and titles) built from one data
     /// source or business object.
     /// </summary>
-    public partial class ElledorCrossTab : ElledorContainer
+    public partial class ElledorCrossTab : ElledorContainer, IElledorDataSource, IElledorBusinessObject
     {
         #region Fields
         private ElledorCrossTabInfo crossTabInfo;

@@ -17,7 +17,7 @@ namespace Stimulsoft.Report.Design
         /// <summary>
         /// Returns the expression that the designer's shown text stands for.
         /// </summary>
-        public static string UnPackExpression(string expression, IElledorDesignerBase designer, bool useAliases)
+        public static string UnPackExpression(string expression, IElledorDesignerBase designer, bool useAliases = true)
         {
             return expression;
         }

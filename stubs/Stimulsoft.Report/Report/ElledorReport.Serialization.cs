@@ -175,6 +175,7 @@ namespace Stimulsoft.Report
             }
 
             ReadInteraction(element, comp, drillDowns);
+            ReadDesignProperties(element, comp);
 
             var container = comp as ElledorContainer;
             if (container == null) return;
@@ -319,6 +320,7 @@ namespace Stimulsoft.Report
             if (comp.TagValue != null) element.Add(new XAttribute("Tag", comp.TagValue.ToString()));
             if (comp.HyperlinkValue != null) element.Add(new XAttribute("Hyperlink", comp.HyperlinkValue.ToString()));
             WriteBrush(element, comp.Brush);
+            WriteDesignProperties(element, comp);
 
             if (!(comp is ElledorPage))
             {

@@ -56,13 +56,22 @@ namespace Stimulsoft.Report
 
         public DateTime ReportChanged { get; set; }
 
+        /// <summary>
+        /// Gets or sets the unit of the sizes of the report (hundredths of inch when not set).
+        /// </summary>
         public ElledorUnit Unit
         {
             get
             {
-                return ElledorUnit.HundredthsOfInch;
+                return this.unit ?? ElledorUnit.HundredthsOfInch;
+            }
+            set
+            {
+                this.unit = value;
             }
         }
+
+        private ElledorUnit unit;
         #endregion
 
         #region Methods

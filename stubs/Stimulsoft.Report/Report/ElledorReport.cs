@@ -260,6 +260,7 @@ namespace Stimulsoft.Report
             this.Styles = new ElledorStylesCollection();
             this.BusinessObjectsStore = new ElledorBusinessObjectsStore();
             this.CalculationMode = ElledorCalculationMode.Interpretation;
+            this.Pages.Add(new ElledorPage(this) { Name = "Page1" });
         }
         #endregion
     }

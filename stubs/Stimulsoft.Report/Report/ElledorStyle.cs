@@ -1,5 +1,5 @@
-// Stand-in for the report engine: a style of components (the stand-in applies the brush and the border; it holds the
-// rest).
+// Stand-in for the report engine: a style of components (the stand-in applies the brush, the border and, to texts, the
+// font, text brush and alignment; it holds the rest).
 using System.Collections.Generic;
 using Stimulsoft.Base.Drawing;
 using Stimulsoft.Report.Components;
@@ -67,6 +67,13 @@ namespace Stimulsoft.Report
             if ((styleElements & ElledorStyleElements.Brush) != 0) this.Brush = component.Brush;
             if ((styleElements & ElledorStyleElements.Border) != 0 && component.Border != null)
                 this.Border = new ElledorBorder(component.Border.Side, component.Border.Size, component.Border.Color);
+
+            var text = component as ElledorText;
+            if (text == null) return;
+            if ((styleElements & ElledorStyleElements.Font) != 0) this.Font = (System.Drawing.Font)text.Font.Clone();
+            if ((styleElements & ElledorStyleElements.TextBrush) != 0) this.TextBrush = text.TextBrush;
+            if ((styleElements & ElledorStyleElements.HorAlignment) != 0) this.HorAlignment = text.HorAlignment;
+            if ((styleElements & ElledorStyleElements.VertAlignment) != 0) this.VertAlignment = text.VertAlignment;
         }
 
         /// <summary>
@@ -77,6 +84,13 @@ namespace Stimulsoft.Report
             if (this.Brush != null && this.AllowUseBrush) component.Brush = this.Brush;
             if (this.AllowUseBorderFormatting || this.AllowUseBorderSides)
                 component.Border = new ElledorBorder(this.Border.Side, this.Border.Size, this.Border.Color);
+
+            var text = component as ElledorText;
+            if (text == null) return;
+            if (this.AllowUseFont) text.Font = (System.Drawing.Font)this.Font.Clone();
+            if (this.AllowUseTextBrush) text.TextBrush = this.TextBrush;
+            if (this.AllowUseHorAlignment) text.HorAlignment = this.HorAlignment;
+            if (this.AllowUseVertAlignment) text.VertAlignment = this.VertAlignment;
         }
         #endregion
 

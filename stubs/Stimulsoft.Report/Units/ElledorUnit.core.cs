@@ -1,7 +1,7 @@
 // Stand-in for the report engine: the conversions the designer makes between a report's unit and hundredths of inch.
 namespace Stimulsoft.Report.Units
 {
-    public sealed partial class ElledorUnit
+    public partial class ElledorUnit
     {
         #region Methods
         public double ConvertFromHInches(double value)

@@ -4,7 +4,7 @@ namespace Stimulsoft.Report.Units
     /// <summary>
     /// A unit of length; the stand-in's reports are in hundredths of inch.
     /// </summary>
-    public sealed partial class ElledorUnit
+    public partial class ElledorUnit
     {
         #region Fields
         /// <summary>
@@ -26,7 +26,7 @@ namespace Stimulsoft.Report.Units
         #endregion
 
         #region Constructor
-        private ElledorUnit(double hInchesPerUnit)
+        protected ElledorUnit(double hInchesPerUnit)
         {
             this.hInchesPerUnit = hInchesPerUnit;
         }

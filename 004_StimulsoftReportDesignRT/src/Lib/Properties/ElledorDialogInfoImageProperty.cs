@@ -25,14 +25,9 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid.Properties
         #endregion
 
         #region Methods.Set
-        protected override void SetNewValue(object value)
+        protected override async void SetNewValue(object value)
         {
-            for (int index = 0; index < this.objs.Length; index++)
-            {
-                Type type = this.objs[index].GetType();
-                PropertyInfo pi = type.GetProperty(this.propertyName);
-                pi.SetValue(this.objs[index], this.defaultValue, null);
-            }
+            await this.SetValueAsync(this.defaultValue);
            
             this.InvokeChangeValue();
         }
@@ -57,6 +52,21 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid.Properties
             this.textBox.Text = this.defaultValue == null
                 ? "[" + ElledorLocalization.Get("Report", "NotAssigned", true) + "]"
                 : "[" + ElledorLocalization.Get("PropertyMain", "Image", true) + "]";
+        }
+        #endregion
+
+        #region Constructor
+        public ElledorDialogInfoImageProperty(IElledorPropertyGrid propertyGrid, object[] objs)
+            : base(propertyGrid, objs, "Key")
+        {
+            var grid = this.CreateGrid();
+            this.textBox = new ElledorTextBox
+            {
+                IsReadOnly = true
+            };
+            this.textBox.SetValue(Grid.ColumnProperty, 1);
+            grid.Children.Add(this.textBox);
+            this.UpdateProperty();
         }
         #endregion
     }

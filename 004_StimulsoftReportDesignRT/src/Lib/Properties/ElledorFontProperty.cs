@@ -40,14 +40,9 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid.Properties
         #endregion
 
         #region Methods        
-        protected override void SetNewValue(object value)
+        protected override async void SetNewValue(object value)
         {
-            for (int index = 0; index < this.objs.Length; index++)
-            {
-                Type type = this.objs[index].GetType();
-                PropertyInfo pi = type.GetProperty(this.propertyName);
-                pi.SetValue(this.objs[index], this.defaultValue, null);
-            }
+            await this.SetValueAsync(this.defaultValue);
             this.UpdateReport(this.updatePage, this.updateOnlyComponents, this.updatePropertyGrid, false);
             this.propertyGrid.OnChangeValue();
         }

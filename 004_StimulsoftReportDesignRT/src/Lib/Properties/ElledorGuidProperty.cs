@@ -17,17 +17,12 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid.Properties
         #endregion
 
         #region Methods.Set
-        protected override void SetNewValue(object value)
+        protected override async void SetNewValue(object value)
         {
             Guid newValue;
             Guid.TryParse(this.defaultValue, out newValue);
 
-            for (int index = 0; index < this.objs.Length; index++)
-            {
-                Type type = this.objs[index].GetType();
-                PropertyInfo pi = type.GetProperty(this.propertyName);
-                pi.SetValue(this.objs[index], newValue, null);
-            }
+            await this.SetValueAsync(newValue);
             this.InvokeChangeValue();
         }
         #endregion

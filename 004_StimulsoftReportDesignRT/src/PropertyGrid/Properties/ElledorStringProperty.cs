@@ -67,14 +67,9 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid.Properties
 				this.SetNewValue(null);
 			}
 		}
-        protected override void SetNewValue(object value)
+        protected override async void SetNewValue(object value)
         {
-            for (int index = 0; index < this.objs.Length; index++)
-            {
-                var classType = this.objs[index].GetType();
-                PropertyInfo info = classType.GetProperty(this.propertyName);
-                info.SetValue(this.objs[index], this.defaultValue, null);
-            }
+            await this.SetValueAsync(this.defaultValue);
             InvokeChangeValue();
         }
 		private void CheckValue()

@@ -18,14 +18,9 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid.Properties
 		private TimeSpan defaultValue;
 
 
-        protected override void SetNewValue(object value)
+        protected override async void SetNewValue(object value)
         {
-            for (int index = 0; index < this.objs.Length; index++)
-            {
-                var classType = this.objs[index].GetType();
-                PropertyInfo info = classType.GetProperty(this.propertyName);
-                info.SetValue(this.objs[index], this.defaultValue, null);
-            }
+            await this.SetValueAsync(this.defaultValue);
             InvokeChangeValue();
         }
 
@@ -60,7 +55,7 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid.Properties
 
 			CheckValue();
 
-			timePicker = new ElledorDatePicker {DateTimeFormat = ElledorDateTimeFormat.YearMonthDay};
+			timePicker = new ElledorDatePicker {DateTimeFormat = ElledorDateTimeFormat.Time};
 
             Grid.SetColumn(timePicker, 1);
 		    timePicker.DateChanged += DateChanged;

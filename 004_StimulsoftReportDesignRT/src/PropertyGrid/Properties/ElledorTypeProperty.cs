@@ -5,6 +5,7 @@ using Stimulsoft.Controls.RT.Controls;
 using Stimulsoft.Report.Design.RT.Editors;
 using Stimulsoft.Report.Design.RT.PropertyGrid.Controls;
 using Stimulsoft.Base.Localization;
+using Stimulsoft.Report.Dictionary;
 using Stimulsoft.Report.RT.PropertyGrid;
 using Windows.UI.Xaml;
 using Windows.UI.Xaml.Controls;

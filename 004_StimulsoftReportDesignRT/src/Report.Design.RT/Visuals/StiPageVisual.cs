@@ -18,7 +18,6 @@ using Stimulsoft.Report.Design.RT.Visuals.Helpers;
 using Stimulsoft.Report.Design.RT.GridViewElements.Dictionary;
 using Stimulsoft.Base.Services;
 using Windows.UI.Xaml;
-using Stimulsoft.Report.Components.Design;
 using Windows.UI.Core;
 using Windows.UI.Xaml.Input;
 using Stimulsoft.Report.RT.Helpers;
@@ -28,6 +27,7 @@ using Stimulsoft.Controls.RT.Controls;
 using Stimulsoft.Report.RT;
 using Stimulsoft.Report.Units;
 using Stimulsoft.Base.RT.Helpers;
+using ElledorRoundHelper = Stimulsoft.Base.RT.Helpers.ElledorRoundHelper;
 using Stimulsoft.Report.Dictionary;
 using Windows.UI.Text;
 
@@ -35,26 +35,26 @@ using Windows.UI.Text;
 
 namespace Stimulsoft.Report.Design.RT.Visuals
 {
-	internal sealed class StiPageVisual : StiVisual 
+	internal sealed partial class ElledorPageVisual : ElledorVisual 
 	{
         #region Fields
         private DispatcherTimer timerWheel = new DispatcherTimer();
 
         private bool forceManipulationsToEnd;
 
-        internal readonly StiDesignerControl designerControl = null;
+        internal readonly ElledorDesignerControl designerControl = null;
         private readonly Rectangle rootBorderRectangle = new Rectangle();
         private readonly Rectangle contentBorderRectangle = new Rectangle();
 
         private readonly Canvas canvasWatermarkBehindTruePage = new Canvas();
         private readonly Canvas canvasWatermarkBehindFalsePage = new Canvas();
-        private readonly StiPanelEx canvasPageColumns = new StiPanelEx();
+        private readonly ElledorPanelEx canvasPageColumns = new ElledorPanelEx();
 
-        internal readonly StiPageContentVisual pageContent = new StiPageContentVisual();
-		internal readonly StiSelectionComponentsVisual selectionComponents = new StiSelectionComponentsVisual();
-		internal readonly StiSelectionVisual selectionVisual = new StiSelectionVisual();
+        internal readonly ElledorPageContentVisual pageContent = new ElledorPageContentVisual();
+		internal readonly ElledorSelectionComponentsVisual selectionComponents;
+		internal readonly ElledorSelectionVisual selectionVisual = new ElledorSelectionVisual();
 
-		internal StiPage currentPage = null;
+		internal ElledorPage currentPage = null;
 
 		internal double MarginLeft = 0;
 		internal double MarginRight = 0;
@@ -65,7 +65,7 @@ namespace Stimulsoft.Report.Design.RT.Visuals
         #endregion
 
         #region Methods
-        internal void ApplyNewPageSize(StiPage page)
+        internal void ApplyNewPageSize(ElledorPage page)
 		{
             this.designerControl.CurrentTool = this.designerControl.SelectToolService;
 
@@ -76,8 +76,8 @@ namespace Stimulsoft.Report.Design.RT.Visuals
             double pageWidth = unit.ConvertToHInches(pageRect.Width);
             double pageHeight = unit.ConvertToHInches(pageRect.Height);
             
-            pageWidth = StiRoundHelper.RoundD(pageWidth);
-            pageHeight = StiRoundHelper.RoundD(pageHeight);
+            pageWidth = ElledorRoundHelper.RoundD(pageWidth);
+            pageHeight = ElledorRoundHelper.RoundD(pageHeight);
 
             this.Width = pageWidth;
             this.Height = pageHeight;
@@ -105,10 +105,10 @@ namespace Stimulsoft.Report.Design.RT.Visuals
             double right = unit.ConvertToHInches(margins.Right);
             double bottom = unit.ConvertToHInches(margins.Bottom);
 
-            this.MarginLeft = StiRoundHelper.RoundD(left);
-            this.MarginTop = StiRoundHelper.RoundD(top);
-            this.MarginRight = StiRoundHelper.RoundD(right);
-            this.MarginBottom = StiRoundHelper.RoundD(bottom);
+            this.MarginLeft = ElledorRoundHelper.RoundD(left);
+            this.MarginTop = ElledorRoundHelper.RoundD(top);
+            this.MarginRight = ElledorRoundHelper.RoundD(right);
+            this.MarginBottom = ElledorRoundHelper.RoundD(bottom);
 
             pageWidth -= this.MarginLeft;
             pageWidth -= this.MarginRight;
@@ -141,7 +141,7 @@ namespace Stimulsoft.Report.Design.RT.Visuals
                 FontSize = 150,
                 FontFamily = new FontFamily("Calibri"),
                 IsHitTestVisible = false,
-                Text = string.Concat(new object[] { "D", typeof(IStiEnumerator).Name[4], typeof(StiMargins).Name[3], typeof(StiPageOrientation).Name[7] }),
+                Text = string.Concat(new object[] { "D", typeof(Stimulsoft.Base.IElledorEnumerator).Name[4], typeof(ElledorMargins).Name[3], typeof(ElledorPageOrientation).Name[7] }),
                 Foreground = new SolidColorBrush(Windows.UI.Color.FromArgb(100, 100, 100, 100))
             };
             this.Children.Add(this.labelDemo);
@@ -157,7 +157,7 @@ namespace Stimulsoft.Report.Design.RT.Visuals
                 return;
             }
 
-            var solidBrush = brush as StiSolidBrush;
+            var solidBrush = brush as ElledorSolidBrush;
             if (solidBrush != null && solidBrush.Color.A == 0)
             {
                 Background = Brushes.White;
@@ -184,7 +184,7 @@ namespace Stimulsoft.Report.Design.RT.Visuals
                     IsHitTestVisible = false,
                     Source = watermark.Image,
                     Stretch = watermark.ImageStretch ? Stretch.Fill : Stretch.None,
-                    Opacity = StiGlobalHelper.OpacityToRTOpacity(watermark.ImageTransparency)
+                    Opacity = ElledorOpacityHelper.OpacityToRTOpacity(watermark.ImageTransparency)
                 };
 
                 #region ImageAlignment
@@ -255,8 +255,8 @@ namespace Stimulsoft.Report.Design.RT.Visuals
 
                 watermarkImage.RenderTransform = new TranslateTransform()
                 {
-                    X = StiRoundHelper.RoundD(left),
-                    Y = StiRoundHelper.RoundD(top)
+                    X = ElledorRoundHelper.RoundD(left),
+                    Y = ElledorRoundHelper.RoundD(top)
                 };
                 #endregion
 
@@ -275,7 +275,7 @@ namespace Stimulsoft.Report.Design.RT.Visuals
                     IsHitTestVisible = false,
                     Text = watermark.Text,
                     FontFamily = new FontFamily(watermark.Font.Name),
-                    FontSize = StiRoundHelper.RoundD(watermark.Font.Size * 1.35),
+                    FontSize = ElledorRoundHelper.RoundD(watermark.Font.Size * 1.35),
                     FontWeight = watermark.Font.Bold ? Windows.UI.Text.FontWeights.Bold : Windows.UI.Text.FontWeights.Normal,
                     FontStyle = watermark.Font.Italic ? Windows.UI.Text.FontStyle.Italic : Windows.UI.Text.FontStyle.Normal,
                     Foreground = watermark.TextBrush.ToWinRTBrush()
@@ -293,8 +293,8 @@ namespace Stimulsoft.Report.Design.RT.Visuals
                     Rotation = -watermark.Angle,
                     CenterX = watermarkText.ActualWidth / 2,
                     CenterY = watermarkText.ActualHeight / 2,
-                    TranslateX = StiRoundHelper.RoundD((this.canvasWatermarkBehindTruePage.Width - watermarkText.ActualWidth) / 2),
-                    TranslateY = StiRoundHelper.RoundD((this.canvasWatermarkBehindTruePage.Height - watermarkText.ActualHeight) / 2)
+                    TranslateX = ElledorRoundHelper.RoundD((this.canvasWatermarkBehindTruePage.Width - watermarkText.ActualWidth) / 2),
+                    TranslateY = ElledorRoundHelper.RoundD((this.canvasWatermarkBehindTruePage.Height - watermarkText.ActualHeight) / 2)
                 };
 
                 watermarkText.RenderTransform = transform;
@@ -306,8 +306,8 @@ namespace Stimulsoft.Report.Design.RT.Visuals
             {
                 double height = this.canvasPageColumns.Height;
                 var unit = currentPage.Unit;
-                double columnWidth = StiRoundHelper.RoundD(unit.ConvertToHInches(currentPage.GetColumnWidth()));
-                double gap = StiRoundHelper.RoundD(unit.ConvertToHInches(currentPage.ColumnGaps));
+                double columnWidth = ElledorRoundHelper.RoundD(unit.ConvertToHInches(currentPage.GetColumnWidth()));
+                double gap = ElledorRoundHelper.RoundD(unit.ConvertToHInches(currentPage.ColumnGaps));
 
                 double columnLeft = columnWidth;
                 var coords = new List<double>();
@@ -355,34 +355,34 @@ namespace Stimulsoft.Report.Design.RT.Visuals
 			var components = this.currentPage.GetComponents();
 			for (int i = 0; i < components.Count; i++)
 			{
-				var visual = StiDesignerVisualComponentHelper.GetDesignerVisualComponent(components[i]);
+				var visual = ElledorDesignerVisualComponentHelper.GetDesignerVisualComponent(components[i]);
 				if (visual != null)
                     this.pageContent.Children.Add(visual);
 			}
 		}
 
-        internal StiComponentDesigner GetComponentDesigner(out StiComponent component, DoubleTappedRoutedEventArgs e)
+        internal ElledorComponentDesigner GetComponentDesigner(out ElledorComponent component, DoubleTappedRoutedEventArgs e)
         {
             var point = e.GetPosition(this);
             component = this.currentPage.GetComponentInControl(this.designerControl.XToPage(point.X), this.designerControl.YToPage(point.Y), true);
 
-            return component == null ? null : (StiComponentDesigner)StiComponentDesignerHelper.GetComponentDesigner(this.designerControl, component);
+            return component == null ? null : (ElledorComponentDesigner)ElledorComponentDesignerHelper.GetComponentDesigner(this.designerControl, component);
         }
 
         internal void BringToFrontSelectedComponent()
         {
-            if (!StiUpdater.IsMouseLeftButtonDown) return;
-            StiUpdater.IsMouseLeftButtonDown = false;
+            if (!ElledorUpdater.IsMouseLeftButtonDown) return;
+            ElledorUpdater.IsMouseLeftButtonDown = false;
 
             var comps = this.designerControl.Report.GetCurrentPage().GetSelectedComponentsWithChilds();
-            var tempList = new List<IStiDesignerVisualComponent>();
+            var tempList = new List<IElledorDesignerVisualComponent>();
             for (int index = 0; index < comps.Count; index++)
             {
                 for (int pos = 0; pos < this.pageContent.Children.Count; pos++)
                 {
-                    if (((IStiDesignerVisualComponent)this.pageContent.Children[pos]).Component == comps[index])
+                    if (((IElledorDesignerVisualComponent)this.pageContent.Children[pos]).Component == comps[index])
                     {
-                        tempList.Add(this.pageContent.Children[pos] as IStiDesignerVisualComponent);
+                        tempList.Add(this.pageContent.Children[pos] as IElledorDesignerVisualComponent);
                         this.pageContent.Children.RemoveAt(pos);
                         break;
                     }
@@ -397,10 +397,10 @@ namespace Stimulsoft.Report.Design.RT.Visuals
 
         internal void ChangePositionAfterMoving()
         {
-            var hashtable = new System.Collections.StiHashtable();
+            var hashtable = new Stimulsoft.Base.ElledorHashtable();
             for (int index = 0; index < this.pageContent.Children.Count; index++)
             {
-                var visual = (IStiDesignerVisualComponent)this.pageContent.Children[index];
+                var visual = (IElledorDesignerVisualComponent)this.pageContent.Children[index];
                 visual.UpdatePosition();
                 hashtable.Add(visual.Component, visual);
             }
@@ -418,7 +418,7 @@ namespace Stimulsoft.Report.Design.RT.Visuals
         {
             for (int index = 0; index < this.pageContent.Children.Count; index++)
             {
-                var visual = this.pageContent.Children[index] as IStiDesignerVisualComponent;
+                var visual = this.pageContent.Children[index] as IElledorDesignerVisualComponent;
                 if (visual != null) visual.UpdateClientRectangle();
             }
         }
@@ -427,7 +427,7 @@ namespace Stimulsoft.Report.Design.RT.Visuals
         {
             for (int index = 0; index < this.pageContent.Children.Count; index++)
             {
-                var visual = this.pageContent.Children[index] as IStiDesignerVisualComponent;
+                var visual = this.pageContent.Children[index] as IElledorDesignerVisualComponent;
                 if (visual != null) visual.UpdatePosition();
             }
         }
@@ -436,7 +436,7 @@ namespace Stimulsoft.Report.Design.RT.Visuals
         {
             for (int index = 0; index < this.pageContent.Children.Count; index++)
             {
-                var visual = this.pageContent.Children[index] as IStiDesignerVisualComponent;
+                var visual = this.pageContent.Children[index] as IElledorDesignerVisualComponent;
                 if (visual != null && visual.Component.IsSelected) visual.UpdateClientRectangle();
             }
         }
@@ -444,19 +444,19 @@ namespace Stimulsoft.Report.Design.RT.Visuals
         internal void UpdateComponentForResizeDataBand()
         {
             var comps = this.designerControl.Report.GetCurrentPage().GetSelectedComponentsWithChilds();
-            var tempList = new List<IStiDesignerVisualComponent>();
+            var tempList = new List<IElledorDesignerVisualComponent>();
             int compsCount = comps.Count;
             for (int index = 0; index < compsCount; index++)
             {
                 int pageChildrenCount = this.pageContent.Children.Count;
                 for (int pos = 0; pos < pageChildrenCount; pos++)
                 {
-                    var visual = this.pageContent.Children[pos] as IStiDesignerVisualComponent;
+                    var visual = this.pageContent.Children[pos] as IElledorDesignerVisualComponent;
                     if (visual.Component == comps[index])
                     {
                         visual.UpdateClientRectangle();
                         tempList.Add(visual);
-                        if (StiUpdater.IsMouseLeftButtonDown)
+                        if (ElledorUpdater.IsMouseLeftButtonDown)
                             this.pageContent.Children.Remove((UIElement)visual);
                         break;
                     }
@@ -466,10 +466,10 @@ namespace Stimulsoft.Report.Design.RT.Visuals
             int pageChildrenCount2 = this.pageContent.Children.Count;
             for (int index = 0; index < pageChildrenCount2; index++)
             {
-                ((IStiDesignerVisualComponent)this.pageContent.Children[index]).UpdatePosition();
+                ((IElledorDesignerVisualComponent)this.pageContent.Children[index]).UpdatePosition();
             }
 
-            if (!StiUpdater.IsMouseLeftButtonDown) return;
+            if (!ElledorUpdater.IsMouseLeftButtonDown) return;
             int tempListCount = tempList.Count;
             for (int index = 0; index < tempListCount; index++)
             {
@@ -511,7 +511,7 @@ namespace Stimulsoft.Report.Design.RT.Visuals
                 var elementIndex = (int)await dataPackageView.GetDataAsync("DictDragElement");
                 var element = this.designerControl.DictionaryPanelService.elements[elementIndex];
                 this.designerControl.SelectToolService.Activate();
-                var businessObject = element as StiBusinessObjectElement;
+                var businessObject = element as ElledorBusinessObjectElement;
                 if (businessObject != null)
                 {
                     await this.designerControl.SelectToolService.DragDropDataBandFromDictionaryAsync(e, businessObject);
@@ -537,9 +537,9 @@ namespace Stimulsoft.Report.Design.RT.Visuals
 
         private async void ThisDoubleTapped(object sender, DoubleTappedRoutedEventArgs e)
         {
-            StiComponent component;
+            ElledorComponent component;
             var designer = this.GetComponentDesigner(out component, e);
-            if (component != null && designer != null && StiRestrictionsHelper.IsAllowChange(component))
+            if (component != null && designer != null && ElledorRestrictionsHelper.IsAllowChange(component))
             {
                 await this.designerControl.UndoRedoSaveAsync(true);
                 designer.OnDoubleClick(component);

@@ -10,7 +10,6 @@ using Windows.UI.Xaml.Controls;
 using Windows.UI.Xaml.Navigation;
 using Windows.UI.Xaml.Data;
 using Stimulsoft.Controls.RT.Controls;
-using Stimulsoft.Base.GraphicsPath;
 using Stimulsoft.Base.Drawing;
 using Stimulsoft.Base.Localization;
 using System.Threading.Tasks;
@@ -18,14 +17,11 @@ using Stimulsoft.Base;
 using Stimulsoft.Report.Design.RT.GridViewElements.Dictionary;
 using Stimulsoft.Report.Dictionary;
 using Stimulsoft.Report.Components;
-using Stimulsoft.Report.Design.RT.Other;
 using Stimulsoft.Report.CrossTab;
 using Stimulsoft.Report.CrossTab.Core;
 using Stimulsoft.Report.Design.RT.Panels;
-using Stimulsoft.Report.CrossTab.Design;
 using Stimulsoft.Report.Events;
 using Stimulsoft.Report.Design.RT.Dictionary;
-using Stimulsoft.Report.Design.RT.GridViewElements.Styles;
 using Windows.ApplicationModel.DataTransfer;
 using Stimulsoft.Base.RT.Extensions;
 using Stimulsoft.Report.RT.HelpOnline;
@@ -150,7 +146,7 @@ namespace Stimulsoft.Report.Design.RT.CrossTab
 
             this.lastDesignerPanelState = this.designerControl.SaveRightPanelState();
             this.designerControl.LockDesignerControl();
-            this.designerControl.ShowDictionaryAndPropertiesPanel();
+            this.designerControl.ShowDictionaryAndPropertiesPanel(1);
 
             //await build
             await this.BuildAsync();
@@ -909,7 +905,7 @@ namespace Stimulsoft.Report.Design.RT.CrossTab
             }
             else
             {
-                this.crossTab.BusinessObjectGuid = string.Empty;
+                this.selectedCrossTab.BusinessObjectGuid = string.Empty;
                 this.ShowDictionaryForSources();
             }
 

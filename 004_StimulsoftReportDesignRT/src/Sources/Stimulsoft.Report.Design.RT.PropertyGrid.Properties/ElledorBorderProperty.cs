@@ -39,14 +39,9 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid.Properties
             }
         }
 
-        protected override void SetNewValue(object value)
+        protected override async void SetNewValue(object value)
         {
-            for (int index = 0; index < this.objs.Length; index++)
-            {
-                Type type = this.objs[index].GetType();
-                PropertyInfo property = type.GetProperty(this.propertyName);
-                property.SetValue(this.objs[index], this.defaultValue, null);
-            }
+            await this.SetValueAsync(this.defaultValue);
             base.UpdateReport(this.updatePage, this.updateOnlyComponents, this.updatePropertyGrid);
             base.propertyGrid.OnChangeValue();
         }

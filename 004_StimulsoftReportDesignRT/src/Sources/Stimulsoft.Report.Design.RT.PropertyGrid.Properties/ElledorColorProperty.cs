@@ -14,14 +14,9 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid.Properties
         private readonly ElledorColorButton colorButton;
 
         #region ElledorProperty override
-        protected override void SetNewValue(object value)
+        protected override async void SetNewValue(object value)
         {
-            for (int index = 0; index < this.objs.Length; index++)
-            {
-                Type type = this.objs[index].GetType();
-                PropertyInfo property = type.GetProperty(this.propertyName);
-                property.SetValue(this.objs[index], value, null);
-            }
+            await this.SetValueAsync(value);
             base.UpdateReport(this.updatePage, this.updateOnlyComponents, this.updatePropertyGrid);
             base.propertyGrid.OnChangeValue();
         }

@@ -45,14 +45,9 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid.Properties
         #endregion
 
         #region ElledorProperty override
-        protected override void SetNewValue(object value)
+        protected override async void SetNewValue(object value)
         {
-            for (int index = 0; index < this.objs.Length; index++)
-            {
-                Type type = this.objs[index].GetType();
-                PropertyInfo property = type.GetProperty(this.propertyName);
-                property.SetValue(this.objs[index], value, null);
-            }
+            await this.SetValueAsync(value);
         }
 
         string CheckValue()

@@ -5,8 +5,8 @@ namespace Stimulsoft.Report.Design.RT.Visuals.Designer
 	internal sealed class ElledorCrossBandVisual : Windows.UI.Xaml.Controls.Grid, IElledorDesignerVisualComponent
     {
         #region IElledorDesignerVisualComponent
-        private readonly Components.ElledorComponent comp;
-        public Components.ElledorComponent Component => this.comp;
+        private readonly Report.Components.ElledorComponent comp;
+        public Report.Components.ElledorComponent Component => this.comp;
 
         public void UpdateHighlightState()
         {
@@ -14,7 +14,7 @@ namespace Stimulsoft.Report.Design.RT.Visuals.Designer
 
         public void UpdatePosition()
         {
-            var band = (Components.ElledorBand)this.comp;
+            var band = (Report.Components.ElledorBand)this.comp;
             if (!band.IsCross)
                 return;
 
@@ -27,7 +27,7 @@ namespace Stimulsoft.Report.Design.RT.Visuals.Designer
 
         public void UpdateClientRectangle()
         {
-            var band = (Components.ElledorBand)this.comp;
+            var band = (Report.Components.ElledorBand)this.comp;
             if (!band.IsCross)
                 return;
 
@@ -48,7 +48,7 @@ namespace Stimulsoft.Report.Design.RT.Visuals.Designer
 
         public void UpdateContent(bool clear)
         {
-            var band = (Components.ElledorBand)this.comp;
+            var band = (Report.Components.ElledorBand)this.comp;
             if (!band.IsCross) return;
 		    if (clear) this.Children.Clear();
 
@@ -71,7 +71,7 @@ namespace Stimulsoft.Report.Design.RT.Visuals.Designer
         private readonly Windows.UI.Xaml.Media.TranslateTransform tt = new Windows.UI.Xaml.Media.TranslateTransform();
         #endregion
 
-        public ElledorCrossBandVisual(Components.ElledorComponent comp)
+        public ElledorCrossBandVisual(Report.Components.ElledorComponent comp)
         {
             this.comp = comp;
             this.RenderTransform = this.tt;

@@ -6,7 +6,7 @@ namespace Stimulsoft.Report.Design.RT.Visuals.Designer
 	internal sealed class ElledorHorizontalLinePrimitiveVisual : Windows.UI.Xaml.Controls.Canvas, IElledorDesignerVisualComponent
 	{
 	    #region Methods
-	    private void SetStartCap(Components.ElledorHorizontalLinePrimitive primitive, double offsetY)
+	    private void SetStartCap(Report.Components.ElledorHorizontalLinePrimitive primitive, double offsetY)
 	    {
 	        var cap = primitive.StartCap;
 	        var height = cap.Height/2.0;
@@ -132,7 +132,7 @@ namespace Stimulsoft.Report.Design.RT.Visuals.Designer
 	        }
 	    }
 
-	    private void SetEndCap(Components.ElledorHorizontalLinePrimitive primitive, Base.Drawing.RectangleD clRect, double offsetY)
+	    private void SetEndCap(Report.Components.ElledorHorizontalLinePrimitive primitive, Base.Drawing.RectangleD clRect, double offsetY)
 	    {
 	        var cap = primitive.EndCap;
 	        var width1 = clRect.Width;
@@ -264,8 +264,8 @@ namespace Stimulsoft.Report.Design.RT.Visuals.Designer
         private Windows.UI.Xaml.Shapes.Line line;
         private Windows.UI.Xaml.Controls.Border border;
 
-        private readonly Components.ElledorComponent comp;
-        public Components.ElledorComponent Component => this.comp;
+        private readonly Report.Components.ElledorComponent comp;
+        public Report.Components.ElledorComponent Component => this.comp;
 
         public void UpdateHighlightState()
         {
@@ -273,7 +273,7 @@ namespace Stimulsoft.Report.Design.RT.Visuals.Designer
 
         public void UpdatePosition()
         {
-            var primitive = (Components.ElledorHorizontalLinePrimitive) this.comp;
+            var primitive = (Report.Components.ElledorHorizontalLinePrimitive) this.comp;
             var rect = ElledorRoundHelper.GetPaintRectangle(primitive, primitive.Border.IsDefault);
             this.tt.X = rect.X;
             this.tt.Y = rect.Y;
@@ -281,7 +281,7 @@ namespace Stimulsoft.Report.Design.RT.Visuals.Designer
 
         public void UpdateClientRectangle()
         {
-            var primitive = (Components.ElledorHorizontalLinePrimitive)this.comp;
+            var primitive = (Report.Components.ElledorHorizontalLinePrimitive)this.comp;
             var rect = ElledorRoundHelper.GetPaintRectangle(primitive, primitive.Border.IsDefault);    
             this.tt.X = rect.X;
             this.tt.Y = rect.Y;
@@ -289,7 +289,7 @@ namespace Stimulsoft.Report.Design.RT.Visuals.Designer
 
         public void UpdateContent(bool clear)
         {
-            var primitive = (Components.ElledorHorizontalLinePrimitive)this.comp;
+            var primitive = (Report.Components.ElledorHorizontalLinePrimitive)this.comp;
             if (clear) this.Children.Clear();
 	        var line =
 		        primitive.Style != Base.Drawing.ElledorPenStyle.None &&
@@ -354,7 +354,7 @@ namespace Stimulsoft.Report.Design.RT.Visuals.Designer
         private readonly Windows.UI.Xaml.Media.TranslateTransform tt = new Windows.UI.Xaml.Media.TranslateTransform();
 	    #endregion
 
-		public ElledorHorizontalLinePrimitiveVisual(Components.ElledorComponent comp)
+		public ElledorHorizontalLinePrimitiveVisual(Report.Components.ElledorComponent comp)
         {
             this.comp = comp;
             this.UpdateContent(false);

@@ -2,13 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using Stimulsoft.Base;
-using Stimulsoft.Base.Controls;
 using Stimulsoft.Report.Components;
 using Stimulsoft.Report.Dictionary;
 using Stimulsoft.Base.Localization;
 using Windows.UI.Xaml;
 using Stimulsoft.Controls.RT;
-using Stimulsoft.Helper.RT.Controls;
 using Windows.System.Profile;
 using Stimulsoft.Report.Design.RT.Ribbon;
 
@@ -79,31 +77,51 @@ namespace Stimulsoft.Report.Design.RT
 
             if (undoStack.Count >= UndoLimit) undoStack.RemoveAt(0);
             undoStack.Add(urItem);
+            redoStack.Clear();
 
             if (localPage != null) localPage.Report = report;
         }
 
-        public ElledorUndoRedo Undo()
+        /// <summary>
+        /// Takes the last saved state from the undo stack and keeps the report's current state (of the same page, or
+        /// the whole report) on the redo stack; the caller restores the state returned.
+        /// </summary>
+        public async System.Threading.Tasks.Task<ElledorUndoRedo> UndoAsync(ElledorReport report)
         {
             int index = undoStack.Count - 1;
             ElledorUndoRedo urItem = undoStack[index];
             undoStack.RemoveAt(index);
 
             if (redoStack.Count >= UndoLimit) redoStack.RemoveAt(0);
-            redoStack.Add(urItem);
+            redoStack.Add(await CreateCurrentAsync(report, urItem.CurrentPage));
             
             return urItem;
         }
 
-        public ElledorUndoRedo Redo()
+        /// <summary>
+        /// Takes the last undone state from the redo stack and keeps the report's current state on the undo stack;
+        /// the caller restores the state returned.
+        /// </summary>
+        public async System.Threading.Tasks.Task<ElledorUndoRedo> RedoAsync(ElledorReport report)
         {
             int index = redoStack.Count - 1;
             ElledorUndoRedo urItem = redoStack[index];
             redoStack.RemoveAt(index);
 
             if (undoStack.Count >= UndoLimit) undoStack.RemoveAt(0);
-            undoStack.Add(urItem);
+            undoStack.Add(await CreateCurrentAsync(report, urItem.CurrentPage));
 
+            return urItem;
+        }
+
+        /// <summary>
+        /// Returns the current state of the report's page of the given index, or of the whole report for -1.
+        /// </summary>
+        private static async System.Threading.Tasks.Task<ElledorUndoRedo> CreateCurrentAsync(ElledorReport report, int currentPage)
+        {
+            object obj = currentPage == -1 ? (object)report : report.Pages[currentPage];
+            ElledorUndoRedo urItem = await ElledorUndoRedo.CreateURFromObjectAsync(obj, currentPage == -1 ? report.CurrentPage : currentPage);
+            urItem.CurrentPage = currentPage;
             return urItem;
         }
 

@@ -74,7 +74,7 @@ namespace Stimulsoft.Report.Design.RT.Chart
         private async Task BuildAsync()
         {        
             this.cvs1.Source = ElledorSeriesData.GetGroupsByCategory();
-            this.semanticZoom.ZoomedOutView.ItemsSource = this.cvs1.View.CollectionGroups;
+            ((ListViewBase)this.semanticZoom.ZoomedOutView).ItemsSource = this.cvs1.View.CollectionGroups;
 
             await Task.Delay(100);
         }

@@ -20,7 +20,6 @@ using Stimulsoft.Controls.RT.Controls;
 using Stimulsoft.Report.Components;
 using Stimulsoft.Base.Drawing;
 using Stimulsoft.Base.Services;
-using Stimulsoft.Base.Events;
 
 namespace Stimulsoft.Report.Design.RT.Conditions
 {

@@ -15,7 +15,7 @@ namespace Stimulsoft.Report.Design.RT
     internal static class ElledorReportSaveDialog
     {
         #region Methods.SaveReport
-        public static async Task<bool> SaveReportAsync(ElledorDesignerControl designer, bool isSaveAs)
+        public static async Task<bool> SaveReportAsync(ElledorDesignerControl designer, bool isSaveAs = false)
         {
             bool result = false;
 

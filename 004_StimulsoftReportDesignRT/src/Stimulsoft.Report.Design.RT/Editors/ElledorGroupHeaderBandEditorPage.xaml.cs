@@ -63,8 +63,8 @@ namespace Stimulsoft.Report.Design.RT.Editors
 			AutomationProperties.SetName(this.buttonOk, ElledorLocalization.GetEx("Buttons", "Ok"));
 			this.headerControl.Title = ElledorLocalization.Get("FormTitles", "GroupConditionForm");
 			
-			this.pageExpression.Content = ElledorLocalization.Get("PropertyMain", "DataColumn");
-			this.pageDataColumn.Content = ElledorLocalization.Get("PropertyMain", "Expression");
+			this.pageExpression.Content = ElledorLocalization.Get("PropertyMain", "Expression");
+			this.pageDataColumn.Content = ElledorLocalization.Get("PropertyMain", "DataColumn");
 			this.comboBoxSortDirection.Items.Add(ElledorLocalization.Get("PropertyEnum", "ElledorGroupSortDirectionNone"));
 			this.comboBoxSortDirection.Items.Add(ElledorLocalization.Get("PropertyEnum", "ElledorGroupSortDirectionAscending"));
 			this.comboBoxSortDirection.Items.Add(ElledorLocalization.Get("PropertyEnum", "ElledorGroupSortDirectionDescending"));

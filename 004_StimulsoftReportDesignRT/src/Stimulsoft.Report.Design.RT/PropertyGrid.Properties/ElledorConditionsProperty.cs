@@ -9,8 +9,6 @@ using System.Reflection;
 using Stimulsoft.Base.Localization;
 using Stimulsoft.Report.RT.PropertyGrid;
 using Stimulsoft.Controls.RT.Controls;
-using Stimulsoft.Report.Design.RT.PropertyGrid.Editors;
-using Stimulsoft.Report.Design.RT.Options;
 using Stimulsoft.Report.Design.RT.Editors;
 using Stimulsoft.Report.Design.RT.Conditions;
 using System.Runtime.InteropServices.WindowsRuntime;

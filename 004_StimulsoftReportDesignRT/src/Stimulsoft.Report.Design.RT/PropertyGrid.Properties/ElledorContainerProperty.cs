@@ -6,13 +6,10 @@ using Windows.UI.Xaml.Media;
 using Stimulsoft.Report;
 using Stimulsoft.Report.Components;
 using Stimulsoft.Report.Components.Table;
-using Stimulsoft.Report.Components.Text;
 using Stimulsoft.Base.RT.Extensions;
 using Stimulsoft.Base.Localization;
 using Stimulsoft.Report.RT.PropertyGrid;
 using Stimulsoft.Controls.RT.Controls;
-using Stimulsoft.Report.Design.RT.PropertyGrid.Editors;
-using Stimulsoft.Report.Design.RT.Options;
 using Stimulsoft.Report.Design.RT.Editors;
 using System.Runtime.InteropServices.WindowsRuntime;
 

@@ -10,8 +10,6 @@ using Stimulsoft.Base.RT.Extensions;
 using Stimulsoft.Base.Localization;
 using Stimulsoft.Report.RT.PropertyGrid;
 using Stimulsoft.Controls.RT.Controls;
-using Stimulsoft.Report.Design.RT.PropertyGrid.Editors;
-using Stimulsoft.Report.Design.RT.Options;
 using Stimulsoft.Report.Design.RT.Dictionary;
 using Stimulsoft.Report.Design.RT.Editors;
 using System.Runtime.InteropServices.WindowsRuntime;

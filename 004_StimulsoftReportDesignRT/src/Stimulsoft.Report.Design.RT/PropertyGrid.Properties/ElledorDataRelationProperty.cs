@@ -11,8 +11,6 @@ using System.Reflection;
 using Stimulsoft.Base.Localization;
 using Stimulsoft.Report.RT.PropertyGrid;
 using Stimulsoft.Controls.RT.Controls;
-using Stimulsoft.Report.Design.RT.PropertyGrid.Editors;
-using Stimulsoft.Report.Design.RT.Options;
 using Stimulsoft.Report.Design.RT.Dictionary;
 using Stimulsoft.Report.Design.RT.Editors;
 using System.Runtime.InteropServices.WindowsRuntime;

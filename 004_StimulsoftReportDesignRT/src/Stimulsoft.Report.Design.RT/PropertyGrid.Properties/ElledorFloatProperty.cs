@@ -9,8 +9,6 @@ using Stimulsoft.Base.RT.Extensions;
 using System.Reflection;
 using Stimulsoft.Report.RT.PropertyGrid;
 using Stimulsoft.Controls.RT.Controls;
-using Stimulsoft.Report.Design.RT.PropertyGrid.Editors;
-using Stimulsoft.Report.Design.RT.Options;
 using Stimulsoft.Base.Localization;
 using System.Runtime.InteropServices.WindowsRuntime;
 
@@ -65,18 +63,13 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid.Properties
         #endregion
 
 		#region Methods
-		protected override void SetNewValue(object value)
+		protected override async void SetNewValue(object value)
 		{
 			float val = (float)value;
 			if (this.defaultValue == val) return;
 			this.defaultValue = val;
 
-			for (int index = 0; index < this.objs.Length; index++)
-			{
-				Type type = this.objs[index].GetType();
-				PropertyInfo info = type.GetProperty(this.propertyName);				
-				info.SetValue(this.objs[index], this.defaultValue, null);
-			}
+			await this.SetValueAsync(this.defaultValue);
 
 			this.UpdateReport(updatePage, updateOnlyComponents, updatePropertyGrid, false);
 		}

@@ -17,8 +17,6 @@ using Stimulsoft.Report.RT.HelpOnline;
 using Windows.UI.Xaml.Shapes;
 using Stimulsoft.Base.Services;
 using Stimulsoft.Report.Components;
-using Stimulsoft.Base.Loader;
-using Stimulsoft.Report.Dialogs;
 #endregion
 
 namespace Stimulsoft.Report.Design.RT.TextFormats
@@ -76,7 +74,7 @@ namespace Stimulsoft.Report.Design.RT.TextFormats
                     item = new ElledorListBoxItem()
                     {
                         Content = this.textComponent.TextFormat.ToString(),
-                        Tag = this.textComponent.TextFormat
+                        Tag = this.textComponent.TextFormat.Clone()
                     };
                     this.listBoxFormats.Items.Add(item);
                     this.listBoxFormats.SelectedIndex = index;
@@ -86,7 +84,7 @@ namespace Stimulsoft.Report.Design.RT.TextFormats
                     item = new ElledorListBoxItem()
                     {
                         Content = service.ToString(),
-                        Tag = service
+                        Tag = ((IElledorCloneable)service).Clone()
                     };
                     this.listBoxFormats.Items.Add(item);
                 }

@@ -42,7 +42,7 @@ namespace Stimulsoft.Report.Design.RT.Tools
     internal sealed class ElledorCreateToolService : ElledorToolService
     {
         #region Fields
-        public Components.ElledorComponent ComponentForCreating;
+        public Report.Components.ElledorComponent ComponentForCreating;
         #endregion
 
         #region Methods
@@ -60,7 +60,7 @@ namespace Stimulsoft.Report.Design.RT.Tools
             newComp.Select();
 
             if (DesignerControl.Report.Info.UseLastFormat &&
-                (!(newComp is Components.ElledorContainer)) && !(newComp is IElledorIgnoryStyle))
+                (!(newComp is Report.Components.ElledorContainer)) && !(newComp is IElledorIgnoryStyle))
             {
                 this.DesignerControl.CurrentStyle.SetStyleToComponent(newComp);
             }
@@ -88,7 +88,7 @@ namespace Stimulsoft.Report.Design.RT.Tools
             select.IsCreatingComponent = true;
             select.Activate();
 
-            if (newComp is Components.Table.ElledorTable)
+            if (newComp is Report.Components.Table.ElledorTable)
                 select.Action = Base.Drawing.ElledorAction.Stretch;
             else
             {

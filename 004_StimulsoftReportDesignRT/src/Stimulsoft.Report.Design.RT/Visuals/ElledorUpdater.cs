@@ -13,30 +13,14 @@ using Windows.UI.Xaml.Shapes;
 using Stimulsoft.Base.Drawing;
 using Stimulsoft.Report.Components;
 using Stimulsoft.Report.Design.RT.Controls;
-using Stimulsoft.Report.Design.RT.Controls.PaintPanel;
-using Stimulsoft.Report.Design.RT.Controls.PropertyGridControl;
 using Stimulsoft.Report.Design.RT.Visuals;
-using Stimulsoft.Report.Design.RT.Visuals.Designers;
-using Stimulsoft.Report.Design.RT.Visuals.Panels;
-using Stimulsoft.Report.Design.RT.Visuals.Toolbox;
-using Stimulsoft.Report.Design.RT.Visuals.Ribbon;
 using Stimulsoft.Report.Design.RT.Components;
-using Stimulsoft.Report.Emails;
 using Stimulsoft.Report.Design.RT.Helpers;
 using Stimulsoft.Report.Export;
-using Stimulsoft.Report.Design.RT.Controls.RichTextBoxControl;
-using Stimulsoft.Base.Context;
-using Stimulsoft.Report.Design.RT.Controls.ReportsTreeControl;
 using Stimulsoft.Report.Viewer.RT;
 using Stimulsoft.Report.Dictionary;
-using Stimulsoft.Report.Design.RT.Visuals.Panels.ReportTree;
-using Stimulsoft.Report.Design.RT.Visuals.Quickbar;
-using Stimulsoft.Report.Design.RT.PropertiesGrid.EditorControls;
 using Windows.System;
 using Stimulsoft.Report.Units;
-using Stimulsoft.Report.Design.RT.Dialogs;
-using Stimulsoft.Report.Version;
-using Stimulsoft.Report.Export.Xml;
 
 namespace Stimulsoft.Report.Design.RT.Visuals
 {

@@ -29,6 +29,25 @@ internal sealed partial class ElledorDataBandPlacementWizardWindow :
     protected override bool UseDictionaryPanel => true;
     #endregion
 
+    #region Constructor
+    public ElledorDataBandPlacementWizardWindow(ElledorDesignerControl designerControl, ElledorDataBand dataBand)
+    {
+        this.InitializeComponent();
+        if (Windows.ApplicationModel.DesignMode.DesignModeEnabled)
+            return;
+
+        this.designerControl = designerControl;
+        this.dataBand = dataBand;
+        this.data = new ObservableCollection<ElledorDataColumnElement>();
+        ((Windows.UI.Xaml.Data.CollectionViewSource)this.Resources["cvs1"]).Source = this.data;
+
+        this.HasHelpButton = true;
+        this.Localize();
+        this.Loaded += this.ThisLoaded;
+        this.Closed += this.ThisClosed;
+    }
+    #endregion
+
     #region Support Methods
     private void Localize()
     {
@@ -149,7 +168,7 @@ internal sealed partial class ElledorDataBandPlacementWizardWindow :
                 {
                     if (dataColumnElement.Column.Type == typeof(bool))
                     {
-                        var checkBox = new ElledorCheckBox();
+                        var checkBox = new Report.Components.ElledorCheckBox();
                         var name = "Data" + dataColumnElement.Column.Name;
                         checkBox.Name = ElledorNameCreation.CreateName(this.dataBand.Report, ElledorNameValidator.CorrectName(name));
                         checkBox.Top = 0;

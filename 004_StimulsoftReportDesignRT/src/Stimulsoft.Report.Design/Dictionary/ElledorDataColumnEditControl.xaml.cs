@@ -124,7 +124,8 @@ namespace Stimulsoft.Report.Design.RT.Dictionary
 
             await this.designerControl.UndoRedoSaveAsync(false);
 
-            if (this.dataColumn == null)
+            var isNew = this.dataColumn == null;
+            if (isNew)
             {
                 this.dataColumn = new ElledorDataColumn(this.textBoxNameInSource.Text, this.textBoxName.Text, this.textBoxAlias.Text,
                             ((ElledorTypeWrapper)this.comboBoxType.SelectedItem).Type);
@@ -138,10 +139,10 @@ namespace Stimulsoft.Report.Design.RT.Dictionary
             }
 
             var selectedDictionaryElement = this.designerControl.DictionaryPanelService.SelectedDictionaryElement;
-            if (selectedDictionaryElement is ElledorBusinessObjectElement)
+            if (isNew && selectedDictionaryElement is ElledorBusinessObjectElement)
                 ((ElledorBusinessObject)selectedDictionaryElement.DictionaryObject).Columns.Add(this.dataColumn);
 
-            else if (selectedDictionaryElement is ElledorDataColumnElement)
+            else if (isNew && selectedDictionaryElement is ElledorDataColumnElement)
             {
                 var column = (ElledorDataColumn)selectedDictionaryElement.DictionaryObject;
                 if (column.DataSource != null)

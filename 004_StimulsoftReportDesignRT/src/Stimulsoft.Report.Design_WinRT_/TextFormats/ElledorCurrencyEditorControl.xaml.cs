@@ -112,11 +112,10 @@ namespace Stimulsoft.Report.Design.RT.TextFormats
             service.UseLocalSetting = checkBoxUseLocalSetting.IsChecked.GetValueOrDefault();
 
             service.DecimalSeparator = (string)comboBoxDecimalSeparator.SelectedItem;
-            int tempValue;
-            if (int.TryParse(numericDecimalDigits.Text, out tempValue)) service.DecimalDigits = tempValue;
+            service.DecimalDigits = numericDecimalDigits.Value;
             
             service.GroupSeparator = (string)comboBoxGroupSeparator.SelectedItem;
-            if (int.TryParse(numericGroupSize.Text, out tempValue)) service.GroupSize = tempValue;
+            service.GroupSize = numericGroupSize.Value;
             
             service.Symbol = comboBoxCurrencySymbol.SelectedItem.ToString();
             service.PositivePattern = comboBoxPositivePattern.SelectedIndex;

@@ -45,22 +45,22 @@ namespace Stimulsoft.Report.Design.RT.Conditions
 
             this.Localize();
 
-            comboBoxScaleType.SelectedIndex = scaleType == ElledorColorScaleType.Simple ? 0 : 1;
+            comboBoxScaleType.SelectedIndex = scaleType == ElledorColorScaleType.Color2 ? 0 : 1;
 
-            if (minimum == ElledorMinimumType.None) comboBoxMinimum.SelectedIndex = 0;
-            if (minimum == ElledorMinimumType.AutomaticValue) comboBoxMinimum.SelectedIndex = 1;
+            if (minimum == ElledorMinimumType.Auto) comboBoxMinimum.SelectedIndex = 0;
+            if (minimum == ElledorMinimumType.Percent) comboBoxMinimum.SelectedIndex = 1;
             if (minimum == ElledorMinimumType.Value) comboBoxMinimum.SelectedIndex = 2;
             textBoxMinimum.Text = minimumValue.ToString();
             colorBoxMinimum.SelectedBrush = new SolidColorBrush(minimumColor);
 
-            if (mid == ElledorMidType.None) comboBoxMid.SelectedIndex = 0;
-            if (mid == ElledorMidType.Percentile) comboBoxMid.SelectedIndex = 1;
+            if (mid == ElledorMidType.Auto) comboBoxMid.SelectedIndex = 0;
+            if (mid == ElledorMidType.Percent) comboBoxMid.SelectedIndex = 1;
             if (mid == ElledorMidType.Value) comboBoxMid.SelectedIndex = 2;
             textBoxMid.Text = midValue.ToString();
             colorBoxMid.SelectedBrush = new SolidColorBrush(midColor);
 
-            if (maximum == ElledorMaximumType.None) comboBoxMaximum.SelectedIndex = 0;
-            if (maximum == ElledorMaximumType.AutomaticValue) comboBoxMaximum.SelectedIndex = 1;
+            if (maximum == ElledorMaximumType.Auto) comboBoxMaximum.SelectedIndex = 0;
+            if (maximum == ElledorMaximumType.Percent) comboBoxMaximum.SelectedIndex = 1;
             if (maximum == ElledorMaximumType.Value) comboBoxMaximum.SelectedIndex = 2;
             textBoxMaximum.Text = maximumValue.ToString();
             colorBoxMaximum.SelectedBrush = new SolidColorBrush(maximumColor);

@@ -1,5 +1,6 @@
 #region Using
 
+using System;
 using Windows.UI.Xaml;
 using Windows.UI.Xaml.Controls;
 using Windows.UI.Xaml.Media.Imaging;
@@ -179,7 +180,7 @@ namespace Stimulsoft.Report.Design.RT
                 {
                     designer.LockRefreshDesigner = true;
 
-                    var undo = designer.UndoRedo.Undo();
+                    var undo = await designer.UndoRedo.UndoAsync(designer.Report);
                     if (undo.CurrentPage == -1)
                     {
                         designer.Report.Pages.Clear();
@@ -231,7 +232,7 @@ namespace Stimulsoft.Report.Design.RT
                 {
                     designer.LockRefreshDesigner = true;
 
-                    var redo = designer.UndoRedo.Redo();                    
+                    var redo = await designer.UndoRedo.RedoAsync(designer.Report);                    
                     if (redo.CurrentPage == -1)
                     {
                         designer.Report.Pages.Clear();

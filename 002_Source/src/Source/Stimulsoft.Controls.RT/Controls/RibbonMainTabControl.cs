@@ -9,10 +9,13 @@ namespace Stimulsoft.Controls.RT.Controls
     /// shown, an unpinned one hides after use. PinChecked occurs when the user changes it.
     /// </summary>
     [TemplatePart(Name = "PinButton", Type = typeof(ToggleButton))]
+    [TemplatePart(Name = "ApplicationButton", Type = typeof(ButtonBase))]
     public sealed class RibbonMainTabControl : TabControl
     {
         #region Fields
         private ToggleButton pinButton;
+        private ButtonBase applicationButton;
+        private string applicationButtonText;
         #endregion
 
         #region Dependency Properties
@@ -36,12 +39,39 @@ namespace Stimulsoft.Controls.RT.Controls
         /// Occurs when the user pins or unpins the ribbon.
         /// </summary>
         public event EventHandler PinChecked;
+
+        /// <summary>
+        /// Occurs when the user clicks the application button (the "File" tab that opens the main menu).
+        /// </summary>
+        public event EventHandler ApplicationButtonClick;
         #endregion
 
         #region Methods
+        /// <summary>
+        /// Sets the text of the application button.
+        /// </summary>
+        public void SetApplicationButtonText(string text)
+        {
+            this.applicationButtonText = text;
+            if (this.applicationButton != null) this.applicationButton.Content = text;
+        }
+
+        private void ApplicationButtonClicked(object sender, RoutedEventArgs e)
+        {
+            if (this.ApplicationButtonClick != null) this.ApplicationButtonClick(this, EventArgs.Empty);
+        }
+
         protected override void OnApplyTemplate()
         {
             base.OnApplyTemplate();
+
+            if (this.applicationButton != null) this.applicationButton.Click -= this.ApplicationButtonClicked;
+            this.applicationButton = GetTemplateChild("ApplicationButton") as ButtonBase;
+            if (this.applicationButton != null)
+            {
+                this.applicationButton.Content = this.applicationButtonText;
+                this.applicationButton.Click += this.ApplicationButtonClicked;
+            }
 
             if (this.pinButton != null)
             {

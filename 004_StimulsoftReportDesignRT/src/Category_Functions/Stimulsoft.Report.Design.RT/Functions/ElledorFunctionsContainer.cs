@@ -3,7 +3,6 @@ using System.Xml;
 using System;
 using System.IO;
 using System.Threading.Tasks;
-using Stimulsoft.Report.Editor;
 using Stimulsoft.Base;
 
 namespace Stimulsoft.Report.Design.RT.Functions

@@ -154,7 +154,7 @@ namespace Stimulsoft.Report.Design.RT
             }
             #endregion
 
-            if (this.fontValue.Style == FontStyle.Regular) this.listBoxFontStyle.SelectedIndex = 0;
+            if (this.fontValue.Style == System.Drawing.FontStyle.Regular) this.listBoxFontStyle.SelectedIndex = 0;
             else if (this.fontValue.Bold && this.fontValue.Italic) this.listBoxFontStyle.SelectedIndex = 3;
             else if (this.fontValue.Bold) this.listBoxFontStyle.SelectedIndex = 2;
             else if (this.fontValue.Italic) this.listBoxFontStyle.SelectedIndex = 1;
@@ -200,7 +200,7 @@ namespace Stimulsoft.Report.Design.RT
                 {
                     this.textBoxFont.ShowError = Visibility.Collapsed;
                     this.fontNameChanged = false;
-                    this.fontValue.Name = this.textBoxFont.Text;
+                    this.fontValue = new System.Drawing.Font(this.textBoxFont.Text, this.fontValue.Size, this.fontValue.Style);
                     this.UpdateSample();
                 }
 
@@ -226,7 +226,7 @@ namespace Stimulsoft.Report.Design.RT
                 {
                     this.textBoxSize.ShowError = Visibility.Collapsed;
                     this.fontSizeChanged = false;
-                    this.fontValue.Size = newValue;
+                    this.fontValue = new System.Drawing.Font(this.fontValue.Name, newValue, this.fontValue.Style);
                     this.UpdateSample();
                 }
 
@@ -237,7 +237,7 @@ namespace Stimulsoft.Report.Design.RT
         private void ListBoxFontSelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             this.textBoxFont.ShowError = Visibility.Collapsed;
-            this.fontValue.Name = (string)this.listBoxFont.SelectedItem;
+            this.fontValue = new System.Drawing.Font((string)this.listBoxFont.SelectedItem, this.fontValue.Size, this.fontValue.Style);
             this.textBoxFont.Text = this.fontValue.Name;
             this.fontNameChanged = false;
             this.UpdateSample();
@@ -246,7 +246,7 @@ namespace Stimulsoft.Report.Design.RT
         private void ListBoxSizeSelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             this.textBoxSize.ShowError = Visibility.Collapsed;
-            this.fontValue.Size = (float)this.listBoxSize.SelectedItem;
+            this.fontValue = new System.Drawing.Font(this.fontValue.Name, (float)this.listBoxSize.SelectedItem, this.fontValue.Style);
             this.textBoxSize.Text = this.fontValue.Size.ToString();
             this.fontSizeChanged = false;
             this.UpdateSample();
@@ -255,30 +255,30 @@ namespace Stimulsoft.Report.Design.RT
         private void ListBoxFontStyleSelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             this.textBoxFontStyle.Text = (string)this.listBoxFontStyle.SelectedItem;
-            FontStyle fontStyle;
+            System.Drawing.FontStyle fontStyle;
             switch (this.listBoxFontStyle.SelectedIndex)
             {
                 default:
-                    fontStyle = FontStyle.Regular;
+                    fontStyle = System.Drawing.FontStyle.Regular;
                     break;
 
                 case 1:
-                    fontStyle = FontStyle.Italic;
+                    fontStyle = System.Drawing.FontStyle.Italic;
                     break;
 
                 case 2:
-                    fontStyle = FontStyle.Bold;
+                    fontStyle = System.Drawing.FontStyle.Bold;
                     break;
 
                 case 3:
-                    fontStyle = FontStyle.Bold | FontStyle.Italic;
+                    fontStyle = System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Italic;
                     break;
             }
 
-            if (this.checkBoxStrikeout.IsChecked == true) fontStyle = fontStyle ^ FontStyle.Strikeout;
-            if (this.checkBoxUnderline.IsChecked == true) fontStyle = fontStyle ^ FontStyle.Underline;
+            if (this.checkBoxStrikeout.IsChecked == true) fontStyle = fontStyle ^ System.Drawing.FontStyle.Strikeout;
+            if (this.checkBoxUnderline.IsChecked == true) fontStyle = fontStyle ^ System.Drawing.FontStyle.Underline;
 
-            this.fontValue.Style = fontStyle;
+            this.fontValue = new System.Drawing.Font(this.fontValue.Name, this.fontValue.Size, fontStyle);
             this.UpdateSample();
         }
 
@@ -309,8 +309,8 @@ namespace Stimulsoft.Report.Design.RT
                 return;
             }
 
-            this.fontValue.Size = newValue;
-            this.fontValue.Name = this.textBoxFont.Text;
+            this.fontValue = new System.Drawing.Font(this.fontValue.Name, newValue, this.fontValue.Style);
+            this.fontValue = new System.Drawing.Font(this.textBoxFont.Text, this.fontValue.Size, this.fontValue.Style);
             this.DialogResult = true;
         }
         #endregion

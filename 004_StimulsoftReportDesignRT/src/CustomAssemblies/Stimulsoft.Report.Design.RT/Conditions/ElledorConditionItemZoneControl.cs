@@ -1,5 +1,4 @@
 using Stimulsoft.Base;
-using Stimulsoft.Base.Data;
 using Stimulsoft.Base.Localization;
 using Stimulsoft.Base.RT.Extensions;
 using Stimulsoft.Controls.RT.Controls;

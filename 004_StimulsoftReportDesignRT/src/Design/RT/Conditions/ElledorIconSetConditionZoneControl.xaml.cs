@@ -16,6 +16,7 @@ using Windows.UI.Xaml.Input;
 using Windows.UI.Xaml.Media;
 using Windows.UI.Xaml.Media.Imaging;
 using Color = Windows.UI.Color;
+using Image = Windows.UI.Xaml.Controls.Image;
 
 #endregion
 
@@ -158,7 +159,7 @@ namespace Stimulsoft.Report.Design.RT.Conditions
                 buttonIcon.Tag = item.Icon;
                 buttonIcon.Content = ElledorIconSetHelper.GetIcon(item.Icon);
 
-                comboBoxOperation.SelectedIndex = item.Operation == ElledorIconSetOperation.LessThan ? 0 : 1;
+                comboBoxOperation.SelectedIndex = item.Operation == ElledorIconSetOperation.GreaterThanOrEqualTo ? 0 : 1;
                 comboBoxType.ItemsSource = editorPage.LocalizeType;
                 comboBoxType.SelectedIndex = item.ValueType == ElledorIconSetValueType.Percent ? 0 : 1;
                 textBoxValue.Text = item.Value.ToString();

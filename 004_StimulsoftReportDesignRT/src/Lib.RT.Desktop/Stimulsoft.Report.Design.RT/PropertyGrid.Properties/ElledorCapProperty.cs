@@ -3,6 +3,7 @@ using Stimulsoft.Base.Localization;
 using Stimulsoft.Base.RT.Extensions;
 using Stimulsoft.Controls.RT.Controls;
 using Stimulsoft.Report.Design.RT.PropertyGrid.Controls;
+using Stimulsoft.Report.Components;
 using Stimulsoft.Report.RT.PropertyGrid;
 using System;
 using System.Reflection;
@@ -41,15 +42,9 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid.Properties
 		#endregion
 
 		#region Methods
-		protected override void SetNewValue(object value)
+		protected override async void SetNewValue(object value)
 		{
-			for (int index = 0; index < objs.Length; index++)
-			{
-				Type type = objs[index].GetType();
-				PropertyInfo property = type.GetProperty(propertyName);
-
-				property.SetValue(objs[index], defaultValue, null);
-			}
+			await this.SetValueAsync(defaultValue);
 
             UpdateReport(updatePage, updateOnlyComponents, updatePropertyGrid, false);
 		}

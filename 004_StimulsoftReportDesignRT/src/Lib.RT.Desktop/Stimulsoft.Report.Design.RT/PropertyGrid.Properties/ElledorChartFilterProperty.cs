@@ -2,7 +2,6 @@ using Stimulsoft.Base.Localization;
 using Stimulsoft.Base.RT.Extensions;
 using Stimulsoft.Controls.RT.Controls;
 using Stimulsoft.Report.Chart;
-using Stimulsoft.Report.Chart.Core;
 using Stimulsoft.Report.RT.PropertyGrid;
 using System;
 using System.Reflection;

@@ -2,7 +2,6 @@ using Stimulsoft.Base;
 using Stimulsoft.Base.Localization;
 using Stimulsoft.Controls.RT.Controls;
 using Stimulsoft.Report.Chart;
-using Stimulsoft.Report.Chart.Core;
 using Stimulsoft.Report.RT.PropertyGrid;
 using Windows.UI.Xaml;
 using Windows.UI.Xaml.Controls;

@@ -28,7 +28,7 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid.Properties
 
 			for (int index = 0; index < objs.Length; index++)
 			{
-				var elledorPrimitive = (ElledorCheckBox)objs[index];
+				var elledorPrimitive = (Stimulsoft.Report.Components.ElledorCheckBox)objs[index];
 				elledorPrimitive.Values = newValue;
 			}
 
@@ -42,7 +42,7 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid.Properties
 			Lock = true;
 			if (objs.Length == 1)
 			{
-				var elledorPrimitive = (ElledorCheckBox)objs[0];
+				var elledorPrimitive = (Stimulsoft.Report.Components.ElledorCheckBox)objs[0];
 				comboBox.SelectedItem = elledorPrimitive.Values;
 			}
 			else

@@ -10,14 +10,12 @@ using Windows.UI.Xaml.Input;
 using Windows.UI.Xaml.Media;
 using Windows.UI.Xaml.Media.Imaging;
 using Windows.UI.Xaml.Shapes;
-using Stimulsoft.Base.Context;
 using Stimulsoft.Base.Drawing;
 using Stimulsoft.Base.RT.Extensions;
 using Stimulsoft.Controls.RT.Controls;
 using Stimulsoft.Report;
 using Stimulsoft.Report.Chart;
 using Stimulsoft.Report.Components;
-using Stimulsoft.Report.Painters;
 using Stimulsoft.Report.RT.Helpers;
 using RectangleF = System.Drawing.RectangleF;
 

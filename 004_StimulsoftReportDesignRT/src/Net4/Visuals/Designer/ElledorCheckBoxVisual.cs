@@ -17,6 +17,7 @@ using Stimulsoft.Report;
 using Stimulsoft.Report.Chart;
 using Stimulsoft.Report.Components;
 using Stimulsoft.Report.RT.Helpers;
+using ElledorCheckBox = Stimulsoft.Report.Components.ElledorCheckBox;
 
 namespace Stimulsoft.Report.Design.RT.Visuals.Designer
 {

@@ -4,7 +4,7 @@ namespace Stimulsoft.Report.Design.RT.Helpers
 {
     internal static class ElledorComboBoxHelper
     {
-        public static void SetSelectedStringItem(ElledorComboBox comboBox, string value)
+        public static void SetSelectedStringItem(this ElledorComboBox comboBox, string value)
         {
             for (int index = 0; index < comboBox.Items.Count; index++)
             {

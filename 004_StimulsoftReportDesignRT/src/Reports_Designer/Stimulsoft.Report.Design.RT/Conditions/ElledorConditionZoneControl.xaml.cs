@@ -50,9 +50,9 @@ namespace Stimulsoft.Report.Design.RT.Conditions
             SelectedFont = font;
 
             checkBoxEnabled.IsChecked = enabled;
-            buttonFontStyleBold.IsChecked = (font.Style & FontStyle.Bold) > 0;
-            buttonFontStyleItalic.IsChecked = (font.Style & FontStyle.Italic) > 0;
-            buttonFontStyleUnderline.IsChecked = (font.Style & FontStyle.Underline) > 0;
+            buttonFontStyleBold.IsChecked = (font.Style & System.Drawing.FontStyle.Bold) > 0;
+            buttonFontStyleItalic.IsChecked = (font.Style & System.Drawing.FontStyle.Italic) > 0;
+            buttonFontStyleUnderline.IsChecked = (font.Style & System.Drawing.FontStyle.Underline) > 0;
             checkBoxCanAssignExpression.IsChecked = canAssignExpression;
             textBoxAssignExpression.Text = assignExpression;
 
@@ -235,16 +235,16 @@ namespace Stimulsoft.Report.Design.RT.Conditions
             }
             else
             {
-                var fontStyle = FontStyle.Regular;
+                var fontStyle = System.Drawing.FontStyle.Regular;
 
                 if (permissions[2] && buttonFontStyleBold.IsChecked == true)
-                    fontStyle |= FontStyle.Bold;
+                    fontStyle |= System.Drawing.FontStyle.Bold;
 
                 if (permissions[3] && buttonFontStyleItalic.IsChecked == true)
-                    fontStyle |= FontStyle.Italic;
+                    fontStyle |= System.Drawing.FontStyle.Italic;
 
                 if (permissions[4] && buttonFontStyleUnderline.IsChecked == true)
-                    fontStyle |= FontStyle.Underline;
+                    fontStyle |= System.Drawing.FontStyle.Underline;
 
                 string fontName = null;
                 if (permissions[0] && SelectedFont != null)
@@ -279,17 +279,17 @@ namespace Stimulsoft.Report.Design.RT.Conditions
         private void AssignFont(Font font)
         {
             SelectedFont = font;
-            buttonFontStyleBold.IsChecked = (font.Style & FontStyle.Bold) > 0;
-            buttonFontStyleItalic.IsChecked = (font.Style & FontStyle.Italic) > 0;
-            buttonFontStyleUnderline.IsChecked = (font.Style & FontStyle.Underline) > 0;
+            buttonFontStyleBold.IsChecked = (font.Style & System.Drawing.FontStyle.Bold) > 0;
+            buttonFontStyleItalic.IsChecked = (font.Style & System.Drawing.FontStyle.Italic) > 0;
+            buttonFontStyleUnderline.IsChecked = (font.Style & System.Drawing.FontStyle.Underline) > 0;
         }
 
         private FontStyle GetFontStyle()
         {
-            var fontStyle = FontStyle.Regular;
-            if (buttonFontStyleBold.IsChecked == true) fontStyle |= FontStyle.Bold;
-            if (buttonFontStyleItalic.IsChecked == true) fontStyle |= FontStyle.Italic;
-            if (buttonFontStyleUnderline.IsChecked == true) fontStyle |= FontStyle.Underline;
+            var fontStyle = System.Drawing.FontStyle.Regular;
+            if (buttonFontStyleBold.IsChecked == true) fontStyle |= System.Drawing.FontStyle.Bold;
+            if (buttonFontStyleItalic.IsChecked == true) fontStyle |= System.Drawing.FontStyle.Italic;
+            if (buttonFontStyleUnderline.IsChecked == true) fontStyle |= System.Drawing.FontStyle.Underline;
             return fontStyle;
         }
 

@@ -41,20 +41,20 @@ namespace Stimulsoft.Report.Design.RT.Conditions
             this.comboBoxBrush.SelectedIndex = brushType == ElledorBrushType.Gradient ? 1 : 0;
             this.comboBoxBorders.SelectedIndex = showBorder ? 1 : 0;
 
-            if (direction == ElledorDataBarDirection.LeftToRight) this.comboBoxDirection.SelectedIndex = 0;
-            if (direction == ElledorDataBarDirection.RightToLeft) this.comboBoxDirection.SelectedIndex = 1;
-            if (direction == ElledorDataBarDirection.Bidirectional) this.comboBoxDirection.SelectedIndex = 2;
+            if (direction == ElledorDataBarDirection.Default) this.comboBoxDirection.SelectedIndex = 0;
+            if (direction == ElledorDataBarDirection.LeftToRight) this.comboBoxDirection.SelectedIndex = 1;
+            if (direction == ElledorDataBarDirection.RightToLeft) this.comboBoxDirection.SelectedIndex = 2;
 
             if (minimum == ElledorMinimumType.Auto) this.comboBoxMinimum.SelectedIndex = 0;
-            if (minimum == ElledorMinimumType.MinColumnValue) this.comboBoxMinimum.SelectedIndex = 1;
-            if (minimum == ElledorMinimumType.Number) this.comboBoxMinimum.SelectedIndex = 2;
-            if (minimum == ElledorMinimumType.Percent) this.comboBoxMinimum.SelectedIndex = 3;
+            if (minimum == ElledorMinimumType.Percent) this.comboBoxMinimum.SelectedIndex = 1;
+            if (minimum == ElledorMinimumType.Value) this.comboBoxMinimum.SelectedIndex = 2;
+            if (minimum == ElledorMinimumType.Minimum) this.comboBoxMinimum.SelectedIndex = 3;
             this.textBoxMinimum.Text = minimumValue.ToString();
 
             if (maximum == ElledorMaximumType.Auto) this.comboBoxMaximum.SelectedIndex = 0;
-            if (maximum == ElledorMaximumType.MaxColumnValue) this.comboBoxMaximum.SelectedIndex = 1;
-            if (maximum == ElledorMaximumType.Number) this.comboBoxMaximum.SelectedIndex = 2;
-            if (maximum == ElledorMaximumType.Percent) this.comboBoxMaximum.SelectedIndex = 3;
+            if (maximum == ElledorMaximumType.Percent) this.comboBoxMaximum.SelectedIndex = 1;
+            if (maximum == ElledorMaximumType.Value) this.comboBoxMaximum.SelectedIndex = 2;
+            if (maximum == ElledorMaximumType.Maximum) this.comboBoxMaximum.SelectedIndex = 3;
             this.textBoxMaximum.Text = maximumValue.ToString();
 
             if (string.IsNullOrEmpty(column)) column = editorPage.LocalizeNoCondition;

@@ -62,7 +62,8 @@ namespace Stimulsoft.Report.Design.RT.Dictionary
             
             await this.designerControl.UndoRedoSaveAsync(false);
 
-            if (this.dataColumn == null)
+            var isNew = this.dataColumn == null;
+            if (isNew)
             {
                 this.dataColumn = new ElledorCalcDataColumn(
                     this.textBoxName.Text, 
@@ -80,10 +81,10 @@ namespace Stimulsoft.Report.Design.RT.Dictionary
 
             var dictElement = this.designerControl.DictionaryPanelService.SelectedDictionaryElement;
 
-            if (dictElement is ElledorBusinessObjectElement)
+            if (isNew && dictElement is ElledorBusinessObjectElement)
                 ((ElledorBusinessObject)dictElement.DictionaryObject).Columns.Add(this.dataColumn);
-            else if (dictElement is ElledorDataColumnElement)
-                ((ElledorDataColumn)dictElement.DictionaryObject).DataSource.Columns.Add(this.dataColumn);
+            else if (isNew && dictElement is ElledorDataColumnElement)
+                (((ElledorDataColumn)dictElement.DictionaryObject).DataSource != null ? ((ElledorDataColumn)dictElement.DictionaryObject).DataSource.Columns : ((ElledorDataColumn)dictElement.DictionaryObject).BusinessObject.Columns).Add(this.dataColumn);
 
             await this.designerControl.DictionaryPanelService.UpdateCurrentDictionaryElementAsync();
 

@@ -274,7 +274,7 @@ namespace Stimulsoft.Report.Design.RT.Editors
         private async void ButtonOkClick(object sender, RoutedEventArgs e)
         {
             ((IElledorEditorPage)this.rootFrame.Content).SaveState();
-            await this.designerControl.UndoRedoSaveAsync(saveNow: true);
+            await this.designerControl.UndoRedoSaveAsync(true);
 
             ElledorDataBand dataBand = this.component as ElledorDataBand;
 

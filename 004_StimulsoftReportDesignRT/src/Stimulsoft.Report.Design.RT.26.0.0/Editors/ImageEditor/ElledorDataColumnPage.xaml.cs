@@ -5,7 +5,6 @@ using Windows.UI.Xaml.Markup;
 using Windows.UI.Xaml.Navigation;
 using Stimulsoft.Base;
 using Stimulsoft.Base.Localization;
-using Stimulsoft.Report.Design.Forms;
 using Stimulsoft.Report.Components;
 using System.Collections.ObjectModel;
 using Stimulsoft.Controls.RT.Controls;

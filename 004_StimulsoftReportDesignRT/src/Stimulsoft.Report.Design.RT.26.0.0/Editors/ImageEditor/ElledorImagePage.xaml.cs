@@ -11,7 +11,6 @@ using Windows.UI.Xaml.Media.Imaging;
 using Windows.UI.Xaml.Navigation;
 using Stimulsoft.Base;
 using Stimulsoft.Base.Localization;
-using Stimulsoft.Report.Design.Forms;
 using Stimulsoft.Report.Components;
 using Stimulsoft.Controls.RT.Controls;
 using Stimulsoft.Controls.RT.Internal;

@@ -46,7 +46,7 @@ namespace Stimulsoft.Report.Design.RT.Editors.BusinessObject
                 {
                     ComboBoxItemSelectedIndex = item.comboBoxItem.SelectedIndex,
                     ComboBoxDataTypeSelectedIndex = item.comboBoxDataType.SelectedIndex,
-                    ComboBoxConditionSelectedIndex = item.comboBoxCondition.SelectedIndex,
+                    ComboBoxConditionSelectedIndex = (int)ElledorFilterHelper.ConvertStringToCondition((string)item.comboBoxCondition.SelectedItem),
                     ComboBoxBooleanSelectedIndex = item.comboBoxBoolean.SelectedIndex,
                     TextBoxColumnRunText = item.textBoxColumnRun.Text,
                     DtpValue1Text = item.dtpValue1.Text,
@@ -162,7 +162,7 @@ namespace Stimulsoft.Report.Design.RT.Editors.BusinessObject
                 
                 firstFilterLevel.comboBoxItem.SelectedIndex = filter.ComboBoxItemSelectedIndex;
                 firstFilterLevel.comboBoxDataType.SelectedIndex = filter.ComboBoxDataTypeSelectedIndex;
-                firstFilterLevel.comboBoxCondition.SelectedIndex = filter.ComboBoxConditionSelectedIndex;
+                firstFilterLevel.SetComboBoxSelectedItem(firstFilterLevel.comboBoxCondition, ElledorFilterHelper.ConvertConditionToString(ElledorFilterHelper.ConvertStringToCondition(filter.ComboBoxConditionSelectedIndex)));
                 firstFilterLevel.comboBoxBoolean.SelectedIndex = filter.ComboBoxBooleanSelectedIndex;
                 firstFilterLevel.textBoxColumnRun.Text = filter.TextBoxColumnRunText;
                 firstFilterLevel.dtpValue1.Text = filter.DtpValue1Text;

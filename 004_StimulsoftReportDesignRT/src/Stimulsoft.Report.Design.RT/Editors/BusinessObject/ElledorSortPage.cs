@@ -11,13 +11,10 @@ using Stimulsoft.Report.Components;
 using Windows.UI.Xaml.Controls;
 using Stimulsoft.Base.Localization;
 using Windows.UI.Xaml.Navigation;
-using Stimulsoft.Shared.Controls.DataSources.Wizards;
 using Stimulsoft.Controls.RT.Controls;
-using Stimulsoft.Report.Images;
 using Stimulsoft.Controls.RT;
 using System.Text;
 using System.Resources;
-using Stimulsoft.Controls.RT.Styles;
 using Stimulsoft.Base.RT.Extensions;
 
 

@@ -18,7 +18,7 @@ namespace Stimulsoft.Report.Design.RT.Panels
 	internal sealed class ElledorToolboxPanelService : ElledorPanelService
 	{
 		#region Fields
-        private readonly Controls.RT.Controls.RibbonMainTabControlItem toolboxContextualTabControl;
+        private readonly Stimulsoft.Controls.RT.Controls.RibbonMainTabControlItem toolboxContextualTabControl;
         private ElledorRibbonToolBoxTabControl toolBoxTabControl;
 		#endregion
 
@@ -91,7 +91,7 @@ namespace Stimulsoft.Report.Design.RT.Panels
 		public ElledorToolboxPanelService(ElledorDesignerControl designerControl)
 			: base(designerControl)
 		{
-            this.toolboxContextualTabControl = new Controls.RT.Controls.RibbonMainTabControlItem {Tag = this};
+            this.toolboxContextualTabControl = new Stimulsoft.Controls.RT.Controls.RibbonMainTabControlItem {Tag = this};
             toolboxContextualTabControl.SelectedItem += ToolboxContextualTabControlSelectedItem;
             this.DesignerControl.MainMenuPanelService.mainMenu.AddRibbonlTab(this.toolboxContextualTabControl);
 		}

@@ -40,7 +40,7 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid.Controls
 				"Content",					// .NET property name
 				typeof(object),				// .NET property type
 				typeof(PropertyGridExpander),	// .NET property owner type
-				null);		// no change handler
+				new Windows.UI.Xaml.PropertyMetadata(null, OnContentChanged));
 		
 		public object Content
 		{
@@ -67,6 +67,14 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid.Controls
 
 		#region Fields
 		private Windows.UI.Xaml.Controls.ContentPresenter _expandSite;
+		private Windows.UI.Xaml.Controls.Primitives.ToggleButton _headerSite;
+
+		// The expander's look: its header (a toggle button) above the content it shows when expanded.
+		private const string TemplateXaml =
+			"<ControlTemplate xmlns=\"http://schemas.microsoft.com/winfx/2006/xaml/presentation\" " +
+			"xmlns:x=\"http://schemas.microsoft.com/winfx/2006/xaml\" TargetType=\"Control\">" +
+			"<StackPanel><ToggleButton x:Name=\"HeaderSite\" HorizontalAlignment=\"Stretch\" HorizontalContentAlignment=\"Left\"/>" +
+			"<ContentPresenter x:Name=\"ExpandSite\" Visibility=\"Collapsed\"/></StackPanel></ControlTemplate>";
 		internal bool IsExpanderValue = false;
 
 		#region PropertyGridExpanderBuildType
@@ -89,6 +97,11 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid.Controls
 		{
 			// get access to the content presenter in the current style
 			_expandSite = this.GetTemplateChild("ExpandSite") as Windows.UI.Xaml.Controls.ContentPresenter;
+			_expandSite.Content = this.Content;
+			_headerSite = this.GetTemplateChild("HeaderSite") as Windows.UI.Xaml.Controls.Primitives.ToggleButton;
+			_headerSite.Content = this.Header;
+			_headerSite.IsChecked = this.IsExpanded;
+			_headerSite.Click += (sender, e) => this.IsExpanded = _headerSite.IsChecked.GetValueOrDefault();
 			
 			UpdateVisualState();
 			if (IsExpanderValue) IsExpanded = true;
@@ -106,12 +119,26 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid.Controls
 			// property, so it invokes this callback method.)
 			
 			PropertyGridExpander me = (PropertyGridExpander)d; // this.
+			me._headerSite.IsChecked = (bool)e.NewValue;
 			me._expandSite.Visibility = (bool)e.NewValue ? Windows.UI.Xaml.Visibility.Visible : Windows.UI.Xaml.Visibility.Collapsed;
 			
 			me.UpdateVisualState();
 
 			if (me.ExpandedChanged != null) me.ExpandedChanged(me, System.EventArgs.Empty);
 		}
+
+		private static void OnContentChanged(Windows.UI.Xaml.DependencyObject d, Windows.UI.Xaml.DependencyPropertyChangedEventArgs e)
+		{
+			PropertyGridExpander me = (PropertyGridExpander)d;
+			if (me._expandSite != null) me._expandSite.Content = e.NewValue;
+		}
+
+		#region Constructor
+		public PropertyGridExpander()
+		{
+			this.Template = (Windows.UI.Xaml.Controls.ControlTemplate)Windows.UI.Xaml.Markup.XamlReader.Load(TemplateXaml);
+		}
+		#endregion
 	}
 	#endregion
 }

@@ -9,7 +9,6 @@ using Windows.UI;
 using Windows.UI.Xaml.Input;
 
 using Stimulsoft.Controls;
-using Stimulsoft.Base.Design;
 using Stimulsoft.Report.RT.Helpers;
 using Stimulsoft.Base.Drawing;
 using Stimulsoft.Report.Components;

@@ -9,6 +9,7 @@ using Stimulsoft.Base.RT.Extensions;
 using Stimulsoft.Base.Drawing;
 using Stimulsoft.Report.Components;
 using Stimulsoft.Report.RT.Helpers;
+using Windows.Foundation;
 using Windows.UI;
 
 namespace Stimulsoft.Report.Design.RT.Visuals.Designer
@@ -148,7 +149,7 @@ namespace Stimulsoft.Report.Design.RT.Visuals.Designer
 
             this.imagePath = new TextBlock
             {
-                Foreground = Windows.UI.Xaml.Media.Brushes.Black,
+                Foreground = Stimulsoft.Base.Drawing.Brushes.Black,
                 Margin = new Thickness(2, 0, 2, 2),
                 TextWrapping = TextWrapping.Wrap,
                 FontSize = 10,

@@ -88,14 +88,14 @@ namespace Stimulsoft.Report.Design.RT.Visuals.Designer
             {
                 Text = "RichText.",
                 FontSize = 10,
-                Foreground = Windows.UI.Xaml.Media.Brushes.Red
+                Foreground = Stimulsoft.Base.Drawing.Brushes.Red
             };
 
             var title2 = new TextBlock
             {
                 Text = "Not implemented.",
                 FontSize = title1.FontSize,
-                Foreground = Windows.UI.Xaml.Media.Brushes.Red
+                Foreground = Stimulsoft.Base.Drawing.Brushes.Red
             };
 
             var sp = new StackPanel();

@@ -175,6 +175,9 @@ namespace Stimulsoft.Report.Design.RT.Dictionary
             businessObject.Name = textBoxName.Text;
             businessObject.Alias = textBoxAlias.Text;
 
+            this.Columns = new ElledorDataColumnsCollection();
+            foreach (ElledorDataColumn column in this.businessObject.Columns) this.Columns.Add(column);
+
             await designerControl.DictionaryPanelService.UpdateCurrentDictionaryElementAsync();
 
             GoBack();

@@ -67,9 +67,9 @@ namespace Stimulsoft.Report.Design.RT.Dictionary
         private List<ElledorBusinessObjectData> GetBusinessObjectsData()
         {
             List<ElledorBusinessObjectData> selectedItems = null;
-            if (this.gridViewBusinessObjects.Items.Count > 0)
+            if (this.gridViewBusinessObjectsStore.Items.Count > 0)
             {
-                selectedItems = this.gridViewBusinessObjects.SelectedItems.Cast<ElledorBusinessObjectData>().ToList();
+                selectedItems = this.gridViewBusinessObjectsStore.SelectedItems.Cast<ElledorBusinessObjectDataExElement>().Select(element => element.businessObject).ToList();
             }
             return selectedItems;
         }
@@ -79,7 +79,7 @@ namespace Stimulsoft.Report.Design.RT.Dictionary
             List<ElledorDataColumn> selectedItems = null;
             if (this.gridViewBusinessObjects.Items.Count > 0)
             {
-                selectedItems = this.gridViewBusinessObjects.SelectedItems.Cast<ElledorDataColumn>().ToList();
+                selectedItems = this.gridViewBusinessObjects.SelectedItems.Cast<ElledorDataColumnExElement>().Select(element => element.DataColumn).ToList();
             }
             return selectedItems;
         }

@@ -40,21 +40,55 @@ namespace Stimulsoft.Controls.RT
         /// <param name="helpUrl">The help page about the control, relative to the online help.</param>
         public void SetDesignerToolTip(DependencyObject element, TabControl tabControl, string header, string text, string helpUrl)
         {
-            var panel = new StackPanel { MaxWidth = 300 };
-            panel.Children.Add(new TextBlock { Text = header ?? string.Empty, FontWeight = Windows.UI.Text.FontWeights.Bold, TextWrapping = TextWrapping.Wrap });
-            if (!string.IsNullOrEmpty(text))
-                panel.Children.Add(new TextBlock { Text = text, TextWrapping = TextWrapping.Wrap, Margin = new Thickness(0, 6, 0, 0) });
+            this.SetToolTip(element, header, text, helpUrl, 0, PlacementMode.Bottom, 0);
+            this.CloseOnTabChange(tabControl);
+        }
 
-            var toolTip = new ElledorToolTip { Content = panel, Placement = PlacementMode.Bottom, Tag = helpUrl };
-            ToolTipService.SetToolTip(element, toolTip);
+        /// <summary>
+        /// Sets the tool tip of a ribbon's control whose description is given room of the given height.
+        /// </summary>
+        public void SetToolTipOld(DependencyObject element, TabControl tabControl, string header, string text, double textHeight)
+        {
+            this.SetToolTip(element, header, text, null, textHeight, PlacementMode.Bottom, 0);
+            this.CloseOnTabChange(tabControl);
+        }
 
-            if (!this.elements.Contains(element)) this.elements.Add(element);
-
+        private void CloseOnTabChange(TabControl tabControl)
+        {
             if (tabControl != null && !this.tabControls.Contains(tabControl))
             {
                 this.tabControls.Add(tabControl);
                 tabControl.SelectionChanged += this.TabControlSelectionChanged;
             }
+        }
+
+        /// <summary>
+        /// Sets the tool tip of a control that has a picture of what it does (its file name) above its description.
+        /// </summary>
+        public void SetToolTip(DependencyObject element, string header, string text, string image, string helpUrl, double textHeight)
+        {
+            this.SetToolTip(element, header, text, helpUrl, textHeight, PlacementMode.Bottom, 0);
+        }
+
+        /// <summary>
+        /// Sets a tool tip of a title alone (a panel's tab), at the given offset from the control.
+        /// </summary>
+        public void SetToolTipEx(DependencyObject element, string header, string helpUrl, double offset = 0, PlacementMode placement = PlacementMode.Bottom)
+        {
+            this.SetToolTip(element, header, null, helpUrl, 0, placement, offset);
+        }
+
+        private void SetToolTip(DependencyObject element, string header, string text, string helpUrl, double textHeight, PlacementMode placement, double offset)
+        {
+            var panel = new StackPanel { MaxWidth = 300 };
+            panel.Children.Add(new TextBlock { Text = header ?? string.Empty, FontWeight = Windows.UI.Text.FontWeights.Bold, TextWrapping = TextWrapping.Wrap });
+            if (!string.IsNullOrEmpty(text))
+                panel.Children.Add(new TextBlock { Text = text, TextWrapping = TextWrapping.Wrap, Margin = new Thickness(0, 6, 0, 0), MinHeight = textHeight });
+
+            var toolTip = new ElledorToolTip { Content = panel, Placement = placement, VerticalOffset = offset, Tag = helpUrl };
+            ToolTipService.SetToolTip(element, toolTip);
+
+            if (!this.elements.Contains(element)) this.elements.Add(element);
         }
 
         /// <summary>

@@ -14,6 +14,7 @@ namespace Stimulsoft.Controls.RT.Controls
         #region Fields
         private readonly TextBox textBox;
         private readonly Button editorButton;
+        private readonly Button noButton;
         #endregion
 
         #region Properties
@@ -57,6 +58,26 @@ namespace Stimulsoft.Controls.RT.Controls
         }
 
         /// <summary>
+        /// Shows or hides the button that sets the text to "nothing chosen" (the text NoButtonClickMethod returns).
+        /// </summary>
+        public Visibility ShowNoButton
+        {
+            get
+            {
+                return this.noButton.Visibility;
+            }
+            set
+            {
+                this.noButton.Visibility = value;
+            }
+        }
+
+        /// <summary>
+        /// Returns the text that stands for "nothing chosen".
+        /// </summary>
+        public Func<string> NoButtonClickMethod { get; set; }
+
+        /// <summary>
         /// Visible marks the text as wrong with a red border.
         /// </summary>
         public Visibility ShowError
@@ -94,6 +115,11 @@ namespace Stimulsoft.Controls.RT.Controls
             if (this.TextChanged != null) this.TextChanged(this, e);
         }
 
+        private void NoButtonClicked(object sender, RoutedEventArgs e)
+        {
+            if (this.NoButtonClickMethod != null) this.Text = this.NoButtonClickMethod();
+        }
+
         private void EditorButtonClicked(object sender, RoutedEventArgs e)
         {
             if (this.EditorButtonClick != null) this.EditorButtonClick(this, EventArgs.Empty);
@@ -107,12 +133,17 @@ namespace Stimulsoft.Controls.RT.Controls
             this.textBox.TextChanged += this.TextBoxTextChanged;
             this.editorButton = new Button { Content = "...", Margin = new Thickness(2, 0, 0, 0) };
             this.editorButton.Click += this.EditorButtonClicked;
+            this.noButton = new Button { Content = "\u00D7", Margin = new Thickness(2, 0, 0, 0), Visibility = Visibility.Collapsed };
+            this.noButton.Click += this.NoButtonClicked;
 
             var grid = new Grid();
             grid.ColumnDefinitions.Add(new ColumnDefinition());
             grid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
-            Grid.SetColumn(this.editorButton, 1);
+            grid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
+            Grid.SetColumn(this.noButton, 1);
+            Grid.SetColumn(this.editorButton, 2);
             grid.Children.Add(this.textBox);
+            grid.Children.Add(this.noButton);
             grid.Children.Add(this.editorButton);
             this.Content = grid;
         }

@@ -3,7 +3,6 @@ using Stimulsoft.Report.Design.RT.Panels;
 using Stimulsoft.Report.Design.RT.ImageStore;
 using Windows.UI.Xaml.Media.Imaging;
 using Stimulsoft.Report.Dictionary;
-using Stimulsoft.Report.Editor;
 using Stimulsoft.Base;
 
 namespace Stimulsoft.Report.Design.RT.GridViewElements.Dictionary

@@ -4,7 +4,6 @@ using Stimulsoft.Report.Design.RT.Functions;
 using Stimulsoft.Report.Design.RT.Panels;
 using Stimulsoft.Report.Design.RT.ImageStore;
 using Windows.UI.Xaml.Media.Imaging;
-using Stimulsoft.Report.Editor;
 using Stimulsoft.Base;
 
 namespace Stimulsoft.Report.Design.RT.GridViewElements.Dictionary

@@ -3,7 +3,6 @@ using Stimulsoft.Report.Design.RT.ImageStore;
 using Windows.UI.Xaml.Media.Imaging;
 using Stimulsoft.Report.Dictionary;
 using Stimulsoft.Base;
-using Stimulsoft.Report.Editor;
 using Stimulsoft.Report.Design.RT;
 
 namespace Stimulsoft.Report.Design.RT.GridViewElements.Dictionary

@@ -2,7 +2,6 @@ using Stimulsoft.Base.Localization;
 using Stimulsoft.Report.Design.RT.Panels;
 using Stimulsoft.Report.Design.RT.ImageStore;
 using Windows.UI.Xaml.Media.Imaging;
-using Stimulsoft.Report.Editor;
 using Stimulsoft.Report.Dictionary;
 using Stimulsoft.Base;
 

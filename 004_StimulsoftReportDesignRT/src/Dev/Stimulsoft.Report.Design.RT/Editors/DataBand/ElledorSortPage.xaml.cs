@@ -17,7 +17,7 @@ namespace Stimulsoft.Report.Design.RT.Editors.DataBand
         #region Fields
         private ElledorBandPage editorPage;
         private ElledorDesignerControl designerControl;
-        private Components.ElledorComponent component;
+        private Report.Components.ElledorComponent component;
         private readonly string Asc = ElledorLocalization.Get("FormBand", "Ascending", true);
         private readonly string Desc = ElledorLocalization.Get("FormBand", "Descending", true);
         private ElledorAppBarButton buttonAddLevel;
@@ -64,13 +64,13 @@ namespace Stimulsoft.Report.Design.RT.Editors.DataBand
             object[] args = (object[])e.Parameter;
             editorPage = (ElledorBandPage)args[0];
             designerControl = (ElledorDesignerControl)args[1];
-            component = (Components.ElledorComponent)args[2];
-            Sort = ((Components.IElledorSort)component).Sort;
-            var dataSource = this.component as Components.IElledorDataSource;
+            component = (Report.Components.ElledorComponent)args[2];
+            Sort = ((Report.Components.IElledorSort)component).Sort;
+            var dataSource = this.component as Report.Components.IElledorDataSource;
             if (dataSource != null)
                 this.DataSource = dataSource.DataSource;
 
-            var businessObject = this.component as Components.IElledorBusinessObject;
+            var businessObject = this.component as Report.Components.IElledorBusinessObject;
             if (businessObject != null)
                 this.BusinessObject = businessObject.BusinessObject;
 

@@ -30,6 +30,14 @@ namespace Stimulsoft.Report.Design.RT.Editors
         #endregion
 
         #region Methods
+        /// <summary>
+        /// Creates the helper for an expression field of a page (no app bar to lock).
+        /// </summary>
+        public ElledorTextEditorForEditableTextBox(ElledorDesignerControl designerControl, object control)
+            : this(designerControl, control, null, true)
+        {
+        }
+
         public ElledorTextEditorForEditableTextBox(ElledorDesignerControl designerControl, object control, ElledorAppBar topAppBar, bool isExpression)
         {
             this.designerControl = designerControl;
@@ -44,7 +52,7 @@ namespace Stimulsoft.Report.Design.RT.Editors
         /// а при showLock блокирует элементы дизайнера.
         /// </summary>
         /// <param name="buildType">Тип словаря.</param>
-        public void Start(ElledorDictionaryPanelService.DictBuildType buildType, bool showLock, string message)
+        public void Start(ElledorDictionaryPanelService.DictBuildType buildType, bool showLock = false, string message = null)
         {
             this.showLockControl = showLock;
             this._buildType = buildType;

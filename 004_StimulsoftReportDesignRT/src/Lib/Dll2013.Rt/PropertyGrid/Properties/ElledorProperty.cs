@@ -9,6 +9,7 @@ using Stimulsoft.Base.Drawing;
 using Windows.UI.Input;
 using Stimulsoft.Base.Localization;
 using Stimulsoft.Report.RT.PropertyGrid;
+using System.Threading.Tasks;
 #endregion Imports
 
 namespace Stimulsoft.Report.Design.RT.PropertyGrid.Properties
@@ -36,6 +37,18 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid.Properties
         {
         }
 
+        /// <summary>
+        /// Saves the report for undo, then writes the value to every selected object.
+        /// </summary>
+        protected async Task SetValueAsync(object value)
+        {
+            var designerControl = this.propertyGrid.DesignerControl as ElledorDesignerControl;
+            if (designerControl != null)
+                await designerControl.UndoRedoSaveAsync(true);
+
+            ElledorPropertyGridHelper.SetPropertyValue(this.objs, this.propertyName, value);
+        }
+
         public virtual void UpdateProperty()
         {
         }
@@ -43,6 +56,11 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid.Properties
         protected void UpdateReport()
         {
             this.propertyGrid.UpdateReport(this.updatePage, this.updateOnlyComponents, this.updatePropertyGrid, false);
+        }
+
+        protected void UpdateReport(bool updatePage, bool updateOnlyComponents, bool updatePropertyGrid)
+        {
+            this.propertyGrid.UpdateReport(updatePage, updateOnlyComponents, updatePropertyGrid, false);
         }
 
         protected void UpdateReport(bool updatePage, bool updateOnlyComponents, bool updatePropertyGrid, bool updateSelection)

@@ -14,7 +14,6 @@ using Windows.UI.Xaml.Shapes;
 using Stimulsoft.Base.Drawing;
 using Stimulsoft.Report.CrossTab;
 using Windows.UI.Xaml.Input;
-using Stimulsoft.Report.CrossTab.Painters.Cell;
 using Windows.UI.Text;
 using Stimulsoft.Report.Design.RT.Visuals.Helpers;
 

@@ -17,7 +17,6 @@ using Windows.UI.Xaml.Shapes;
 using Stimulsoft.Base.Drawing;
 using Stimulsoft.Report.CrossTab;
 using Windows.UI.Xaml.Input;
-using Stimulsoft.Report.CrossTab.Painters.Cell;
 
 #endregion
 

@@ -39,7 +39,7 @@ namespace Stimulsoft.Report.Design.RT.Editors.DataBand
                 {
                     ComboBoxItemSelectedIndex = z.comboBoxItem.SelectedIndex,
                     ComboBoxDataTypeSelectedIndex = z.comboBoxDataType.SelectedIndex,
-                    ComboBoxConditionSelectedIndex = z.comboBoxCondition.SelectedIndex,
+                    ComboBoxConditionSelectedIndex = (int)ElledorFilterHelper.ConvertStringToCondition((string)z.comboBoxCondition.SelectedItem),
                     ComboBoxBooleanSelectedIndex = z.comboBoxBoolean.SelectedIndex,
 
                     TextBoxColumnRunText = z.textBoxColumnRun.Text,
@@ -150,7 +150,7 @@ namespace Stimulsoft.Report.Design.RT.Editors.DataBand
                 var filter = new ElledorFilterZoneControl(this.designerControl, this.editorPage);
                 filter.comboBoxItem.SelectedIndex = item.ComboBoxItemSelectedIndex;
                 filter.comboBoxDataType.SelectedIndex = item.ComboBoxDataTypeSelectedIndex;
-                filter.comboBoxCondition.SelectedIndex = item.ComboBoxConditionSelectedIndex;
+                filter.SetComboBoxSelectedItem(filter.comboBoxCondition, ElledorFilterHelper.ConvertConditionToString(ElledorFilterHelper.ConvertStringToCondition(item.ComboBoxConditionSelectedIndex)));
                 filter.comboBoxBoolean.SelectedIndex = item.ComboBoxBooleanSelectedIndex;
 
                 filter.textBoxColumnRun.Text = item.TextBoxColumnRunText;

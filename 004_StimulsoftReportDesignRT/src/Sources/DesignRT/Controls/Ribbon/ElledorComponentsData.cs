@@ -2,7 +2,9 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using Stimulsoft.Base;
 using Stimulsoft.Base.Localization;
+using Stimulsoft.Base.Services;
 using Stimulsoft.Report;
 using Stimulsoft.Report.Components;
 

@@ -8,7 +8,6 @@ using Windows.UI.Xaml.Controls;
 using Stimulsoft.Base.Localization;
 using Stimulsoft.Controls.RT.Controls;
 using Stimulsoft.Report.Dictionary;
-using Stimulsoft.Report.PropertyGrid;
 
 namespace Stimulsoft.Report.Design.RT.Dictionary
 {

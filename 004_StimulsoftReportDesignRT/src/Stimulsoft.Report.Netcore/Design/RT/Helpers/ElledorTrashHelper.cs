@@ -1,7 +1,6 @@
 using Stimulsoft.Base.Drawing;
 using Stimulsoft.Controls.RT.Controls.Ribbon;
 using Stimulsoft.Helper.RT.Helpers;
-using Stimulsoft.Report.Chart.Helpers;
 using Stimulsoft.Report.Components;
 using Stimulsoft.Report.Design.RT.Chart;
 using Stimulsoft.Report.Design.RT.Conditions;

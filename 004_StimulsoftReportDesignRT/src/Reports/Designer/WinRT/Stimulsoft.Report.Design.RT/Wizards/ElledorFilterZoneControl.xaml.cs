@@ -148,7 +148,8 @@ namespace Stimulsoft.Report.Design.RT.Wizards
 
 		private void ComboBoxConditionSelectionChanged(object sender, SelectionChangedEventArgs e)
 		{
-			var isDoubleValues = this.comboBoxCondition.SelectedIndex == 2 || this.comboBoxCondition.SelectedIndex == 3;
+			var condition = ElledorFilterHelper.ConvertStringToCondition((string)this.comboBoxCondition.SelectedItem);
+			var isDoubleValues = condition == Report.Components.ElledorFilterCondition.Between || condition == Report.Components.ElledorFilterCondition.NotBetween;
 
 			if (this.comboBoxItem.SelectedIndex == 1)
 			{

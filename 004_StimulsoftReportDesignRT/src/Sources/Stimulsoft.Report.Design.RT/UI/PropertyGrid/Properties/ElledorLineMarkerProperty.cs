@@ -38,5 +38,17 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid.Properties
 			var window = (ElledorLineMarkerWindow)sender;
 			window.Closed -= this.LineMarkerWindowClosed;
 		}
+
+		public ElledorLineMarkerProperty(IElledorPropertyGrid propertyGrid, object[] objs)
+			: base(propertyGrid, objs, "LineMarker", false, true, false)
+		{
+			this.defaultValue = (IElledorLineMarker)this.objs[0].GetType().GetProperty(this.propertyName).GetValue(this.objs[0], null);
+
+			var grid = this.CreateGrid();
+			this.editorButton = new ElledorEditorToggleButton { Content = "[" + ElledorLocalization.Get("QueryBuilder", "Edit") + "]" };
+			this.editorButton.SetValue(Grid.ColumnProperty, 1);
+			this.editorButton.Checked += this.EditorButtonChecked;
+			grid.Children.Add(this.editorButton);
+		}
 	}
 }

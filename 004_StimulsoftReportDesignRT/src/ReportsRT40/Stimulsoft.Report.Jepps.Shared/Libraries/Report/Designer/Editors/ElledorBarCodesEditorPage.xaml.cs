@@ -23,6 +23,7 @@ using Stimulsoft.Base.RT.Extensions;
 using Windows.UI.Xaml.Automation;
 using Stimulsoft.Helper.RT.Helpers;
 using Stimulsoft.Report.Design.RT.Helpers;
+using ElledorCheckBox = Stimulsoft.Controls.RT.Controls.ElledorCheckBox;
 
 namespace Stimulsoft.Report.Design.RT.Editors
 {
@@ -326,9 +327,10 @@ namespace Stimulsoft.Report.Design.RT.Editors
 
         private void ComboBoxBarCodeTypeSelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            SetNewBarCodeType((ElledorBarCodeId)((ComboBoxItem)this.comboBoxBarCodeType.SelectedItem).Tag);
+            var barCodeId = (ElledorBarCodeId)((ComboBoxItem)this.comboBoxBarCodeType.SelectedItem).Tag;
+            if (barCodeId == this.barCode.BarCodeType.BarCodeId) this.barCodeType = (ElledorBarCodeTypeService)this.barCode.BarCodeType.Clone();
+            else SetNewBarCodeType(barCodeId);
             clearAll = true;
-            this.barCode.BarCodeType = (ElledorBarCodeTypeService)this.barCodeType.Clone();
             UpdateVisibleProperties();
         }
 
@@ -402,6 +404,7 @@ namespace Stimulsoft.Report.Design.RT.Editors
             if (this.checkBoxAddClearZone.Visibility == Visibility.Visible) SetValueInCheckBox(this.checkBoxAddClearZone, type);
             if (this.comboBoxCheckSum.Visibility == Visibility.Visible) SetValueInComboBox(this.comboBoxCheckSum, type);
 
+            this.barCode.BarCodeType = this.barCodeType;
             GoBack();
         }
         #endregion

@@ -1,0 +1,166 @@
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using Stimulsoft.Base.Drawing;
+using Stimulsoft.Controls.RT;
+using Stimulsoft.Report;
+using Stimulsoft.Report.Components;
+using Stimulsoft.Report.Design;
+using Stimulsoft.Report.Design.RT;
+using Stimulsoft.Report.Design.RT.Components;
+using Stimulsoft.Report.RT.Helpers;
+using Xunit;
+
+namespace Stimulsoft.Tests
+{
+    /// <summary>
+    /// The designer's core: what a point on a component does (the select tool's move and resize rules, by the
+    /// components' designers) and undo/redo.
+    /// </summary>
+    public class DesignerCoreTests
+    {
+        #region Helpers
+        /// <summary>
+        /// A designer whose page view coordinates are the page's own.
+        /// </summary>
+        private sealed class PlainDesigner : IElledorDesignerBase
+        {
+            public ElledorReport Report { get; set; }
+
+            public Stimulsoft.Base.ElledorHashtable TextAliasesHash { get; } = new Stimulsoft.Base.ElledorHashtable();
+
+            public double XToPage(double x)
+            {
+                return x;
+            }
+
+            public double YToPage(double y)
+            {
+                return y;
+            }
+        }
+
+        private static ElledorPage NewPage(params ElledorComponent[] comps)
+        {
+            var page = new ElledorReport().Pages[0];
+            foreach (var comp in comps) page.Components.Add(comp);
+            return page;
+        }
+        #endregion
+
+        #region Select tool: move and resize rules
+        [Fact]
+        public void SelectedBandResizesByItsBottomGripAndMovesByItsCornerGrip()
+        {
+            var band = new ElledorDataBand { ClientRectangle = new RectangleD(0, 100, 700, 50) };
+            var footer = new ElledorPageFooterBand { ClientRectangle = new RectangleD(0, 900, 700, 50) };
+            NewPage(band, footer);
+            var designer = ElledorComponentDesignerHelper.GetComponentDesigner(null, band);
+
+            Assert.IsType<ElledorDataBandDesigner>(designer);
+            Assert.Equal(ElledorAction.Select, designer.GetActionFromPoint(350, 120, band));
+            Assert.Equal(ElledorAction.None, designer.GetActionFromPoint(350, 300, band));
+
+            band.Select();
+            Assert.Equal(ElledorAction.ResizeBottom, designer.GetActionFromPoint(350, 160, band));
+            Assert.Equal(ElledorAction.MoveComponent, designer.GetActionFromPoint(-10, 90, band));
+
+            footer.Select();
+            Assert.Equal(ElledorAction.ResizeTop, ElledorComponentDesignerHelper.GetComponentDesigner(null, footer).GetActionFromPoint(350, 880, footer));
+        }
+
+        [Fact]
+        public void RectanglePrimitiveIsTakenByItsFrameOnlyAndAsItsRestrictionsAllow()
+        {
+            var rect = new ElledorRoundedRectanglePrimitive { ClientRectangle = new RectangleD(0, 0, 100, 100) };
+            NewPage(rect);
+            var designer = ElledorComponentDesignerHelper.GetComponentDesigner(new PlainDesigner(), rect);
+
+            Assert.IsType<ElledorRectanglePrimitiveDesigner>(designer);
+            Assert.Equal(ElledorAction.Select, designer.GetActionFromPoint(1, 50, rect));
+            Assert.Equal(ElledorAction.None, designer.GetActionFromPoint(50, 50, rect));
+            Assert.Equal(ElledorAction.Select, designer.PointInRect(rect, 1, 50));
+            Assert.Equal(ElledorAction.None, designer.PointInRect(rect, 50, 50));
+
+            rect.Restrictions = ElledorRestrictions.All & ~ElledorRestrictions.AllowSelect;
+            Assert.Equal(ElledorAction.None, designer.GetActionFromPoint(1, 50, rect));
+
+            rect.Restrictions = ElledorRestrictions.All;
+            rect.Locked = true;
+            Assert.Equal(ElledorAction.None, designer.PointInRect(rect, 1, 50));
+        }
+
+        [Fact]
+        public void SelectedComponentResizesByItsEdgesAndNotWhenItMayNot()
+        {
+            var text = new ElledorText { ClientRectangle = new RectangleD(100, 100, 200, 50) };
+            NewPage(text);
+            var designer = ElledorComponentDesignerHelper.GetComponentDesigner(new PlainDesigner(), text);
+
+            Assert.Equal(ElledorAction.Select, designer.PointInRect(text, 200, 125));
+            text.Select();
+            Assert.Equal(ElledorAction.MoveComponent, designer.PointInRect(text, 200, 125));
+            Assert.Equal(ElledorAction.ResizeRight, designer.PointInRect(text, 300, 125));
+            Assert.Equal(ElledorAction.ResizeBottomRight, designer.PointInRect(text, 300, 150));
+
+            text.Restrictions = ElledorRestrictions.All & ~ElledorRestrictions.AllowResize;
+            Assert.Equal(ElledorAction.MoveComponent, designer.PointInRect(text, 300, 125));
+        }
+        #endregion
+
+        #region Create tool
+        [Fact]
+        public void CreatedComponentTakesTheFirstFreeNameOfItsKind()
+        {
+            var page = NewPage(new ElledorText { Name = "Text1" });
+            var designer = ElledorComponentDesignerHelper.GetComponentDesigner(new PlainDesigner { Report = page.Report }, new ElledorText());
+
+            var comp = designer.CreateComponent(typeof(ElledorText), RectangleD.Empty);
+
+            Assert.IsType<ElledorText>(comp);
+            Assert.Equal("Text2", comp.Name);
+        }
+        #endregion
+
+        #region Undo/redo
+        [Fact]
+        public async Task UndoRestoresThePreviousStateAndRedoTheUndoneOne()
+        {
+            ElledorSettings.Values = new Dictionary<string, object>();
+            try
+            {
+                var text = new ElledorText { Name = "Text1", ClientRectangle = new RectangleD(10, 10, 100, 20) };
+                var page = NewPage(text);
+                var report = page.Report;
+                var service = new ElledorUndoRedoService(null);
+
+                await service.SaveAsync(report, true);
+                text.Left = 50;
+                Assert.True(service.CanUndo);
+
+                var undo = await service.UndoAsync(report);
+                var restored = (ElledorPage)await ElledorUndoRedo.CreateObjectFromURAsync(undo, new ElledorPage());
+                Assert.Equal(0, undo.CurrentPage);
+                Assert.Equal(10, restored.Components[0].Left);
+                Assert.Equal("Text1", restored.Components[0].Name);
+                Assert.False(service.CanUndo);
+                Assert.True(service.CanRedo);
+
+                restored.Report = report;
+                report.Pages[undo.CurrentPage] = restored;
+                var redo = await service.RedoAsync(report);
+                var redone = (ElledorPage)await ElledorUndoRedo.CreateObjectFromURAsync(redo, new ElledorPage());
+                Assert.Equal(50, redone.Components[0].Left);
+                Assert.True(service.CanUndo);
+                Assert.False(service.CanRedo);
+
+                await service.SaveAsync(report, false);
+                Assert.False(service.CanRedo);
+            }
+            finally
+            {
+                ElledorSettings.Values = null;
+            }
+        }
+        #endregion
+    }
+}
