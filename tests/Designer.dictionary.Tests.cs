@@ -127,5 +127,23 @@ namespace Stimulsoft.Tests
             Assert.Throws<ArgumentException>(() => new ElledorFunction("Sum", "Sum", null, typeof(object), typeof(void), null,
                 new[] { typeof(int) }, new[] { "a", "b" }, new[] { "a", "b" }));
         }
+
+        [Fact]
+        public void EachFunctionCategoryLoadsItsFunctionsFromTheFileTheDesignerShips()
+        {
+            var dir = new System.IO.DirectoryInfo(AppContext.BaseDirectory);
+            while (!System.IO.Directory.Exists(System.IO.Path.Combine(dir.FullName, "004_StimulsoftReportDesignRT"))) dir = dir.Parent;
+            var load = typeof(ElledorFunctionsContainer).GetMethod("LoadFunctionsFromXml", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+
+            foreach (string category in ElledorFunctionsContainer.GetFunctionCategories())
+            {
+                string path = System.IO.Path.Combine(dir.FullName, "004_StimulsoftReportDesignRT", "Functions", "Functions" + category.Replace(" ", string.Empty) + ".xml");
+                using (var stream = System.IO.File.OpenRead(path))
+                {
+                    load.Invoke(null, new object[] { stream });
+                }
+                Assert.NotEmpty(ElledorFunctions.GetFunctionsByCategory(category));
+            }
+        }
     }
 }
