@@ -12,10 +12,21 @@ using Windows.UI.Xaml.Navigation;
 
 namespace Stimulsoft.Controls.RT.Controls
 {
+    [TemplatePart(Name = "RunDialogButton", Type = typeof(RibbonRunDialogButton))]
     public sealed class RibbonGroup : ContentControl
     {
         public RibbonGroup()
         {
+            this.DefaultStyleKey = typeof(RibbonGroup);
+        }
+
+        protected override void OnApplyTemplate()
+        {
+            base.OnApplyTemplate();
+
+            var runDialogButton = GetTemplateChild("RunDialogButton") as RibbonRunDialogButton;
+            if (runDialogButton != null)
+                runDialogButton.Click += RunDialogButtonClick;
         }
 
         public static readonly DependencyProperty HeaderProperty = DependencyProperty.Register("Header", typeof(string), typeof(RibbonGroup),

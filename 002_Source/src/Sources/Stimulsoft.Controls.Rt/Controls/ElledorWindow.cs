@@ -138,6 +138,8 @@ namespace Stimulsoft.Controls.RT.Controls
 
             this.childWindowPopup.Child = this.rootBorder;
             this.childWindowPopup.Closed += this.ChildWindowPopupClosed;
+            this.Loaded += this.ThisLoaded;
+            this.Unloaded += this.ThisUnloaded;
         }
         
 		private void ThisLoaded(object sender, RoutedEventArgs e)

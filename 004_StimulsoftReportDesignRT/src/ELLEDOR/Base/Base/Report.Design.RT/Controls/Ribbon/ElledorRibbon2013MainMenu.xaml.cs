@@ -704,6 +704,8 @@ namespace Stimulsoft.Report.Design.RT.Ribbon
             Loaded -= ThisLoaded;
             RootTabControl.PinChecked += RootTabControlPinChecked;
             RootTabControl.ApplicationButtonClick += ThisApplicationButtonClick;
+            RootTabControl.SelectionChanged += rootTabControlSelectionChanged;
+            RootTabControl.UnselectionChanged += rootTabControlUnselectionChanged;
         }        
 
         private void RootTabControlPinChecked(object sender, System.EventArgs e)
