@@ -1,5 +1,4 @@
 using Stimulsoft.Report;
-using Stimulsoft.Report.Components;
 using Stimulsoft.Report.Design.RT;
 using Windows.UI.Xaml.Controls;
 
@@ -7,7 +6,7 @@ namespace DesignerHost
 {
     /// <summary>
     /// The part a program that hosts the report designer plays: a page that creates ElledorDesignerControl, hands it a
-    /// report (here a new one with one page) and shows it. An app navigates its frame to this page.
+    /// report (here a new one, which has one page) and shows it; File > Exit goes back. An app navigates its frame to this page.
     /// </summary>
     public sealed class DesignerPage : Page
     {
@@ -15,11 +14,17 @@ namespace DesignerHost
         public DesignerPage()
         {
             var report = new ElledorReport();
-            report.Pages.Add(new ElledorPage(report));
-
             var designer = new ElledorDesignerControl();
             designer.Report = report;
+            designer.Exit += this.DesignerExit;
             this.Content = designer;
+        }
+        #endregion
+
+        #region Handlers
+        private void DesignerExit(object sender, System.EventArgs e)
+        {
+            if (this.Frame != null && this.Frame.CanGoBack) this.Frame.GoBack();
         }
         #endregion
     }
