@@ -50,10 +50,12 @@ namespace Stimulsoft.Tests
             var table = ElledorPropertyGridHelper.GetTableProperties(grid, new ElledorText());
 
             Assert.Equal(
-                new[] { ElledorPropertyCategories.Text, ElledorPropertyCategories.Position, ElledorPropertyCategories.Appearance, ElledorPropertyCategories.Behavior, ElledorPropertyCategories.Design },
+                new[] { ElledorPropertyCategories.Text, ElledorPropertyCategories.TextAdditional, ElledorPropertyCategories.Position, ElledorPropertyCategories.Appearance, ElledorPropertyCategories.Behavior, ElledorPropertyCategories.Design },
                 table.Keys);
             Assert.IsType<ElledorTextPropertyObject>(Assert.Single(table[ElledorPropertyCategories.Text]));
-            Assert.Equal(new[] { ElledorPropertyObjectId.Enabled, ElledorPropertyObjectId.Editable }, table[ElledorPropertyCategories.Behavior].Select(p => p.ObjectId));
+            Assert.Equal(
+                new[] { ElledorPropertyObjectId.Enabled, ElledorPropertyObjectId.CanGrow, ElledorPropertyObjectId.CanShrink, ElledorPropertyObjectId.GrowToHeight, ElledorPropertyObjectId.ShiftMode, ElledorPropertyObjectId.Interaction, ElledorPropertyObjectId.Editable, ElledorPropertyObjectId.AutoWidth },
+                table[ElledorPropertyCategories.Behavior].Select(p => p.ObjectId));
             Assert.All(table[ElledorPropertyCategories.Position], p => Assert.IsType<ElledorDoublePropertyObject>(p));
 
             // Another text is shown with the same property objects; a page lists its own.
@@ -71,12 +73,26 @@ namespace Stimulsoft.Tests
 
             var shared = ElledorPropertyGridHelper.GetShared(tables, (a, b) => a.ObjectId == b.ObjectId);
 
-            // Editable is listed by the text and the check box but not by the page (the third object); the position
-            // and the text by the text only.
+            // Editable is listed by the text and the check box but not by the page (the third object), nor are the
+            // conditions, Locked and Linked; the position and the text by the text only.
             Assert.Equal(new[] { ElledorPropertyCategories.Appearance, ElledorPropertyCategories.Behavior, ElledorPropertyCategories.Design }, shared.Keys);
-            Assert.Equal(new[] { ElledorPropertyObjectId.Brush }, shared[ElledorPropertyCategories.Appearance].Select(p => p.ObjectId));
+            Assert.Equal(new[] { ElledorPropertyObjectId.Brush, ElledorPropertyObjectId.Border, ElledorPropertyObjectId.ComponentStyle }, shared[ElledorPropertyCategories.Appearance].Select(p => p.ObjectId));
             Assert.Equal(new[] { ElledorPropertyObjectId.Enabled }, shared[ElledorPropertyCategories.Behavior].Select(p => p.ObjectId));
-            Assert.Equal(new[] { ElledorPropertyObjectId.Name, ElledorPropertyObjectId.Alias }, shared[ElledorPropertyCategories.Design].Select(p => p.ObjectId));
+            Assert.Equal(new[] { ElledorPropertyObjectId.Name, ElledorPropertyObjectId.Alias, ElledorPropertyObjectId.Restrictions }, shared[ElledorPropertyCategories.Design].Select(p => p.ObjectId));
+        }
+
+        [Fact]
+        public void DataBandListsItsDataSourceFiltersAndSortAndPageItsPageSetup()
+        {
+            var grid = new TestPropertyGrid();
+            var band = ElledorPropertyGridHelper.GetTableProperties(grid, new ElledorDataBand());
+            var page = ElledorPropertyGridHelper.GetTableProperties(grid, new ElledorPage(null));
+
+            var data = band[ElledorPropertyCategories.Data];
+            Assert.Single(data.OfType<ElledorDataSourcePropertyObject>());
+            Assert.Single(data.OfType<ElledorFiltersPropertyObject>());
+            Assert.Single(data.OfType<ElledorSortPropertyObject>());
+            Assert.Single(page[ElledorPropertyCategories.Page].OfType<ElledorPageSetupPropertyObject>());
         }
 
         [Fact]

@@ -7,7 +7,7 @@ namespace Stimulsoft.Report.Components
     /// <summary>
     /// A band: a container docked across its parent; the designer draws a header strip over it.
     /// </summary>
-    public abstract class ElledorBand : ElledorContainer
+    public abstract partial class ElledorBand : ElledorContainer
     {
         #region Properties
         /// <summary>

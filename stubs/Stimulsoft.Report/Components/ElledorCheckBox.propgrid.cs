@@ -1,6 +1,5 @@
 // Stand-in for the report engine: the properties a check box lists in the designer's property grid.
 using System.Collections.Generic;
-using System.Linq;
 using Stimulsoft.Report.RT.PropertyGrid;
 
 namespace Stimulsoft.Report.Components
@@ -9,19 +8,18 @@ namespace Stimulsoft.Report.Components
     {
         #region Methods
         /// <summary>
-        /// Returns the check values first, then the component's properties, with Editable among the behaviour.
+        /// Returns the check values and the checked expression first, then the component's properties, with Editable among the behaviour.
         /// </summary>
         public override Dictionary<ElledorPropertyCategories, IElledorPropertyObject[]> GetProperties(IElledorPropertyGrid propertyGrid, ElledorLevel level)
         {
             var helper = propertyGrid.PropertiesHelper;
             var properties = new Dictionary<ElledorPropertyCategories, IElledorPropertyObject[]>
             {
-                { ElledorPropertyCategories.Check, new[] { helper.CheckBoxValues() } }
+                { ElledorPropertyCategories.Check, new[] { helper.CheckBoxValues(), helper.Checked() } }
             };
             foreach (var pair in base.GetProperties(propertyGrid, level))
-            {
-                properties.Add(pair.Key, pair.Key == ElledorPropertyCategories.Behavior ? pair.Value.Concat(new[] { helper.Editable() }).ToArray() : pair.Value);
-            }
+                ElledorPropertyGridObjectHelper.Add(properties, pair.Key, pair.Value);
+            ElledorPropertyGridObjectHelper.Add(properties, ElledorPropertyCategories.Behavior, helper.Editable());
             return properties;
         }
         #endregion

@@ -16,9 +16,9 @@ namespace Stimulsoft.Report.Components
             return new Dictionary<ElledorPropertyCategories, IElledorPropertyObject[]>
             {
                 { ElledorPropertyCategories.Position, new[] { helper.Left(), helper.Top(), helper.Width(), helper.Height() } },
-                { ElledorPropertyCategories.Appearance, new[] { helper.Brush() } },
-                { ElledorPropertyCategories.Behavior, new[] { helper.Enabled() } },
-                { ElledorPropertyCategories.Design, new[] { helper.Name(), helper.Alias() } }
+                { ElledorPropertyCategories.Appearance, new[] { helper.Brush(), helper.Border(), helper.Conditions(), helper.ComponentStyle() } },
+                { ElledorPropertyCategories.Behavior, new[] { helper.Enabled(), helper.CanGrow(), helper.CanShrink(), helper.GrowToHeight(), helper.ShiftMode(), helper.Interaction() } },
+                { ElledorPropertyCategories.Design, new[] { helper.Name(), helper.Alias(), helper.Restrictions(), helper.Locked(), helper.Linked() } }
             };
         }
         #endregion

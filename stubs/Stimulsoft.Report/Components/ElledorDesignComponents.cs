@@ -64,7 +64,7 @@ namespace Stimulsoft.Report.Components
         public double Size { get; set; } = 1;
     }
 
-    public class ElledorPanel : ElledorContainer
+    public partial class ElledorPanel : ElledorContainer
     {
         public int Columns { get; set; }
 
@@ -90,7 +90,7 @@ namespace Stimulsoft.Report.Components
         }
     }
 
-    public class ElledorClone : ElledorContainer, IElledorClone
+    public partial class ElledorClone : ElledorContainer, IElledorClone
     {
         /// <summary>
         /// Gets or sets the container whose components the clone shows.
@@ -109,7 +109,7 @@ namespace Stimulsoft.Report.Components
     /// <summary>
     /// A line or a frame drawn on the page.
     /// </summary>
-    public abstract class ElledorLinePrimitive : ElledorComponent, IElledorIgnoryStyle
+    public abstract partial class ElledorLinePrimitive : ElledorComponent, IElledorIgnoryStyle
     {
         public Color Color { get; set; } = Color.FromArgb(255, 0, 0, 0);
 
@@ -121,14 +121,14 @@ namespace Stimulsoft.Report.Components
         public ElledorPenStyle Style { get; set; }
     }
 
-    public class ElledorHorizontalLinePrimitive : ElledorLinePrimitive
+    public partial class ElledorHorizontalLinePrimitive : ElledorLinePrimitive
     {
         public ElledorCap StartCap { get; set; } = new ElledorCap();
 
         public ElledorCap EndCap { get; set; } = new ElledorCap();
     }
 
-    public class ElledorVerticalLinePrimitive : ElledorCrossLinePrimitive
+    public partial class ElledorVerticalLinePrimitive : ElledorCrossLinePrimitive
     {
         public ElledorCap StartCap { get; set; } = new ElledorCap();
 
@@ -142,7 +142,7 @@ namespace Stimulsoft.Report.Components
     {
     }
 
-    public class ElledorRectanglePrimitive : ElledorCrossLinePrimitive
+    public partial class ElledorRectanglePrimitive : ElledorCrossLinePrimitive
     {
         public bool LeftSide { get; set; } = true;
 

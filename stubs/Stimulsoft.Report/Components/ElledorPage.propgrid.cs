@@ -8,17 +8,18 @@ namespace Stimulsoft.Report.Components
     {
         #region Methods
         /// <summary>
-        /// Returns the page's size and layout, its appearance and its names (a page has no place of its own).
+        /// Returns the page's size and layout (the page setup with its watermark), its columns, its appearance and its names (a page has no place of its own).
         /// </summary>
         public override Dictionary<ElledorPropertyCategories, IElledorPropertyObject[]> GetProperties(IElledorPropertyGrid propertyGrid, ElledorLevel level)
         {
             var helper = propertyGrid.PropertiesHelper;
             return new Dictionary<ElledorPropertyCategories, IElledorPropertyObject[]>
             {
-                { ElledorPropertyCategories.Page, new[] { helper.Orientation(), helper.Margins(), helper.SegmentPerWidth(), helper.SegmentPerHeight() } },
-                { ElledorPropertyCategories.Appearance, new[] { helper.Brush(), helper.Border() } },
-                { ElledorPropertyCategories.Behavior, new[] { helper.Enabled() } },
-                { ElledorPropertyCategories.Design, new[] { helper.Name(), helper.Alias() } }
+                { ElledorPropertyCategories.Page, new[] { helper.PageSetup(), helper.Orientation(), helper.Margins(), helper.SegmentPerWidth(), helper.SegmentPerHeight() } },
+                { ElledorPropertyCategories.Columns, new[] { helper.Columns(), helper.ColumnWidth(), helper.ColumnGaps() } },
+                { ElledorPropertyCategories.Appearance, new[] { helper.Brush(), helper.Border(), helper.ComponentStyle() } },
+                { ElledorPropertyCategories.Behavior, new[] { helper.Enabled(), helper.RightToLeft() } },
+                { ElledorPropertyCategories.Design, new[] { helper.Name(), helper.Alias(), helper.Restrictions() } }
             };
         }
         #endregion

@@ -4,7 +4,7 @@ using Windows.UI;
 
 namespace Stimulsoft.Report.Components
 {
-    public class ElledorShape : ElledorComponent, IElledorBorder
+    public partial class ElledorShape : ElledorComponent, IElledorBorder
     {
         #region Properties
         public ElledorShapeTypeService ShapeType { get; set; } = new ElledorRectangleShapeType();
