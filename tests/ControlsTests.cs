@@ -14,6 +14,10 @@ using Windows.Foundation;
 using Xunit;
 using Color = Windows.UI.Color;
 
+// The settings tests swap ElledorSettings' static store, which the other parts' code reads too: run the test classes
+// one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Stimulsoft.Tests
 {
     /// <summary>
