@@ -37,14 +37,85 @@ namespace Stimulsoft.Report.Design.RT.Stimulsoft_Report_Design_RT_8_1_XamlTypeIn
             return -1;
         }
 
-        private object Activate_0_StiWindow()
+        // The look-ups of a XAML type that the other parts call (GetXamlTypeByName) and that the
+        // lookups above serve; they sit in this part, not in XamlTypeInfo.Types.cs, because they
+        // call the parts' own methods and that file is compiled even where the parts are left out.
+        private readonly global::System.Collections.Generic.Dictionary<string, global::Windows.UI.Xaml.Markup.IXamlType> _xamlTypeCacheByName = new global::System.Collections.Generic.Dictionary<string, global::Windows.UI.Xaml.Markup.IXamlType>();
+        private readonly global::System.Collections.Generic.Dictionary<global::System.Type, global::Windows.UI.Xaml.Markup.IXamlType> _xamlTypeCacheByType = new global::System.Collections.Generic.Dictionary<global::System.Type, global::Windows.UI.Xaml.Markup.IXamlType>();
+
+        /// <summary>
+        /// Returns the XAML type of the given name: from this assembly's tables, else from the other providers; null when none knows it.
+        /// </summary>
+        public global::Windows.UI.Xaml.Markup.IXamlType GetXamlTypeByName(string typeName)
         {
-            return new global::Stimulsoft.Controls.RT.Controls.StiWindow();
+            if (string.IsNullOrEmpty(typeName))
+            {
+                return null;
+            }
+            global::Windows.UI.Xaml.Markup.IXamlType xamlType;
+            if (this._xamlTypeCacheByName.TryGetValue(typeName, out xamlType))
+            {
+                return xamlType;
+            }
+            int typeIndex = this.LookupTypeIndexByName(typeName);
+            if (typeIndex != -1)
+            {
+                xamlType = this.CreateXamlType(typeIndex);
+            }
+            if (xamlType == null)
+            {
+                xamlType = this.CheckOtherMetadataProvidersForName(typeName);
+            }
+            if (xamlType != null)
+            {
+                this._xamlTypeCacheByName[typeName] = xamlType;
+                if (xamlType.UnderlyingType != null)
+                {
+                    this._xamlTypeCacheByType[xamlType.UnderlyingType] = xamlType;
+                }
+            }
+            return xamlType;
+        }
+
+        /// <summary>
+        /// Returns the XAML type of the given system type: from this assembly's tables, else from the other providers; null when none knows it.
+        /// </summary>
+        public global::Windows.UI.Xaml.Markup.IXamlType GetXamlTypeByType(global::System.Type type)
+        {
+            if (type == null)
+            {
+                return null;
+            }
+            global::Windows.UI.Xaml.Markup.IXamlType xamlType;
+            if (this._xamlTypeCacheByType.TryGetValue(type, out xamlType))
+            {
+                return xamlType;
+            }
+            int typeIndex = this.LookupTypeIndexByType(type);
+            if (typeIndex != -1)
+            {
+                xamlType = this.CreateXamlType(typeIndex);
+            }
+            if (xamlType == null)
+            {
+                xamlType = this.CheckOtherMetadataProvidersForType(type);
+            }
+            if (xamlType != null)
+            {
+                this._xamlTypeCacheByType[type] = xamlType;
+                this._xamlTypeCacheByName[xamlType.FullName] = xamlType;
+            }
+            return xamlType;
+        }
+
+        private object Activate_0_ElledorWindow()
+        {
+            return new global::Stimulsoft.Controls.RT.Controls.ElledorWindow();
         }
         
-        private object Activate_4_StiListBox()
+        private object Activate_4_ElledorListBox()
         {
-            return new global::Stimulsoft.Controls.RT.Controls.StiListBox();
+            return new global::Stimulsoft.Controls.RT.Controls.ElledorListBox();
         }
         
         private object Activate_7_RibbonFooterPanel()
@@ -52,49 +123,49 @@ namespace Stimulsoft.Report.Design.RT.Stimulsoft_Report_Design_RT_8_1_XamlTypeIn
             return new global::Stimulsoft.Controls.RT.Controls.RibbonFooterPanel();
         }
         
-        private object Activate_8_StiWindowNavigationLeftButton()
+        private object Activate_8_ElledorWindowNavigationLeftButton()
         {
-            return new global::Stimulsoft.Controls.RT.Controls.StiWindowNavigationLeftButton();
+            return new global::Stimulsoft.Controls.RT.Controls.ElledorWindowNavigationLeftButton();
         }
         
-        private object Activate_10_StiWindowNavigationRightButton()
+        private object Activate_10_ElledorWindowNavigationRightButton()
         {
-            return new global::Stimulsoft.Controls.RT.Controls.StiWindowNavigationRightButton();
+            return new global::Stimulsoft.Controls.RT.Controls.ElledorWindowNavigationRightButton();
         }
         
-        private object Activate_21_StiGridView()
+        private object Activate_21_ElledorGridView()
         {
-            return new global::Stimulsoft.Controls.RT.Controls.StiGridView();
+            return new global::Stimulsoft.Controls.RT.Controls.ElledorGridView();
         }
         
-        private object Activate_23_StiAppBar()
+        private object Activate_23_ElledorAppBar()
         {
-            return new global::Stimulsoft.Controls.RT.Controls.StiAppBar();
+            return new global::Stimulsoft.Controls.RT.Controls.ElledorAppBar();
         }
         
-        private object Activate_25_StiAppBarButton()
+        private object Activate_25_ElledorAppBarButton()
         {
-            return new global::Stimulsoft.Controls.RT.Controls.StiAppBarButton();
+            return new global::Stimulsoft.Controls.RT.Controls.ElledorAppBarButton();
         }
         
-        private object Activate_26_StiStripsEditorPage()
+        private object Activate_26_ElledorStripsEditorPage()
         {
-            return new global::Stimulsoft.Report.Design.RT.Chart.StiStripsEditorPage();
+            return new global::Stimulsoft.Report.Design.RT.Chart.ElledorStripsEditorPage();
         }
         
-        private object Activate_27_StiConstantLinesEditorPage()
+        private object Activate_27_ElledorConstantLinesEditorPage()
         {
-            return new global::Stimulsoft.Report.Design.RT.Chart.StiConstantLinesEditorPage();
+            return new global::Stimulsoft.Report.Design.RT.Chart.ElledorConstantLinesEditorPage();
         }
         
-        private object Activate_28_StiCheckBox()
+        private object Activate_28_ElledorCheckBox()
         {
-            return new global::Stimulsoft.Controls.RT.Controls.StiCheckBox();
+            return new global::Stimulsoft.Controls.RT.Controls.ElledorCheckBox();
         }
         
-        private object Activate_30_StiColorButton()
+        private object Activate_30_ElledorColorButton()
         {
-            return new global::Stimulsoft.Controls.RT.Controls.StiColorButton();
+            return new global::Stimulsoft.Controls.RT.Controls.ElledorColorButton();
         }
         
         private object Activate_31_RibbonColorButton()
@@ -102,34 +173,34 @@ namespace Stimulsoft.Report.Design.RT.Stimulsoft_Report_Design_RT_8_1_XamlTypeIn
             return new global::Stimulsoft.Controls.RT.Controls.RibbonColorButton();
         }
         
-        private object Activate_34_StiEditorToggleButton()
+        private object Activate_34_ElledorEditorToggleButton()
         {
-            return new global::Stimulsoft.Controls.RT.Controls.StiEditorToggleButton();
+            return new global::Stimulsoft.Controls.RT.Controls.ElledorEditorToggleButton();
         }
         
-        private object Activate_35_StiTextBox()
+        private object Activate_35_ElledorTextBox()
         {
-            return new global::Stimulsoft.Controls.RT.Controls.StiTextBox();
+            return new global::Stimulsoft.Controls.RT.Controls.ElledorTextBox();
         }
         
-        private object Activate_38_StiComboBox()
+        private object Activate_38_ElledorComboBox()
         {
-            return new global::Stimulsoft.Controls.RT.Controls.StiComboBox();
+            return new global::Stimulsoft.Controls.RT.Controls.ElledorComboBox();
         }
         
-        private object Activate_43_StiListView()
+        private object Activate_43_ElledorListView()
         {
-            return new global::Stimulsoft.Controls.RT.Controls.StiListView();
+            return new global::Stimulsoft.Controls.RT.Controls.ElledorListView();
         }
         
-        private object Activate_45_StiAppBarSeparator()
+        private object Activate_45_ElledorAppBarSeparator()
         {
-            return new global::Stimulsoft.Controls.RT.Controls.StiAppBarSeparator();
+            return new global::Stimulsoft.Controls.RT.Controls.ElledorAppBarSeparator();
         }
         
-        private object Activate_47_StiCrossTabImage()
+        private object Activate_47_ElledorCrossTabImage()
         {
-            return new global::Stimulsoft.Report.Design.RT.CrossTab.StiCrossTabImage();
+            return new global::Stimulsoft.Report.Design.RT.CrossTab.ElledorCrossTabImage();
         }
         
         private object Activate_50_RibbonButton()
@@ -137,34 +208,34 @@ namespace Stimulsoft.Report.Design.RT.Stimulsoft_Report_Design_RT_8_1_XamlTypeIn
             return new global::Stimulsoft.Controls.RT.Controls.RibbonButton();
         }
         
-        private object Activate_51_StiCrossTabEditorPage()
+        private object Activate_51_ElledorCrossTabEditorPage()
         {
-            return new global::Stimulsoft.Report.Design.RT.CrossTab.StiCrossTabEditorPage();
+            return new global::Stimulsoft.Report.Design.RT.CrossTab.ElledorCrossTabEditorPage();
         }
         
-        private object Activate_53_StiBusinessObject()
+        private object Activate_53_ElledorBusinessObject()
         {
-            return new global::Stimulsoft.Report.Dictionary.StiBusinessObject();
+            return new global::Stimulsoft.Report.Dictionary.ElledorBusinessObject();
         }
         
-        private object Activate_54_StiEditableTextBox()
+        private object Activate_54_ElledorEditableTextBox()
         {
-            return new global::Stimulsoft.Controls.RT.Controls.StiEditableTextBox();
+            return new global::Stimulsoft.Controls.RT.Controls.ElledorEditableTextBox();
         }
         
-        private object Activate_55_StiInteractionEditorPage()
+        private object Activate_55_ElledorInteractionEditorPage()
         {
-            return new global::Stimulsoft.Report.Design.RT.Editors.StiInteractionEditorPage();
+            return new global::Stimulsoft.Report.Design.RT.Editors.ElledorInteractionEditorPage();
         }
         
-        private object Activate_56_StiBarCodesEditorPage()
+        private object Activate_56_ElledorBarCodesEditorPage()
         {
-            return new global::Stimulsoft.Report.Design.RT.Editors.StiBarCodesEditorPage();
+            return new global::Stimulsoft.Report.Design.RT.Editors.ElledorBarCodesEditorPage();
         }
         
-        private object Activate_58_StiDatePicker()
+        private object Activate_58_ElledorDatePicker()
         {
-            return new global::Stimulsoft.Controls.RT.Controls.StiDatePicker();
+            return new global::Stimulsoft.Controls.RT.Controls.ElledorDatePicker();
         }
         
         private object Activate_66_PropertyGridBrushControl()
@@ -172,24 +243,24 @@ namespace Stimulsoft.Report.Design.RT.Stimulsoft_Report_Design_RT_8_1_XamlTypeIn
             return new global::Stimulsoft.Report.Design.RT.PropertyGrid.Controls.PropertyGridBrushControl();
         }
         
-        private object Activate_71_StiSeriesEditorPage()
+        private object Activate_71_ElledorSeriesEditorPage()
         {
-            return new global::Stimulsoft.Report.Design.RT.Chart.StiSeriesEditorPage();
+            return new global::Stimulsoft.Report.Design.RT.Chart.ElledorSeriesEditorPage();
         }
         
-        private object Activate_73_StiButton()
+        private object Activate_73_ElledorButton()
         {
-            return new global::Stimulsoft.Controls.RT.Controls.StiButton();
+            return new global::Stimulsoft.Controls.RT.Controls.ElledorButton();
         }
         
-        private object Activate_74_StiComboBoxItem()
+        private object Activate_74_ElledorComboBoxItem()
         {
-            return new global::Stimulsoft.Controls.RT.Controls.StiComboBoxItem();
+            return new global::Stimulsoft.Controls.RT.Controls.ElledorComboBoxItem();
         }
         
-        private object Activate_77_StiConditionsEditorPage()
+        private object Activate_77_ElledorConditionsEditorPage()
         {
-            return new global::Stimulsoft.Report.Design.RT.Conditions.StiConditionsEditorPage();
+            return new global::Stimulsoft.Report.Design.RT.Conditions.ElledorConditionsEditorPage();
         }
         
         private object Activate_78_RibbonVerticalSeparator()
@@ -202,39 +273,39 @@ namespace Stimulsoft.Report.Design.RT.Stimulsoft_Report_Design_RT_8_1_XamlTypeIn
             return new global::Stimulsoft.Controls.RT.Controls.RibbonToggleButton();
         }
         
-        private object Activate_80_StiRadioButton()
+        private object Activate_80_ElledorRadioButton()
         {
-            return new global::Stimulsoft.Controls.RT.Controls.StiRadioButton();
+            return new global::Stimulsoft.Controls.RT.Controls.ElledorRadioButton();
         }
         
-        private object Activate_90_StiSlider()
+        private object Activate_90_ElledorSlider()
         {
-            return new global::Stimulsoft.Controls.RT.Controls.StiSlider();
+            return new global::Stimulsoft.Controls.RT.Controls.ElledorSlider();
         }
         
-        private object Activate_92_StiNumericUpDown()
+        private object Activate_92_ElledorNumericUpDown()
         {
-            return new global::Stimulsoft.Controls.RT.Controls.StiNumericUpDown();
+            return new global::Stimulsoft.Controls.RT.Controls.ElledorNumericUpDown();
         }
         
-        private object Activate_94_StiWatermarkPage()
+        private object Activate_94_ElledorWatermarkPage()
         {
-            return new global::Stimulsoft.Report.Design.RT.Editors.PageSetup.StiWatermarkPage();
+            return new global::Stimulsoft.Report.Design.RT.Editors.PageSetup.ElledorWatermarkPage();
         }
         
-        private object Activate_95_StiColumnsPage()
+        private object Activate_95_ElledorColumnsPage()
         {
-            return new global::Stimulsoft.Report.Design.RT.Editors.PageSetup.StiColumnsPage();
+            return new global::Stimulsoft.Report.Design.RT.Editors.PageSetup.ElledorColumnsPage();
         }
         
-        private object Activate_96_StiPaperPage()
+        private object Activate_96_ElledorPaperPage()
         {
-            return new global::Stimulsoft.Report.Design.RT.Editors.PageSetup.StiPaperPage();
+            return new global::Stimulsoft.Report.Design.RT.Editors.PageSetup.ElledorPaperPage();
         }
         
-        private object Activate_98_StiBorder()
+        private object Activate_98_ElledorBorder()
         {
-            return new global::Stimulsoft.Base.Drawing.StiBorder();
+            return new global::Stimulsoft.Base.Drawing.ElledorBorder();
         }
         
         private object Activate_99_RibbonTabControlRadioButton()
@@ -242,169 +313,169 @@ namespace Stimulsoft.Report.Design.RT.Stimulsoft_Report_Design_RT_8_1_XamlTypeIn
             return new global::Stimulsoft.Controls.RT.Controls.RibbonTabControlRadioButton();
         }
         
-        private object Activate_100_StiPageSetupPage()
+        private object Activate_100_ElledorPageSetupPage()
         {
-            return new global::Stimulsoft.Report.Design.RT.Editors.StiPageSetupPage();
+            return new global::Stimulsoft.Report.Design.RT.Editors.ElledorPageSetupPage();
         }
         
-        private object Activate_102_StiBusinessObjectEditPage()
+        private object Activate_102_ElledorBusinessObjectEditPage()
         {
-            return new global::Stimulsoft.Report.Design.RT.Dictionary.StiBusinessObjectEditPage();
+            return new global::Stimulsoft.Report.Design.RT.Dictionary.ElledorBusinessObjectEditPage();
         }
         
-        private object Activate_108_StiVariableEditPage()
+        private object Activate_108_ElledorVariableEditPage()
         {
-            return new global::Stimulsoft.Report.Design.RT.Dictionary.StiVariableEditPage();
+            return new global::Stimulsoft.Report.Design.RT.Dictionary.ElledorVariableEditPage();
         }
         
-        private object Activate_109_StiBOPage()
+        private object Activate_109_ElledorBOPage()
         {
-            return new global::Stimulsoft.Report.Design.RT.Editors.BusinessObject.StiBOPage();
+            return new global::Stimulsoft.Report.Design.RT.Editors.BusinessObject.ElledorBOPage();
         }
         
-        private object Activate_110_StiFiltersPage()
+        private object Activate_110_ElledorFiltersPage()
         {
-            return new global::Stimulsoft.Report.Design.RT.Editors.BusinessObject.StiFiltersPage();
+            return new global::Stimulsoft.Report.Design.RT.Editors.BusinessObject.ElledorFiltersPage();
         }
         
-        private object Activate_111_StiSortPage()
+        private object Activate_111_ElledorSortPage()
         {
-            return new global::Stimulsoft.Report.Design.RT.Editors.BusinessObject.StiSortPage();
+            return new global::Stimulsoft.Report.Design.RT.Editors.BusinessObject.ElledorSortPage();
         }
         
-        private object Activate_112_StiFiltersPage()
+        private object Activate_112_ElledorFiltersPage()
         {
-            return new global::Stimulsoft.Report.Design.RT.Editors.DataBand.StiFiltersPage();
+            return new global::Stimulsoft.Report.Design.RT.Editors.DataBand.ElledorFiltersPage();
         }
         
-        private object Activate_113_StiSortPage()
+        private object Activate_113_ElledorSortPage()
         {
-            return new global::Stimulsoft.Report.Design.RT.Editors.DataBand.StiSortPage();
+            return new global::Stimulsoft.Report.Design.RT.Editors.DataBand.ElledorSortPage();
         }
         
-        private object Activate_114_StiMasterComponentPage()
+        private object Activate_114_ElledorMasterComponentPage()
         {
-            return new global::Stimulsoft.Report.Design.RT.Editors.DataBand.StiMasterComponentPage();
+            return new global::Stimulsoft.Report.Design.RT.Editors.DataBand.ElledorMasterComponentPage();
         }
         
-        private object Activate_115_StiDataRelationPage()
+        private object Activate_115_ElledorDataRelationPage()
         {
-            return new global::Stimulsoft.Report.Design.RT.Editors.DataBand.StiDataRelationPage();
+            return new global::Stimulsoft.Report.Design.RT.Editors.DataBand.ElledorDataRelationPage();
         }
         
-        private object Activate_116_StiDataSourcePage()
+        private object Activate_116_ElledorDataSourcePage()
         {
-            return new global::Stimulsoft.Report.Design.RT.Editors.DataBand.StiDataSourcePage();
+            return new global::Stimulsoft.Report.Design.RT.Editors.DataBand.ElledorDataSourcePage();
         }
         
-        private object Activate_117_StiDataColumnPage()
+        private object Activate_117_ElledorDataColumnPage()
         {
-            return new global::Stimulsoft.Report.Design.RT.Editors.GroupHeaderBand.StiDataColumnPage();
+            return new global::Stimulsoft.Report.Design.RT.Editors.GroupHeaderBand.ElledorDataColumnPage();
         }
         
-        private object Activate_118_StiExpressionPage()
+        private object Activate_118_ElledorExpressionPage()
         {
-            return new global::Stimulsoft.Report.Design.RT.Editors.GroupHeaderBand.StiExpressionPage();
+            return new global::Stimulsoft.Report.Design.RT.Editors.GroupHeaderBand.ElledorExpressionPage();
         }
         
-        private object Activate_119_StiBandPage()
+        private object Activate_119_ElledorBandPage()
         {
-            return new global::Stimulsoft.Report.Design.RT.Editors.StiBandPage();
+            return new global::Stimulsoft.Report.Design.RT.Editors.ElledorBandPage();
         }
         
-        private object Activate_120_StiBusinessObjectPage()
+        private object Activate_120_ElledorBusinessObjectPage()
         {
-            return new global::Stimulsoft.Report.Design.RT.Editors.StiBusinessObjectPage();
+            return new global::Stimulsoft.Report.Design.RT.Editors.ElledorBusinessObjectPage();
         }
         
-        private object Activate_121_StiGroupHeaderBandEditorPage()
+        private object Activate_121_ElledorGroupHeaderBandEditorPage()
         {
-            return new global::Stimulsoft.Report.Design.RT.Editors.StiGroupHeaderBandEditorPage();
+            return new global::Stimulsoft.Report.Design.RT.Editors.ElledorGroupHeaderBandEditorPage();
         }
         
-        private object Activate_122_StiSimpleImageEditorWindow()
+        private object Activate_122_ElledorSimpleImageEditorWindow()
         {
-            return new global::Stimulsoft.Report.Design.RT.Editors.StiSimpleImageEditorWindow();
+            return new global::Stimulsoft.Report.Design.RT.Editors.ElledorSimpleImageEditorWindow();
         }
         
-        private object Activate_125_StiImageURLPage()
+        private object Activate_125_ElledorImageURLPage()
         {
-            return new global::Stimulsoft.Report.Design.RT.Editors.ImageEditor.StiImageURLPage();
+            return new global::Stimulsoft.Report.Design.RT.Editors.ImageEditor.ElledorImageURLPage();
         }
         
-        private object Activate_126_StiDataColumnPage()
+        private object Activate_126_ElledorDataColumnPage()
         {
-            return new global::Stimulsoft.Report.Design.RT.Editors.ImageEditor.StiDataColumnPage();
+            return new global::Stimulsoft.Report.Design.RT.Editors.ImageEditor.ElledorDataColumnPage();
         }
         
-        private object Activate_127_StiImageDataPage()
+        private object Activate_127_ElledorImageDataPage()
         {
-            return new global::Stimulsoft.Report.Design.RT.Editors.ImageEditor.StiImageDataPage();
+            return new global::Stimulsoft.Report.Design.RT.Editors.ImageEditor.ElledorImageDataPage();
         }
         
-        private object Activate_128_StiImagePage()
+        private object Activate_128_ElledorImagePage()
         {
-            return new global::Stimulsoft.Report.Design.RT.Editors.ImageEditor.StiImagePage();
+            return new global::Stimulsoft.Report.Design.RT.Editors.ImageEditor.ElledorImagePage();
         }
         
-        private object Activate_130_StiImageEditorPage()
+        private object Activate_130_ElledorImageEditorPage()
         {
-            return new global::Stimulsoft.Report.Design.RT.Editors.StiImageEditorPage();
+            return new global::Stimulsoft.Report.Design.RT.Editors.ElledorImageEditorPage();
         }
         
-        private object Activate_131_StiSystemTextEditorPage()
+        private object Activate_131_ElledorSystemTextEditorPage()
         {
-            return new global::Stimulsoft.Report.Design.RT.Editors.StiSystemTextEditorPage();
+            return new global::Stimulsoft.Report.Design.RT.Editors.ElledorSystemTextEditorPage();
         }
         
-        private object Activate_132_StiSummaryPage()
+        private object Activate_132_ElledorSummaryPage()
         {
-            return new global::Stimulsoft.Report.Design.RT.Editors.SystemTextEditor.StiSummaryPage();
+            return new global::Stimulsoft.Report.Design.RT.Editors.SystemTextEditor.ElledorSummaryPage();
         }
         
-        private object Activate_133_StiSystemVariablesPage()
+        private object Activate_133_ElledorSystemVariablesPage()
         {
-            return new global::Stimulsoft.Report.Design.RT.Editors.SystemTextEditor.StiSystemVariablesPage();
+            return new global::Stimulsoft.Report.Design.RT.Editors.SystemTextEditor.ElledorSystemVariablesPage();
         }
         
-        private object Activate_134_StiDataColumnPage()
+        private object Activate_134_ElledorDataColumnPage()
         {
-            return new global::Stimulsoft.Report.Design.RT.Editors.SystemTextEditor.StiDataColumnPage();
+            return new global::Stimulsoft.Report.Design.RT.Editors.SystemTextEditor.ElledorDataColumnPage();
         }
         
-        private object Activate_135_StiExpressionPage()
+        private object Activate_135_ElledorExpressionPage()
         {
-            return new global::Stimulsoft.Report.Design.RT.Editors.SystemTextEditor.StiExpressionPage();
+            return new global::Stimulsoft.Report.Design.RT.Editors.SystemTextEditor.ElledorExpressionPage();
         }
         
-        private object Activate_136_StiReportSetup2Page()
+        private object Activate_136_ElledorReportSetup2Page()
         {
-            return new global::Stimulsoft.Report.Design.RT.Pages.StiReportSetup2Page();
+            return new global::Stimulsoft.Report.Design.RT.Pages.ElledorReportSetup2Page();
         }
         
-        private object Activate_137_StiReportSetup1Page()
+        private object Activate_137_ElledorReportSetup1Page()
         {
-            return new global::Stimulsoft.Report.Design.RT.Pages.StiReportSetup1Page();
+            return new global::Stimulsoft.Report.Design.RT.Pages.ElledorReportSetup1Page();
         }
         
-        private object Activate_138_StiReportSetupPage()
+        private object Activate_138_ElledorReportSetupPage()
         {
-            return new global::Stimulsoft.Report.Design.RT.Pages.StiReportSetupPage();
+            return new global::Stimulsoft.Report.Design.RT.Pages.ElledorReportSetupPage();
         }
         
-        private object Activate_139_StiPreviewPage()
+        private object Activate_139_ElledorPreviewPage()
         {
-            return new global::Stimulsoft.Report.Design.RT.Preview.StiPreviewPage();
+            return new global::Stimulsoft.Report.Design.RT.Preview.ElledorPreviewPage();
         }
         
-        private object Activate_144_StiCap()
+        private object Activate_144_ElledorCap()
         {
-            return new global::Stimulsoft.Base.Drawing.StiCap();
+            return new global::Stimulsoft.Report.Components.ElledorCap();
         }
         
-        private object Activate_148_StiMargins()
+        private object Activate_148_ElledorMargins()
         {
-            return new global::Stimulsoft.Report.Components.StiMargins();
+            return new global::Stimulsoft.Report.Components.ElledorMargins();
         }
         
         private object Activate_155_PropertyGridExpander()
@@ -412,19 +483,19 @@ namespace Stimulsoft.Report.Design.RT.Stimulsoft_Report_Design_RT_8_1_XamlTypeIn
             return new global::Stimulsoft.Report.Design.RT.PropertyGrid.Controls.PropertyGridExpander();
         }
         
-        private object Activate_160_StiTextOptions()
+        private object Activate_160_ElledorTextOptions()
         {
-            return new global::Stimulsoft.Base.Drawing.StiTextOptions();
+            return new global::Stimulsoft.Base.Drawing.ElledorTextOptions();
         }
         
-        private object Activate_161_StiSettingsCompControl()
+        private object Activate_161_ElledorSettingsCompControl()
         {
-            return new global::Stimulsoft.Report.Design.RT.QuickButtons.StiSettingsCompControl();
+            return new global::Stimulsoft.Report.Design.RT.QuickButtons.ElledorSettingsCompControl();
         }
         
-        private object Activate_162_StiMenuItemNewControl()
+        private object Activate_162_ElledorMenuItemNewControl()
         {
-            return new global::Stimulsoft.Report.Design.RT.Ribbon.StiMenuItemNewControl();
+            return new global::Stimulsoft.Report.Design.RT.Ribbon.ElledorMenuItemNewControl();
         }
         
         private object Activate_163_RibbonMainTabControl()
@@ -477,9 +548,9 @@ namespace Stimulsoft.Report.Design.RT.Stimulsoft_Report_Design_RT_8_1_XamlTypeIn
             return new global::Stimulsoft.Controls.RT.Controls.RibbonMainMenu2013Button();
         }
         
-        private object Activate_179_StiSpecialLockedControl()
+        private object Activate_179_ElledorSpecialLockedControl()
         {
-            return new global::Stimulsoft.Report.Design.RT.StiSpecialLockedControl();
+            return new global::Stimulsoft.Report.Design.RT.ElledorSpecialLockedControl();
         }
         
         private object Activate_180_RibbonRightFlowPanel()
@@ -497,129 +568,129 @@ namespace Stimulsoft.Report.Design.RT.Stimulsoft_Report_Design_RT_8_1_XamlTypeIn
             return new global::Stimulsoft.Controls.RT.Controls.RibbonFlowTabControl();
         }
         
-        private object Activate_183_StiDesignerControl()
+        private object Activate_183_ElledorDesignerControl()
         {
-            return new global::Stimulsoft.Report.Design.RT.StiDesignerControl();
+            return new global::Stimulsoft.Report.Design.RT.ElledorDesignerControl();
         }
         
-        private object Activate_184_StiDesignerInfo()
+        private object Activate_184_ElledorDesignerInfo()
         {
-            return new global::Stimulsoft.Report.Design.RT.StiDesignerInfo();
+            return new global::Stimulsoft.Report.Design.ElledorDesignerInfo();
         }
         
-        private object Activate_185_StiComponentsCollection()
+        private object Activate_185_ElledorComponentsCollection()
         {
-            return new global::Stimulsoft.Report.Components.StiComponentsCollection();
+            return new global::Stimulsoft.Report.Components.ElledorComponentsCollection();
         }
         
-        private object Activate_193_StiConditionsCollection()
+        private object Activate_193_ElledorConditionsCollection()
         {
-            return new global::Stimulsoft.Report.Components.StiConditionsCollection();
+            return new global::Stimulsoft.Report.Components.ElledorConditionsCollection();
         }
         
-        private object Activate_195_StiBaseCondition()
+        private object Activate_195_ElledorBaseCondition()
         {
-            return new global::Stimulsoft.Report.Components.StiBaseCondition();
+            return new global::Stimulsoft.Report.Components.ElledorBaseCondition();
         }
         
-        private object Activate_196_StiFilter()
+        private object Activate_196_ElledorFilter()
         {
-            return new global::Stimulsoft.Report.Components.StiFilter();
+            return new global::Stimulsoft.Report.Components.ElledorFilter();
         }
         
-        private object Activate_200_StiExpression()
+        private object Activate_200_ElledorExpression()
         {
-            return new global::Stimulsoft.Report.Components.StiExpression();
+            return new global::Stimulsoft.Report.Components.ElledorExpression();
         }
         
-        private object Activate_201_StiReport()
+        private object Activate_201_ElledorReport()
         {
-            return new global::Stimulsoft.Report.StiReport();
+            return new global::Stimulsoft.Report.ElledorReport();
         }
         
-        private object Activate_202_StiInteraction()
+        private object Activate_202_ElledorInteraction()
         {
-            return new global::Stimulsoft.Report.Components.StiInteraction();
+            return new global::Stimulsoft.Report.Components.ElledorInteraction();
         }
         
-        private object Activate_207_StiBookmark()
+        private object Activate_207_ElledorBookmark()
         {
-            return new global::Stimulsoft.Report.Components.StiBookmark();
+            return new global::Stimulsoft.Report.Components.ElledorBookmark();
         }
         
-        private object Activate_208_StiGetToolTipEvent()
+        private object Activate_208_ElledorGetToolTipEvent()
         {
-            return new global::Stimulsoft.Report.Events.StiGetToolTipEvent();
+            return new global::Stimulsoft.Report.Events.ElledorGetToolTipEvent();
         }
         
-        private object Activate_210_StiGetHyperlinkEvent()
+        private object Activate_210_ElledorGetHyperlinkEvent()
         {
-            return new global::Stimulsoft.Report.Events.StiGetHyperlinkEvent();
+            return new global::Stimulsoft.Report.Events.ElledorGetHyperlinkEvent();
         }
         
-        private object Activate_211_StiGetTagEvent()
+        private object Activate_211_ElledorGetTagEvent()
         {
-            return new global::Stimulsoft.Report.Events.StiGetTagEvent();
+            return new global::Stimulsoft.Report.Events.ElledorGetTagEvent();
         }
         
-        private object Activate_212_StiGetBookmarkEvent()
+        private object Activate_212_ElledorGetBookmarkEvent()
         {
-            return new global::Stimulsoft.Report.Events.StiGetBookmarkEvent();
+            return new global::Stimulsoft.Report.Events.ElledorGetBookmarkEvent();
         }
         
-        private object Activate_213_StiBeforePrintEvent()
+        private object Activate_213_ElledorBeforePrintEvent()
         {
-            return new global::Stimulsoft.Report.Events.StiBeforePrintEvent();
+            return new global::Stimulsoft.Report.Events.ElledorBeforePrintEvent();
         }
         
-        private object Activate_214_StiAfterPrintEvent()
+        private object Activate_214_ElledorAfterPrintEvent()
         {
-            return new global::Stimulsoft.Report.Events.StiAfterPrintEvent();
+            return new global::Stimulsoft.Report.Events.ElledorAfterPrintEvent();
         }
         
-        private object Activate_215_StiGetDrillDownReportEvent()
+        private object Activate_215_ElledorGetDrillDownReportEvent()
         {
-            return new global::Stimulsoft.Report.Events.StiGetDrillDownReportEvent();
+            return new global::Stimulsoft.Report.Events.ElledorGetDrillDownReportEvent();
         }
         
-        private object Activate_216_StiClickEvent()
+        private object Activate_216_ElledorClickEvent()
         {
-            return new global::Stimulsoft.Report.Events.StiClickEvent();
+            return new global::Stimulsoft.Report.Events.ElledorClickEvent();
         }
         
-        private object Activate_217_StiDoubleClickEvent()
+        private object Activate_217_ElledorDoubleClickEvent()
         {
-            return new global::Stimulsoft.Report.Events.StiDoubleClickEvent();
+            return new global::Stimulsoft.Report.Events.ElledorDoubleClickEvent();
         }
         
-        private object Activate_218_StiMouseEnterEvent()
+        private object Activate_218_ElledorMouseEnterEvent()
         {
-            return new global::Stimulsoft.Report.Events.StiMouseEnterEvent();
+            return new global::Stimulsoft.Report.Events.ElledorMouseEnterEvent();
         }
         
-        private object Activate_219_StiMouseLeaveEvent()
+        private object Activate_219_ElledorMouseLeaveEvent()
         {
-            return new global::Stimulsoft.Report.Events.StiMouseLeaveEvent();
+            return new global::Stimulsoft.Report.Events.ElledorMouseLeaveEvent();
         }
         
-        private object Activate_220_StiBookmarkExpression()
+        private object Activate_220_ElledorBookmarkExpression()
         {
-            return new global::Stimulsoft.Report.Components.StiBookmarkExpression();
+            return new global::Stimulsoft.Report.Components.ElledorBookmarkExpression();
         }
         
-        private object Activate_222_StiToolTipExpression()
+        private object Activate_222_ElledorToolTipExpression()
         {
-            return new global::Stimulsoft.Report.Components.StiToolTipExpression();
+            return new global::Stimulsoft.Report.Components.ElledorToolTipExpression();
         }
         
-        private object Activate_223_StiHyperlinkExpression()
+        private object Activate_223_ElledorHyperlinkExpression()
         {
-            return new global::Stimulsoft.Report.Components.StiHyperlinkExpression();
+            return new global::Stimulsoft.Report.Components.ElledorHyperlinkExpression();
         }
         
-        private object Activate_224_StiTagExpression()
+        private object Activate_224_ElledorTagExpression()
         {
-            return new global::Stimulsoft.Report.Components.StiTagExpression();
+            return new global::Stimulsoft.Report.Components.ElledorTagExpression();
         }
         
         private object Activate_229_Dictionary()
@@ -627,29 +698,29 @@ namespace Stimulsoft.Report.Design.RT.Stimulsoft_Report_Design_RT_8_1_XamlTypeIn
             return new global::System.Collections.Generic.Dictionary<string, object>();
         }
         
-        private object Activate_230_StiPage()
+        private object Activate_230_ElledorPage()
         {
-            return new global::Stimulsoft.Report.Components.StiPage();
+            return new global::Stimulsoft.Report.Components.ElledorPage();
         }
         
-        private object Activate_231_StiPanel()
+        private object Activate_231_ElledorPanel()
         {
-            return new global::Stimulsoft.Report.Components.StiPanel();
+            return new global::Stimulsoft.Report.Components.ElledorPanel();
         }
         
-        private object Activate_232_StiContainer()
+        private object Activate_232_ElledorContainer()
         {
-            return new global::Stimulsoft.Report.Components.StiContainer();
+            return new global::Stimulsoft.Report.Components.ElledorContainer();
         }
         
-        private object Activate_234_StiRepositoryItems()
+        private object Activate_234_ElledorRepositoryItems()
         {
-            return new global::Stimulsoft.Base.StiRepositoryItems();
+            return new global::Stimulsoft.Base.ElledorRepositoryItems();
         }
         
-        private object Activate_235_StiHashtable()
+        private object Activate_235_ElledorHashtable()
         {
-            return new global::System.Collections.StiHashtable();
+            return new global::Stimulsoft.Base.ElledorHashtable();
         }
         
         private object Activate_236_Dictionary()
@@ -657,51 +728,51 @@ namespace Stimulsoft.Report.Design.RT.Stimulsoft_Report_Design_RT_8_1_XamlTypeIn
             return new global::System.Collections.Generic.Dictionary<object, object>();
         }
         
-        private object Activate_237_StiDesignerPage()
+        private object Activate_237_ElledorDesignerPage()
         {
-            return new global::Stimulsoft.Report.Design.RT.StiDesignerPage();
+            return new global::Stimulsoft.Report.Design.RT.ElledorDesignerPage();
         }
         
-        private object Activate_238_StiFontDialogWindow()
+        private object Activate_238_ElledorFontDialogWindow()
         {
-            return new global::Stimulsoft.Report.Design.RT.StiFontDialogWindow();
+            return new global::Stimulsoft.Report.Design.RT.ElledorFontDialogWindow();
         }
         
-        private object Activate_242_StiStyleDesignerPage()
+        private object Activate_242_ElledorStyleDesignerPage()
         {
-            return new global::Stimulsoft.Report.Design.RT.Styles.StiStyleDesignerPage();
+            return new global::Stimulsoft.Report.Design.RT.Styles.ElledorStyleDesignerPage();
         }
         
-        private object Activate_243_StiGroupBox()
+        private object Activate_243_ElledorGroupBox()
         {
-            return new global::Stimulsoft.Controls.RT.Controls.StiGroupBox();
+            return new global::Stimulsoft.Controls.RT.Controls.ElledorGroupBox();
         }
 
-        private void VectorAdd_185_StiComponentsCollection(object instance, object item)
+        private void VectorAdd_185_ElledorComponentsCollection(object instance, object item)
         {
-            global::System.Collections.Generic.ICollection<global::Stimulsoft.Report.Components.StiComponent> vector = ((global::System.Collections.Generic.ICollection<global::Stimulsoft.Report.Components.StiComponent>)(instance));
-            global::Stimulsoft.Report.Components.StiComponent vectorItem = ((global::Stimulsoft.Report.Components.StiComponent)(item));
+            global::System.Collections.Generic.ICollection<global::Stimulsoft.Report.Components.ElledorComponent> vector = ((global::System.Collections.Generic.ICollection<global::Stimulsoft.Report.Components.ElledorComponent>)(instance));
+            global::Stimulsoft.Report.Components.ElledorComponent vectorItem = ((global::Stimulsoft.Report.Components.ElledorComponent)(item));
             vector.Add(vectorItem);
         }
         
         private void VectorAdd_186_CollectionBase(object instance, object item)
         {
-            global::System.Collections.Generic.ICollection<global::Stimulsoft.Report.Components.StiComponent> vector = ((global::System.Collections.Generic.ICollection<global::Stimulsoft.Report.Components.StiComponent>)(instance));
-            global::Stimulsoft.Report.Components.StiComponent vectorItem = ((global::Stimulsoft.Report.Components.StiComponent)(item));
+            global::System.Collections.Generic.ICollection<global::Stimulsoft.Report.Components.ElledorComponent> vector = ((global::System.Collections.Generic.ICollection<global::Stimulsoft.Report.Components.ElledorComponent>)(instance));
+            global::Stimulsoft.Report.Components.ElledorComponent vectorItem = ((global::Stimulsoft.Report.Components.ElledorComponent)(item));
             vector.Add(vectorItem);
         }
         
-        private void VectorAdd_193_StiConditionsCollection(object instance, object item)
+        private void VectorAdd_193_ElledorConditionsCollection(object instance, object item)
         {
-            global::System.Collections.Generic.ICollection<global::Stimulsoft.Report.Components.StiBaseCondition> vector = ((global::System.Collections.Generic.ICollection<global::Stimulsoft.Report.Components.StiBaseCondition>)(instance));
-            global::Stimulsoft.Report.Components.StiBaseCondition vectorItem = ((global::Stimulsoft.Report.Components.StiBaseCondition)(item));
+            global::System.Collections.Generic.ICollection<global::Stimulsoft.Report.Components.ElledorBaseCondition> vector = ((global::System.Collections.Generic.ICollection<global::Stimulsoft.Report.Components.ElledorBaseCondition>)(instance));
+            global::Stimulsoft.Report.Components.ElledorBaseCondition vectorItem = ((global::Stimulsoft.Report.Components.ElledorBaseCondition)(item));
             vector.Add(vectorItem);
         }
         
         private void VectorAdd_194_CollectionBase(object instance, object item)
         {
-            global::System.Collections.Generic.ICollection<global::Stimulsoft.Report.Components.StiBaseCondition> vector = ((global::System.Collections.Generic.ICollection<global::Stimulsoft.Report.Components.StiBaseCondition>)(instance));
-            global::Stimulsoft.Report.Components.StiBaseCondition vectorItem = ((global::Stimulsoft.Report.Components.StiBaseCondition)(item));
+            global::System.Collections.Generic.ICollection<global::Stimulsoft.Report.Components.ElledorBaseCondition> vector = ((global::System.Collections.Generic.ICollection<global::Stimulsoft.Report.Components.ElledorBaseCondition>)(instance));
+            global::Stimulsoft.Report.Components.ElledorBaseCondition vectorItem = ((global::Stimulsoft.Report.Components.ElledorBaseCondition)(item));
             vector.Add(vectorItem);
         }
         
@@ -713,7 +784,7 @@ namespace Stimulsoft.Report.Design.RT.Stimulsoft_Report_Design_RT_8_1_XamlTypeIn
             map.Add(mapKey, mapItem);
         }
         
-        private void MapAdd_235_StiHashtable(object instance, object key, object item)
+        private void MapAdd_235_ElledorHashtable(object instance, object key, object item)
         {
             global::System.Collections.Generic.IDictionary<object, object> map = ((global::System.Collections.Generic.IDictionary<object, object>)(instance));
             object mapKey = ((object)(key));

@@ -7,7 +7,7 @@ namespace Stimulsoft.Report.Components
     /// <summary>
     /// A component is a service of the engine: the designer's toolbox lists the components registered as services.
     /// </summary>
-    public partial class ElledorComponent : ElledorService, IElledorBrush
+    public partial class ElledorComponent : ElledorBase, IElledorBrush
     {
         #region Properties
         /// <summary>

@@ -17,6 +17,10 @@ namespace Stimulsoft.Report.Components
         #endregion
 
         #region Constructor
+        public ElledorMargins()
+        {
+        }
+
         public ElledorMargins(double left, double right, double top, double bottom)
         {
             this.Left = left;

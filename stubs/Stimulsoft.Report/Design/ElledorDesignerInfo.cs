@@ -28,6 +28,11 @@ namespace Stimulsoft.Report.Design
         #endregion
 
         #region Constructor
+        public ElledorDesignerInfo()
+            : this(null)
+        {
+        }
+
         public ElledorDesignerInfo(ElledorReport report)
         {
             this.Report = report;

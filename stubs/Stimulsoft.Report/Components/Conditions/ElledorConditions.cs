@@ -9,7 +9,7 @@ namespace Stimulsoft.Report.Components
     /// <summary>
     /// A condition of a component: a highlight, a data bar, a colour scale or an icon set.
     /// </summary>
-    public abstract class ElledorBaseCondition : IElledorCloneable
+    public class ElledorBaseCondition : IElledorCloneable
     {
         /// <summary>
         /// Gets or sets the object that the designer keeps with the condition.

@@ -8,6 +8,12 @@ namespace Stimulsoft.Controls.RT.Controls
     /// </summary>
     public class ElledorEditorToggleButton : ToggleButton
     {
+        #region Properties
+        /// <summary>
+        /// Gets or sets whether the button's glyph is shown rotated.
+        /// </summary>
+        public bool RotateGlyph { get; set; }
+        #endregion
     }
 
     /// <summary>

@@ -20,6 +20,18 @@ namespace Stimulsoft.Controls.RT.Controls
 
         public int Maximum { get; set; } = int.MaxValue;
 
+        /// <summary>
+        /// Gets whether the text typed in the box is not a whole number (it goes back to Value when the box loses focus).
+        /// </summary>
+        public bool IsError
+        {
+            get
+            {
+                int parsed;
+                return !int.TryParse(this.textBox.Text, out parsed);
+            }
+        }
+
         public int Value
         {
             get

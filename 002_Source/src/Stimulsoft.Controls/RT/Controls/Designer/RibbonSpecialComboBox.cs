@@ -1,3 +1,4 @@
+using Windows.UI.Xaml;
 using Windows.UI.Xaml.Controls;
 
 namespace Stimulsoft.Controls.RT.Controls
@@ -12,6 +13,13 @@ namespace Stimulsoft.Controls.RT.Controls
     {
         #region Fields
         private bool isSettingText;
+        #endregion
+
+        #region Properties
+        /// <summary>
+        /// Gets or sets the error flag of the box's text: Visible flags it as wrong, Collapsed (the default) as right.
+        /// </summary>
+        public Visibility ShowError { get; set; } = Visibility.Collapsed;
         #endregion
 
         #region Events
