@@ -184,7 +184,7 @@ namespace Stimulsoft.Report.Design.RT.Visuals
                     IsHitTestVisible = false,
                     Source = watermark.Image,
                     Stretch = watermark.ImageStretch ? Stretch.Fill : Stretch.None,
-                    Opacity = ElledorOpacityHelper.OpacityToRTOpacity(watermark.ImageTransparency)
+                    Opacity = ElledorGlobalHelper.OpacityToRTOpacity(watermark.ImageTransparency)
                 };
 
                 #region ImageAlignment

@@ -57,12 +57,19 @@ namespace Stimulsoft.Base.Drawing
 
         #region Methods
         /// <summary>
-        /// Returns whether a point is inside the rectangle (its left and top edges included, its right and bottom not),
-        /// as ElledorRectangleDExtensions.Contains tells.
+        /// Returns whether a point is inside the rectangle (its left and top edges included, its right and bottom not).
         /// </summary>
         public bool Contains(double x, double y)
         {
-            return ElledorRectangleDExtensions.Contains(this, x, y);
+            return x >= this.X && x < this.X + this.Width && y >= this.Y && y < this.Y + this.Height;
+        }
+
+        /// <summary>
+        /// Returns whether a point is inside the rectangle.
+        /// </summary>
+        public bool Contains(Windows.Foundation.Point point)
+        {
+            return this.Contains(point.X, point.Y);
         }
 
         public System.Drawing.RectangleF ToRectangleF()
@@ -84,7 +91,7 @@ namespace Stimulsoft.Base.Drawing
         /// </summary>
         public void Inflate(double x, double y)
         {
-            ElledorRectangleDExtensions.Inflate(ref this, x, y);
+            this = new RectangleD(this.X - x, this.Y - y, this.Width + 2 * x, this.Height + 2 * y);
         }
         #endregion
     }

@@ -27,6 +27,17 @@ namespace Stimulsoft.Controls.RT.Helpers
 
             return guid;
         }
+
+        /// <summary>
+        /// Returns the opacity (from 1, opaque, to 0) of a report image's transparency (from 0, opaque, to 255).
+        /// </summary>
+        public static double OpacityToRTOpacity(this int transparency)
+        {
+            if (transparency <= 0) return 1;
+            if (transparency >= 255) return 0;
+
+            return 1 - transparency / 255.0;
+        }
         #endregion
     }
 }
