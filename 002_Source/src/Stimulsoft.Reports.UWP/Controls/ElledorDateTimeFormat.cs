@@ -7,6 +7,7 @@ namespace Stimulsoft.Controls.RT.Controls
     {
         Date,
         Time,
-        DateTime
+        DateTime,
+        YearMonthDay
     }
 }

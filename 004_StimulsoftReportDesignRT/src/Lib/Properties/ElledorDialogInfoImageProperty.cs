@@ -25,9 +25,14 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid.Properties
         #endregion
 
         #region Methods.Set
-        protected override async void SetNewValue(object value)
+        protected override void SetNewValue(object value)
         {
-            await this.SetValueAsync(this.defaultValue);
+            for (int index = 0; index < this.objs.Length; index++)
+            {
+                Type type = this.objs[index].GetType();
+                PropertyInfo pi = type.GetProperty(this.propertyName);
+                pi.SetValue(this.objs[index], this.defaultValue, null);
+            }
            
             this.InvokeChangeValue();
         }

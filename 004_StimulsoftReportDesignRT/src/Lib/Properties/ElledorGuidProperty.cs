@@ -17,12 +17,17 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid.Properties
         #endregion
 
         #region Methods.Set
-        protected override async void SetNewValue(object value)
+        protected override void SetNewValue(object value)
         {
             Guid newValue;
             Guid.TryParse(this.defaultValue, out newValue);
 
-            await this.SetValueAsync(newValue);
+            for (int index = 0; index < this.objs.Length; index++)
+            {
+                Type type = this.objs[index].GetType();
+                PropertyInfo pi = type.GetProperty(this.propertyName);
+                pi.SetValue(this.objs[index], newValue, null);
+            }
             this.InvokeChangeValue();
         }
         #endregion

@@ -19,13 +19,18 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid.Properties
         #endregion
 
         #region Methods.Set
-        protected override async void SetNewValue(object value)
+        protected override void SetNewValue(object value)
         {
             var v = (long)value;
             if (this.defaultValue == v) return;
             this.defaultValue = v;
 
-            await this.SetValueAsync(this.defaultValue);
+            for (int index = 0; index < this.objs.Length; index++)
+            {
+                Type type = this.objs[index].GetType();
+                PropertyInfo pi = type.GetProperty(this.propertyName);
+                pi.SetValue(this.objs[index], this.defaultValue, null);
+            }
             this.UpdateReport(this.updatePage, this.updateOnlyComponents, this.updatePropertyGrid, false);
             this.InvokeChangeValue();
         }
@@ -73,6 +78,7 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid.Properties
             {
                 this.textBox.ShowError = Visibility.Visible;
                 ElledorPropertyGridHelper.ShowError();
+                return;
             }
             this.textBox.ShowError = Visibility.Collapsed;
         }

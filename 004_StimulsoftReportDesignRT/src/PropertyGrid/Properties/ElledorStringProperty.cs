@@ -67,9 +67,14 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid.Properties
 				this.SetNewValue(null);
 			}
 		}
-        protected override async void SetNewValue(object value)
+        protected override void SetNewValue(object value)
         {
-            await this.SetValueAsync(this.defaultValue);
+            for (int index = 0; index < this.objs.Length; index++)
+            {
+                var classType = this.objs[index].GetType();
+                PropertyInfo info = classType.GetProperty(this.propertyName);
+                info.SetValue(this.objs[index], this.defaultValue, null);
+            }
             InvokeChangeValue();
         }
 		private void CheckValue()

@@ -31,7 +31,7 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid.Properties
 				System.Type classType = objs[0].GetType();
 				PropertyInfo info = classType.GetProperty(propertyName);
 
-				ElledorConditionsCollection conditions = info.GetValue(objs[0], null) as ElledorConditionsCollection;
+				ElledorStyleConditionsCollection conditions = info.GetValue(objs[0], null) as ElledorStyleConditionsCollection;
 				if (conditions != null && conditions.Count > 0)
 					return true;
 			}

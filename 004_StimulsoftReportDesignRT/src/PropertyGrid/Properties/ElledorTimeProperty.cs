@@ -18,9 +18,14 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid.Properties
 		private TimeSpan defaultValue;
 
 
-        protected override async void SetNewValue(object value)
+        protected override void SetNewValue(object value)
         {
-            await this.SetValueAsync(this.defaultValue);
+            for (int index = 0; index < this.objs.Length; index++)
+            {
+                var classType = this.objs[index].GetType();
+                PropertyInfo info = classType.GetProperty(this.propertyName);
+                info.SetValue(this.objs[index], this.defaultValue, null);
+            }
             InvokeChangeValue();
         }
 
@@ -55,7 +60,7 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid.Properties
 
 			CheckValue();
 
-			timePicker = new ElledorDatePicker {DateTimeFormat = ElledorDateTimeFormat.Time};
+			timePicker = new ElledorDatePicker {DateTimeFormat = ElledorDateTimeFormat.YearMonthDay};
 
             Grid.SetColumn(timePicker, 1);
 		    timePicker.DateChanged += DateChanged;

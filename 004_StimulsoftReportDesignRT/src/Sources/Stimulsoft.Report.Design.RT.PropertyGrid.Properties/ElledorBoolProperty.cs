@@ -16,9 +16,14 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid.Properties
         private bool Lock;
 
         #region ElledorProperty override
-        protected override async void SetNewValue(object value)
+        protected override void SetNewValue(object value)
         {
-            await this.SetValueAsync(value);
+            for (int index = 0; index < this.objs.Length; index++)
+            {
+                Type type = this.objs[index].GetType();
+                PropertyInfo property = type.GetProperty(this.propertyName);
+                property.SetValue(this.objs[index], value, null);
+            }
             this.UpdateReport(this.updatePage, this.updateOnlyComponents, this.updatePropertyGrid);
             this.InvokeChangeValue();
         }

@@ -19,7 +19,7 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid.Properties
         #endregion
 
         #region ElledorProperty override
-        protected override async void SetNewValue(object value)
+        protected override void SetNewValue(object value)
         {
             char newValue;
             if (string.IsNullOrEmpty(this.defaultValue))
@@ -30,7 +30,12 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid.Properties
             {
                 newValue = this.defaultValue.ToCharArray()[0];
             }
-            await this.SetValueAsync(newValue);
+            for (int index = 0; index < this.objs.Length; index++)
+            {
+                Type type = this.objs[index].GetType();
+                PropertyInfo property = type.GetProperty(this.propertyName);
+                property.SetValue(this.objs[index], newValue, null);
+            }
             this.InvokeChangeValue();
         }
 

@@ -14,9 +14,14 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid.Properties
         private readonly ElledorColorButton colorButton;
 
         #region ElledorProperty override
-        protected override async void SetNewValue(object value)
+        protected override void SetNewValue(object value)
         {
-            await this.SetValueAsync(value);
+            for (int index = 0; index < this.objs.Length; index++)
+            {
+                Type type = this.objs[index].GetType();
+                PropertyInfo property = type.GetProperty(this.propertyName);
+                property.SetValue(this.objs[index], value, null);
+            }
             base.UpdateReport(this.updatePage, this.updateOnlyComponents, this.updatePropertyGrid);
             base.propertyGrid.OnChangeValue();
         }

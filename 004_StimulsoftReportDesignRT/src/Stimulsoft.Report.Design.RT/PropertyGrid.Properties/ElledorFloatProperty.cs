@@ -63,13 +63,18 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid.Properties
         #endregion
 
 		#region Methods
-		protected override async void SetNewValue(object value)
+		protected override void SetNewValue(object value)
 		{
 			float val = (float)value;
 			if (this.defaultValue == val) return;
 			this.defaultValue = val;
 
-			await this.SetValueAsync(this.defaultValue);
+			for (int index = 0; index < this.objs.Length; index++)
+			{
+				Type type = this.objs[index].GetType();
+				PropertyInfo info = type.GetProperty(this.propertyName);				
+				info.SetValue(this.objs[index], this.defaultValue, null);
+			}
 
 			this.UpdateReport(updatePage, updateOnlyComponents, updatePropertyGrid, false);
 		}

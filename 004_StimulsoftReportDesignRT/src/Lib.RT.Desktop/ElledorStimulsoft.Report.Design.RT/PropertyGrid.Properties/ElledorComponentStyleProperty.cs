@@ -26,13 +26,19 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid.Properties
 		#endregion
 
 		#region Methods
-		protected override async void SetNewValue(object value)
+		protected override void SetNewValue(object value)
 		{
             var style = value as ElledorBaseStyle;
             this.defaultValue = style == null ? string.Empty : style.Name;
             this.editorButton.Content = this.defaultValue;
 
-			await this.SetValueAsync(defaultValue);
+			for (int index = 0; index < objs.Length; index++)
+			{
+				Type type = objs[index].GetType();
+				PropertyInfo property = type.GetProperty(propertyName);
+				
+				property.SetValue(objs[index], defaultValue, null);
+			}
 
 			UpdateReport(false, true, false, false);
 		}

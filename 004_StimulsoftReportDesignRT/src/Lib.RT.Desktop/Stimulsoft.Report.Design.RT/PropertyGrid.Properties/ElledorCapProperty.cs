@@ -42,9 +42,15 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid.Properties
 		#endregion
 
 		#region Methods
-		protected override async void SetNewValue(object value)
+		protected override void SetNewValue(object value)
 		{
-			await this.SetValueAsync(defaultValue);
+			for (int index = 0; index < objs.Length; index++)
+			{
+				Type type = objs[index].GetType();
+				PropertyInfo property = type.GetProperty(propertyName);
+
+				property.SetValue(objs[index], defaultValue, null);
+			}
 
             UpdateReport(updatePage, updateOnlyComponents, updatePropertyGrid, false);
 		}

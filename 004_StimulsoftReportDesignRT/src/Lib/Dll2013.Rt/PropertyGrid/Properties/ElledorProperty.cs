@@ -9,7 +9,6 @@ using Stimulsoft.Base.Drawing;
 using Windows.UI.Input;
 using Stimulsoft.Base.Localization;
 using Stimulsoft.Report.RT.PropertyGrid;
-using System.Threading.Tasks;
 #endregion Imports
 
 namespace Stimulsoft.Report.Design.RT.PropertyGrid.Properties
@@ -35,18 +34,6 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid.Properties
         }
         protected virtual void SetNewValue(object value)
         {
-        }
-
-        /// <summary>
-        /// Saves the report for undo, then writes the value to every selected object.
-        /// </summary>
-        protected async Task SetValueAsync(object value)
-        {
-            var designerControl = this.propertyGrid.DesignerControl as ElledorDesignerControl;
-            if (designerControl != null)
-                await designerControl.UndoRedoSaveAsync(true);
-
-            ElledorPropertyGridHelper.SetPropertyValue(this.objs, this.propertyName, value);
         }
 
         public virtual void UpdateProperty()

@@ -398,7 +398,7 @@ namespace Stimulsoft.Report.Design.RT.Editors
             if (DesignMode.DesignModeEnabled) return;
 
             this.HasHelpButton = true;
-            this.border = (ElledorBorder)border.Clone();
+            this.border = border;
 
             this.Localize();
             this.Init();

@@ -32,12 +32,17 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid.Properties
         #endregion
 
         #region Methods
-        protected override async void SetNewValue(object value)
+        protected override void SetNewValue(object value)
         {
             this.shiftMode = (ElledorShiftMode)value;
             ElledorShiftMode shiftModeValue = this.shiftMode.Value;
             
-            await this.SetValueAsync(shiftModeValue);
+            for (int index = 0; index < this.objs.Length; index++)
+            {
+                Type type = this.objs[index].GetType();
+                PropertyInfo pi = type.GetProperty(this.propertyName);
+                pi.SetValue(this.objs[index], shiftModeValue, null);
+            }
         }
 
         private void SetDefaultValue()

@@ -48,7 +48,7 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid.Properties
             }
         }
 
-		protected override async void SetNewValue(object value)
+		protected override void SetNewValue(object value)
 		{
 			int newValue = (int)value;
 
@@ -57,7 +57,12 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid.Properties
 
 			this.defaultValue = newValue;
 
-			await this.SetValueAsync(this.defaultValue);
+			for (int index = 0; index < this.objs.Length; index++)
+			{
+				Type type = this.objs[index].GetType();
+				PropertyInfo info = type.GetProperty(this.propertyName);
+				info.SetValue(this.objs[index], this.defaultValue, null);
+			}
 
 			this.UpdateReport(this.updatePage, this.updateOnlyComponents, this.updatePropertyGrid);
 			this.InvokeChangeValue();

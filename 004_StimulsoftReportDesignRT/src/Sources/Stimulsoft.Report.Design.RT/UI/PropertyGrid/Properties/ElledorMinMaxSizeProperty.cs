@@ -42,12 +42,17 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid.Properties
             this.SetNewValue(window.SizeValue);
 		}
 
-		protected override async void SetNewValue(object value)
+		protected override void SetNewValue(object value)
 		{
 			this.defaultValue = (SizeD)value;
 			this.editorButton.Content = this.defaultValue.ToString();
 
-			await this.SetValueAsync(this.defaultValue);
+			for (int index = 0; index < this.objs.Length; index++)
+			{
+				Type type = this.objs[index].GetType();
+				PropertyInfo info = type.GetProperty(this.propertyName);
+                info.SetValue(this.objs[index], this.defaultValue, null);
+			}
 
 		    this.UpdateReport(this.updatePage, this.updateOnlyComponents, this.updatePropertyGrid);
 		}

@@ -31,11 +31,16 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid.Properties
             ElledorRestrictionsControl.Show(this.editorButton, this.restrictionsValue.GetValueOrDefault(), this.SetNewValue);
         }
 
-		protected override async void SetNewValue(object value)
+		protected override void SetNewValue(object value)
 		{
 			ElledorRestrictions restrictions = (ElledorRestrictions)value;
 
-			await this.SetValueAsync(restrictions);
+			for (int index = 0; index < this.objs.Length; index++)
+			{
+				Type type = this.objs[index].GetType();
+				PropertyInfo info = type.GetProperty(this.propertyName);
+				info.SetValue(this.objs[index], restrictions, null);
+			}
 		}
 		
 		private void CheckValue()

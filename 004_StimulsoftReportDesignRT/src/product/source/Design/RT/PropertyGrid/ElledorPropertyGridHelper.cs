@@ -153,7 +153,46 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid
             for (int index = 0; index < objs.Length; index++)
                 prsCat[index] = GetTableEventsForObject(((ElledorComponent)objs[index]).ComponentId);
 
-            var prs = GetShared(prsCat, (a, b) => a == b);
+            var prs = new Dictionary<ElledorPropertyCategories, ElledorPropertyEventId[]>();
+            bool isContinue = false;
+            foreach (ElledorPropertyCategories category in prsCat[0].Keys)
+            {
+                var eventsList = new List<ElledorPropertyEventId>();
+                foreach (ElledorPropertyEventId eventId in prsCat[0][category])
+                {
+                    int indexObj = 1;
+                    bool isContainsProp = true;
+                    while (isContainsProp && indexObj < prsCat.Length)
+                    {
+                        if (!prsCat[indexObj].ContainsKey(category))
+                        {
+                            isContinue = true;
+                            break;
+                        }
+
+                        isContainsProp = false;
+                        ElledorPropertyEventId[] tEventsIds = prsCat[indexObj][category];
+                        int tindex = -1;
+                        while (++tindex < tEventsIds.Length)
+                        {
+                            if (eventId != tEventsIds[tindex]) continue;
+
+                            isContainsProp = true;
+                            break;
+                        }
+                        indexObj++;
+                    }
+                    if (isContainsProp)
+                        eventsList.Add(eventId);
+                }
+
+                if (isContinue || eventsList.Count == 0)
+                {
+                    isContinue = false;
+                    continue;
+                }
+                prs.Add(category, eventsList.ToArray());
+            }
 
             var mainPanel = new StackPanel();
             byte index1 = 1;
@@ -1091,7 +1130,10 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid
         #region CreateSimpleProperties
         private static void CreateSimpleProperties(ElledorPropertyGrid propertyGrid, IElledorPropertyGridObject comp, object[] objs, bool isOpenExpander)
         {
-            var prs = GetTableProperties(propertyGrid, comp);
+            if (!TableProperties.ContainsKey(comp.ComponentId))
+                TableProperties.Add(comp.ComponentId, comp.GetProperties(propertyGrid, GetLevel()));
+
+            var prs = TableProperties[comp.ComponentId];
             if (prs == null) return;
 
             var mainPanel = new StackPanel();
@@ -1135,10 +1177,57 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid
 
             for (int index = 0; index < objs.Length; index++)
             {
-                prsCat[index] = GetTableProperties(propertyGrid, (IElledorPropertyGridObject)objs[index]);
+                var comp = (IElledorPropertyGridObject)objs[index];
+                if (!TableProperties.ContainsKey(comp.ComponentId))
+                    TableProperties.Add(comp.ComponentId, comp.GetProperties(propertyGrid, GetLevel()));
+                prsCat[index] = TableProperties[comp.ComponentId];
             }
 
-            var prs = GetShared(prsCat, (a, b) => a.ObjectId == b.ObjectId);
+            var prs = new Dictionary<ElledorPropertyCategories, IElledorPropertyObject[]>();
+            bool isContinue = false;
+            foreach (ElledorPropertyCategories category in prsCat[0].Keys)
+            {
+                var propertiesList = new List<IElledorPropertyObject>();
+                foreach (IElledorPropertyObject prop in prsCat[0][category])
+                {
+                    int indexObj = 1;
+                    bool isContainsProp = true;
+                    while (isContainsProp && indexObj < prsCat.Length)
+                    {
+                        if (!prsCat[indexObj].ContainsKey(category))
+                        {
+                            isContinue = true;
+                            break;
+                        }
+
+                        isContainsProp = false;
+                        {
+                            IElledorPropertyObject[] properties = prsCat[indexObj][category];
+                            int prIndex = 0;
+                            while (prIndex < properties.Length)
+                            {
+                                ElledorPropertyObjectId tp = (properties[prIndex++]).ObjectId;
+                                if (prop.ObjectId != tp) continue;
+
+                                isContainsProp = true;
+                                break;
+                            }
+                        }
+                        indexObj++;
+                    }
+                    if (isContainsProp)
+                    {
+                        propertiesList.Add(prop);
+                    }
+                }
+
+                if (isContinue || propertiesList.Count == 0)
+                {
+                    isContinue = false;
+                    continue;
+                }
+                prs.Add(category, propertiesList.ToArray());
+            }
 
             var mainPanel = new StackPanel();
             byte index1 = 1;
@@ -1164,43 +1253,6 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid
             }
 
             propertyGrid.scrollViewer.Content = mainPanel;
-        }
-        #endregion
-
-        #region GetTableProperties
-        /// <summary>
-        /// Returns the property objects of the object's kind by category, asking the object once per kind.
-        /// </summary>
-        internal static Dictionary<ElledorPropertyCategories, IElledorPropertyObject[]> GetTableProperties(IElledorPropertyGrid propertyGrid, IElledorPropertyGridObject comp)
-        {
-            if (!TableProperties.ContainsKey(comp.ComponentId))
-                TableProperties.Add(comp.ComponentId, comp.GetProperties(propertyGrid, GetLevel()));
-
-            return TableProperties[comp.ComponentId];
-        }
-        #endregion
-
-        #region GetShared
-        /// <summary>
-        /// Returns, by category, the items of the first object's table that the tables of all other selected objects
-        /// hold in the same category; a category left empty is dropped.
-        /// </summary>
-        internal static Dictionary<ElledorPropertyCategories, T[]> GetShared<T>(Dictionary<ElledorPropertyCategories, T[]>[] tables, Func<T, T, bool> isSame)
-        {
-            var shared = new Dictionary<ElledorPropertyCategories, T[]>();
-            foreach (var category in tables[0].Keys)
-            {
-                var items = new List<T>();
-                foreach (var item in tables[0][category])
-                {
-                    if (tables.Skip(1).All(table => table.ContainsKey(category) && table[category].Any(other => isSame(item, other))))
-                        items.Add(item);
-                }
-
-                if (items.Count > 0)
-                    shared.Add(category, items.ToArray());
-            }
-            return shared;
         }
         #endregion
 
@@ -1234,19 +1286,6 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid
 		}
 		#endregion
 
-        #endregion
-
-        #region SetPropertyValue
-        /// <summary>
-        /// Writes the value to the named property of every selected object.
-        /// </summary>
-        internal static void SetPropertyValue(object[] objs, string propertyName, object value)
-        {
-            foreach (var obj in objs)
-            {
-                obj.GetType().GetProperty(propertyName).SetValue(obj, value, null);
-            }
-        }
         #endregion
 
         #region GetLocalizeProperty
