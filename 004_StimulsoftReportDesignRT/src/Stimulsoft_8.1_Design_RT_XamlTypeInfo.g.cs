@@ -37,11 +37,9 @@ namespace Stimulsoft.Report.Design.RT.Stimulsoft_Report_Design_RT_8_1_XamlTypeIn
             return -1;
         }
 
-        // The look-ups of a XAML type that the other parts call (GetXamlTypeByName) and that the
-        // lookups above serve; they sit in this part, not in XamlTypeInfo.Types.cs, because they
-        // call the parts' own methods and that file is compiled even where the parts are left out.
+        // The look-up of a XAML type by name that the other parts call (GetXamlTypeByName), served by
+        // LookupTypeIndexByName; the real compiler writes it into this generated part.
         private readonly global::System.Collections.Generic.Dictionary<string, global::Windows.UI.Xaml.Markup.IXamlType> _xamlTypeCacheByName = new global::System.Collections.Generic.Dictionary<string, global::Windows.UI.Xaml.Markup.IXamlType>();
-        private readonly global::System.Collections.Generic.Dictionary<global::System.Type, global::Windows.UI.Xaml.Markup.IXamlType> _xamlTypeCacheByType = new global::System.Collections.Generic.Dictionary<global::System.Type, global::Windows.UI.Xaml.Markup.IXamlType>();
 
         /// <summary>
         /// Returns the XAML type of the given name: from this assembly's tables, else from the other providers; null when none knows it.
@@ -69,41 +67,6 @@ namespace Stimulsoft.Report.Design.RT.Stimulsoft_Report_Design_RT_8_1_XamlTypeIn
             if (xamlType != null)
             {
                 this._xamlTypeCacheByName[typeName] = xamlType;
-                if (xamlType.UnderlyingType != null)
-                {
-                    this._xamlTypeCacheByType[xamlType.UnderlyingType] = xamlType;
-                }
-            }
-            return xamlType;
-        }
-
-        /// <summary>
-        /// Returns the XAML type of the given system type: from this assembly's tables, else from the other providers; null when none knows it.
-        /// </summary>
-        public global::Windows.UI.Xaml.Markup.IXamlType GetXamlTypeByType(global::System.Type type)
-        {
-            if (type == null)
-            {
-                return null;
-            }
-            global::Windows.UI.Xaml.Markup.IXamlType xamlType;
-            if (this._xamlTypeCacheByType.TryGetValue(type, out xamlType))
-            {
-                return xamlType;
-            }
-            int typeIndex = this.LookupTypeIndexByType(type);
-            if (typeIndex != -1)
-            {
-                xamlType = this.CreateXamlType(typeIndex);
-            }
-            if (xamlType == null)
-            {
-                xamlType = this.CheckOtherMetadataProvidersForType(type);
-            }
-            if (xamlType != null)
-            {
-                this._xamlTypeCacheByType[type] = xamlType;
-                this._xamlTypeCacheByName[xamlType.FullName] = xamlType;
             }
             return xamlType;
         }

@@ -1,7 +1,8 @@
 // Stand-in for the Windows XAML compiler (Microsoft.Windows.UI.Xaml.Build.Tasks), which does not run on Linux.
 // For each .xaml with an x:Class (given to the compiler as AdditionalFiles) it writes the partial class that the
 // real compiler writes: the root element's type as base, a field for each x:Name, InitializeComponent() and
-// Connect(int, object) attaching each event attribute to its handler, and Main for the application definition.
+// Connect(int, object) attaching each event attribute to its handler (one connection id, one case, per element with
+// events, as the real compiler numbers them), and Main for the application definition.
 // It writes nothing for a class whose code is not in the build or that already holds InitializeComponent.
 using System;
 using System.Collections.Generic;
@@ -46,10 +47,9 @@ namespace Stimulsoft.XamlCompiler
             context.RegisterSourceOutput(context.CompilationProvider.Combine(files).Combine(projectDir), (spc, input) =>
             {
                 var compilation = input.Left.Left;
-                var written = new HashSet<string>();
-                foreach (var file in OrderBySource(compilation, input.Left.Right))
+                foreach (var file in input.Left.Right.Where(f => f.ClassName != null))
                 {
-                    string source = Generate(compilation, file, input.Right, written);
+                    string source = Generate(compilation, file, input.Right);
                     if (source != null)
                     {
                         spc.AddSource(file.ClassName.Replace('.', '_') + ".g.cs", SourceText.From(source, Encoding.UTF8));
@@ -58,24 +58,10 @@ namespace Stimulsoft.XamlCompiler
             });
         }
 
-        /// <summary>
-        /// Where two .xaml files name one class, the one beside the class's code comes first.
-        /// </summary>
-        private static IEnumerable<XamlFile> OrderBySource(Compilation compilation, IEnumerable<XamlFile> files)
-        {
-            return files.Where(f => f.ClassName != null).OrderBy(f =>
-            {
-                var type = compilation.GetTypeByMetadataName(f.ClassName);
-                bool beside = type != null && type.DeclaringSyntaxReferences.Any(r =>
-                    string.Equals(Path.GetDirectoryName(r.SyntaxTree.FilePath), Path.GetDirectoryName(f.Path), StringComparison.OrdinalIgnoreCase));
-                return beside ? 0 : 1;
-            }).ThenBy(f => f.Path, StringComparer.Ordinal);
-        }
-
-        private static string Generate(Compilation compilation, XamlFile file, string projectDir, HashSet<string> written)
+        private static string Generate(Compilation compilation, XamlFile file, string projectDir)
         {
             var type = compilation.GetTypeByMetadataName(file.ClassName);
-            if (type == null || !written.Add(file.ClassName)) return null;
+            if (type == null) return null;
             if (type.GetMembers("InitializeComponent").Length > 0) return null;
 
             XElement root = file.Document.Root;
@@ -96,21 +82,24 @@ namespace Stimulsoft.XamlCompiler
             }
 
             var connects = new List<string>();
-            int connectionId = 0;
             foreach (var element in new[] { root }.Concat(root.Descendants()))
             {
                 if (element == root && isApplication) continue;
                 var elementType = FindType(compilation, element, element.Name) ?? (element == root ? type.BaseType : null);
                 if (elementType == null) continue;
+                var attaches = new List<string>();
                 foreach (var attribute in element.Attributes())
                 {
                     if (attribute.IsNamespaceDeclaration || attribute.Name.NamespaceName.Length > 0 || attribute.Name.LocalName.Contains(".")) continue;
                     var eventSymbol = FindEvent(elementType, attribute.Name.LocalName);
                     if (eventSymbol == null) continue;
-                    connectionId++;
                     string owner = eventSymbol.ContainingType.ToDisplayString(SymbolDisplayFormat.FullyQualifiedFormat);
                     string target = element == root ? "this" : $"(({owner})(target))";
-                    connects.Add($"            case {connectionId}:\n                {target}.{eventSymbol.Name} += this.{attribute.Value};\n                break;");
+                    attaches.Add($"                {target}.{eventSymbol.Name} += this.{attribute.Value};");
+                }
+                if (attaches.Count > 0)
+                {
+                    connects.Add($"            case {connects.Count + 1}:\n{string.Join("\n", attaches)}\n                break;");
                 }
             }
 

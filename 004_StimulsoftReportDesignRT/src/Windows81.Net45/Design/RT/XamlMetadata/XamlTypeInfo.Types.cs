@@ -1,3 +1,6 @@
+// Stand-in for the output of the Windows XAML compiler, which does not run on Linux: the real compiler writes these
+// classes (the provider's fields, XamlSystemBaseType, XamlUserType) into the generated XamlTypeInfo.g.cs, whose
+// committed parts use them but do not hold them.
 using System;
 using System.Collections.Generic;
 using Windows.UI.Xaml.Markup;
@@ -173,12 +176,8 @@ namespace Stimulsoft.Report.Design.RT.Stimulsoft_Report_Design_RT_8_1_XamlTypeIn
     internal class XamlUserType : XamlSystemBaseType
     {
         #region Fields
-        private readonly XamlTypeInfoProvider provider;
         private readonly IXamlType baseType;
-        private readonly List<string> memberNames = new List<string>();
         private Dictionary<string, object> enumValues;
-        private string contentPropertyName;
-        private bool isReturnTypeStub;
         #endregion
 
         #region Properties
@@ -196,47 +195,6 @@ namespace Stimulsoft.Report.Design.RT.Stimulsoft_Report_Design_RT_8_1_XamlTypeIn
         /// Adds a key and item to an instance of the type; set when the type is a dictionary.
         /// </summary>
         public Action<object, object, object> DictionaryAdd { get; set; }
-
-        /// <summary>
-        /// The long name (type.member) of the member that the XAML content goes to; null when there is none.
-        /// </summary>
-        public string ContentPropertyName
-        {
-            get
-            {
-                return this.contentPropertyName;
-            }
-        }
-
-        /// <summary>
-        /// True when the type is known only as a member's return type, not used in XAML itself.
-        /// </summary>
-        public bool IsReturnTypeStub
-        {
-            get
-            {
-                return this.isReturnTypeStub;
-            }
-        }
-
-        /// <summary>
-        /// The short names of the members XAML may set on the type.
-        /// </summary>
-        public IList<string> MemberNames
-        {
-            get
-            {
-                return this.memberNames;
-            }
-        }
-
-        public XamlTypeInfoProvider Provider
-        {
-            get
-            {
-                return this.provider;
-            }
-        }
 
         public override IXamlType BaseType
         {
@@ -281,14 +239,10 @@ namespace Stimulsoft.Report.Design.RT.Stimulsoft_Report_Design_RT_8_1_XamlTypeIn
 
         #region Methods
         /// <summary>
-        /// Names a member that XAML may set on the type.
+        /// Names a member that XAML may set on the type; the stand-in keeps no members (GetMember gives null).
         /// </summary>
         public void AddMemberName(string shortName)
         {
-            if (!this.memberNames.Contains(shortName))
-            {
-                this.memberNames.Add(shortName);
-            }
         }
 
         /// <summary>
@@ -303,14 +257,18 @@ namespace Stimulsoft.Report.Design.RT.Stimulsoft_Report_Design_RT_8_1_XamlTypeIn
             this.enumValues[name] = value;
         }
 
+        /// <summary>
+        /// Names the member that the XAML content goes to; the stand-in keeps none (ContentProperty gives null).
+        /// </summary>
         public void SetContentPropertyName(string contentPropertyName)
         {
-            this.contentPropertyName = contentPropertyName;
         }
 
+        /// <summary>
+        /// Marks the type as known only as a member's return type; nothing here reads the mark.
+        /// </summary>
         public void SetIsReturnTypeStub()
         {
-            this.isReturnTypeStub = true;
         }
 
         public override object ActivateInstance()
@@ -394,7 +352,6 @@ namespace Stimulsoft.Report.Design.RT.Stimulsoft_Report_Design_RT_8_1_XamlTypeIn
         public XamlUserType(XamlTypeInfoProvider provider, string fullName, Type fullType, IXamlType baseType)
             : base(fullName, fullType)
         {
-            this.provider = provider;
             this.baseType = baseType;
         }
         #endregion
