@@ -161,6 +161,28 @@ namespace Stimulsoft.Tests
                 ElledorSettings.Values = null;
             }
         }
+
+        [Fact]
+        public async Task ClearLeavesNothingToRedo()
+        {
+            ElledorSettings.Values = new Dictionary<string, object>();
+            try
+            {
+                var report = NewPage(new ElledorText()).Report;
+                var service = new ElledorUndoRedoService(null);
+                await service.SaveAsync(report, true);
+                await service.UndoAsync(report);
+
+                service.Clear();
+
+                Assert.False(service.CanUndo);
+                Assert.False(service.CanRedo);
+            }
+            finally
+            {
+                ElledorSettings.Values = null;
+            }
+        }
         #endregion
     }
 }

@@ -17,6 +17,8 @@ namespace Stimulsoft.Report.Design.RT
         /// </summary>
         public ElledorDesignerControl()
         {
+            if (Stimulsoft.Report.ElledorOptions.WinRT.AutomaticallyLoadThemeInApplication)
+                Stimulsoft.Report.RT.Helpers.ElledorThemesHelper.LoadTheme();
             this.InitializeComponent();
 
             this.info = new ElledorDesignerInfo(null);

@@ -134,6 +134,7 @@ namespace Stimulsoft.Report.Design.RT
         public void Clear()
         {
             this.undoStack.Clear();
+            this.redoStack.Clear();
         }
 
         public void Dispose()

@@ -31,7 +31,7 @@ namespace Stimulsoft.Controls.RT.Controls
 
         #region Methods
         /// <summary>
-        /// Selects the item whose text is the given one, adding it when the list lacks it.
+        /// Selects the item whose text is the given one, adding it (of the list's item type) when the list lacks it.
         /// </summary>
         public void SetText(string text)
         {
@@ -43,7 +43,7 @@ namespace Stimulsoft.Controls.RT.Controls
             }
             if (item == null && text != null)
             {
-                item = text;
+                item = this.Items.Count > 0 ? System.Convert.ChangeType(text, this.Items[0].GetType()) : text;
                 this.Items.Add(item);
             }
             this.SelectedItem = item;

@@ -75,5 +75,11 @@ namespace Stimulsoft.Report.Design.RT.Ribbon
             this.DesignerControl.MainMenuPanelService.mainMenu.ClosePopup();
             await ElledorActions.MainMenu.InvokeReportNewBlankAsync(this.DesignerControl);
         }
+
+        public ElledorMenuItemNewControl()
+        {
+            this.InitializeComponent();
+            this.Loaded += async (sender, e) => await this.BuildAsync();
+        }
     }
 }

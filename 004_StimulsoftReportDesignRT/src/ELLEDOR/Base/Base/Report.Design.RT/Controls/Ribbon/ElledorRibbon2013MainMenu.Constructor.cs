@@ -1,3 +1,4 @@
+using Stimulsoft.Base.Drawing;
 using Stimulsoft.Controls.RT;
 using Stimulsoft.Report.Design.RT.Panels;
 
@@ -9,6 +10,8 @@ namespace Stimulsoft.Report.Design.RT.Ribbon
         public ElledorRibbon2013MainMenu(ElledorDesignerControl designerControl, ElledorMainMenuPanelService parantService)
         {
             this.InitializeComponent();
+            foreach (var name in ElledorFontHelper.GetSystemFonts()) this.cbFont.Items.Add(name);
+            foreach (var size in ElledorFontHelper.GetSizesFont()) this.cbFontSize.Items.Add(size);
             this.designerControl = designerControl;
             this.parantService = parantService;
             this.RootTabControl.IsPin = ElledorSettings.GetBool("DesignerRT", "RootTabControlIsPin", true);
