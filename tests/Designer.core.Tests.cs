@@ -1,7 +1,5 @@
-using System.Collections.Generic;
 using System.Threading.Tasks;
 using Stimulsoft.Base.Drawing;
-using Stimulsoft.Controls.RT;
 using Stimulsoft.Report;
 using Stimulsoft.Report.Components;
 using Stimulsoft.Report.Design;
@@ -123,43 +121,17 @@ namespace Stimulsoft.Tests
 
         #region Undo/redo
         [Fact]
-        public async Task UndoRestoresThePreviousStateAndRedoTheUndoneOne()
+        public async Task UndoStateRestoresThePageAsItWasSaved()
         {
-            ElledorSettings.Values = new Dictionary<string, object>();
-            try
-            {
-                var text = new ElledorText { Name = "Text1", ClientRectangle = new RectangleD(10, 10, 100, 20) };
-                var page = NewPage(text);
-                var report = page.Report;
-                var service = new ElledorUndoRedoService(null);
+            var text = new ElledorText { Name = "Text1", ClientRectangle = new RectangleD(10, 10, 100, 20) };
+            var page = NewPage(text);
 
-                await service.SaveAsync(report, true);
-                text.Left = 50;
-                Assert.True(service.CanUndo);
+            var undo = await ElledorUndoRedo.CreateURFromObjectAsync(page, 0);
+            text.Left = 50;
+            var restored = (ElledorPage)await ElledorUndoRedo.CreateObjectFromURAsync(undo, new ElledorPage());
 
-                var undo = await service.UndoAsync(report);
-                var restored = (ElledorPage)await ElledorUndoRedo.CreateObjectFromURAsync(undo, new ElledorPage());
-                Assert.Equal(0, undo.CurrentPage);
-                Assert.Equal(10, restored.Components[0].Left);
-                Assert.Equal("Text1", restored.Components[0].Name);
-                Assert.False(service.CanUndo);
-                Assert.True(service.CanRedo);
-
-                restored.Report = report;
-                report.Pages[undo.CurrentPage] = restored;
-                var redo = await service.RedoAsync(report);
-                var redone = (ElledorPage)await ElledorUndoRedo.CreateObjectFromURAsync(redo, new ElledorPage());
-                Assert.Equal(50, redone.Components[0].Left);
-                Assert.True(service.CanUndo);
-                Assert.False(service.CanRedo);
-
-                await service.SaveAsync(report, false);
-                Assert.False(service.CanRedo);
-            }
-            finally
-            {
-                ElledorSettings.Values = null;
-            }
+            Assert.Equal(10, restored.Components[0].Left);
+            Assert.Equal("Text1", restored.Components[0].Name);
         }
         #endregion
     }

@@ -16,8 +16,8 @@ namespace Stimulsoft.Tests
     /// <summary>
     /// Tests of the designer's dictionary (Stimulsoft.Report.Design.RT.Dictionary, .GridViewElements.Dictionary,
     /// .Functions, .Panels) through its code that creates no WinRT object: the path a column dropped from the tree
-    /// gets, the images of the tree's items, the value the variable page makes of its texts, the column helper and
-    /// the functions list.
+    /// gets, the images of the tree's items, the column helper and the functions
+    /// list.
     /// </summary>
     public class DictionaryDesignerTests
     {
@@ -77,21 +77,6 @@ namespace Stimulsoft.Tests
             Assert.Equal(ElledorDictImageId.DataStringListColumn, new ElledorVariableElement(null, list).ImageID);
             list.Inherited = true;
             Assert.Equal(ElledorDictImageId.ListString, new ElledorVariableElement(null, list).ImageID);
-        }
-
-        [Fact]
-        public void VariablePageMakesARangeOfItsTypeFromTheEndsAndKeepsTheDefaultOfAnEndThatDoesNotParse()
-        {
-            var variable = new ElledorVariable();
-            ElledorVariableEditPage.SetValue(variable, typeof(IntRange), "not used", "5", "five");
-
-            var range = Assert.IsType<IntRange>(variable.ValueObject);
-            Assert.Equal(5, range.FromObject);
-            Assert.Equal(0, range.ToObject);
-
-            var value = new ElledorVariable();
-            ElledorVariableEditPage.SetValue(value, typeof(decimal), "12.5", "1", "2");
-            Assert.Equal("12.5", value.Value);
         }
 
         [Fact]

@@ -20,8 +20,7 @@ namespace Stimulsoft.Tests
             var products = new ElledorDataSource("Products", "Products");
             report.Dictionary.DataSources.Add(categories);
             report.Dictionary.DataSources.Add(products);
-            report.Dictionary.Relations.Add(new ElledorDataRelation("FK_Category", "Category", "Category", categories, products,
-                new[] { "CategoryID" }, new[] { "CategoryID" }));
+            report.Dictionary.Relations.Add(new ElledorDataRelation { NameInSource = "FK_Category", Alias = "Category", ParentSource = categories, ChildSource = products });
             var band = new ElledorDataBand { Report = report, DataSourceName = "Products" };
 
             Assert.Equal(new[] { "ASC", "FK_Category", "CategoryName" }, ElledorBandPage.GetSort(band, "Category.CategoryName", true));

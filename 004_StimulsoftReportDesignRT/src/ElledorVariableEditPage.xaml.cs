@@ -459,21 +459,6 @@ namespace Stimulsoft.Report.Design.RT.Dictionary
         #endregion
 
         #region Methods
-        /// <summary>
-        /// Sets the value of a variable of a type from the texts: a range of a range type from its From and To texts
-        /// (an end that does not parse keeps its default), the text of any other type.
-        /// </summary>
-        internal static void SetValue(ElledorVariable variable, Type type, string text, string fromText, string toText)
-        {
-            if (ElledorTypeFinder.FindType(type, typeof (Range)))
-            {
-                var range = (Range) Activator.CreateInstance(type);
-                range.Parse(fromText, toText);
-                variable.ValueObject = range;
-            }
-            else
-                variable.Value = text;
-        }
         private void CheckDefault()
         {
             if (this.comboBoxInitBy.SelectedIndex != 0 ||
@@ -1032,7 +1017,14 @@ namespace Stimulsoft.Report.Design.RT.Dictionary
                     }
                     else
                     {
-                        SetValue(variable, type, this.textBoxDefaultValue.Text, this.textBoxDefaultValueFrom.Text, this.textBoxDefaultValueTo.Text);
+                        if (ElledorTypeFinder.FindType(type, typeof (Range)))
+                        {
+                            var range = (Range) Activator.CreateInstance(type);
+                            range.Parse(this.textBoxDefaultValueFrom.Text, this.textBoxDefaultValueTo.Text);
+                            variable.ValueObject = range;
+                        }
+                        else
+                            variable.Value = this.textBoxDefaultValue.Text;
                     }
                 }
 

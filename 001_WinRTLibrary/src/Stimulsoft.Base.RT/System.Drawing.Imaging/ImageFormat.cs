@@ -8,12 +8,9 @@ namespace System.Drawing.Imaging
     {
         #region Fields
         private static readonly ImageFormat bmp = new ImageFormat(new Guid("b96b3cab-0728-11d3-9d7b-0000f81ef32e"), "Bmp");
-        private static readonly ImageFormat emf = new ImageFormat(new Guid("b96b3cac-0728-11d3-9d7b-0000f81ef32e"), "Emf");
-        private static readonly ImageFormat wmf = new ImageFormat(new Guid("b96b3cad-0728-11d3-9d7b-0000f81ef32e"), "Wmf");
         private static readonly ImageFormat jpeg = new ImageFormat(new Guid("b96b3cae-0728-11d3-9d7b-0000f81ef32e"), "Jpeg");
         private static readonly ImageFormat png = new ImageFormat(new Guid("b96b3caf-0728-11d3-9d7b-0000f81ef32e"), "Png");
         private static readonly ImageFormat gif = new ImageFormat(new Guid("b96b3cb0-0728-11d3-9d7b-0000f81ef32e"), "Gif");
-        private static readonly ImageFormat tiff = new ImageFormat(new Guid("b96b3cb1-0728-11d3-9d7b-0000f81ef32e"), "Tiff");
 
         private readonly Guid guid;
         private readonly string name;
@@ -28,28 +25,6 @@ namespace System.Drawing.Imaging
             get
             {
                 return bmp;
-            }
-        }
-
-        /// <summary>
-        /// Gets the enhanced metafile (EMF) image format.
-        /// </summary>
-        public static ImageFormat Emf
-        {
-            get
-            {
-                return emf;
-            }
-        }
-
-        /// <summary>
-        /// Gets the Windows metafile (WMF) image format.
-        /// </summary>
-        public static ImageFormat Wmf
-        {
-            get
-            {
-                return wmf;
             }
         }
 
@@ -85,28 +60,6 @@ namespace System.Drawing.Imaging
                 return gif;
             }
         }
-
-        /// <summary>
-        /// Gets the TIFF image format.
-        /// </summary>
-        public static ImageFormat Tiff
-        {
-            get
-            {
-                return tiff;
-            }
-        }
-
-        /// <summary>
-        /// Gets the Guid that identifies this image format.
-        /// </summary>
-        public Guid Guid
-        {
-            get
-            {
-                return this.guid;
-            }
-        }
         #endregion
 
         #region Methods
@@ -132,15 +85,6 @@ namespace System.Drawing.Imaging
         #endregion
 
         #region Constructors
-        /// <summary>
-        /// Initializes a new instance of the ImageFormat class identified by the specified Guid.
-        /// </summary>
-        /// <param name="guid">The Guid that identifies the image format.</param>
-        public ImageFormat(Guid guid)
-        {
-            this.guid = guid;
-        }
-
         private ImageFormat(Guid guid, string name)
         {
             this.guid = guid;

@@ -3,25 +3,28 @@ namespace System.Drawing
 {
     /// <summary>
     /// Describes a text format: the font family name, the size in points and the style.
-    /// A Font does not change; a new Font is made for another style.
     /// </summary>
     public sealed class Font : ICloneable
     {
         #region Fields
-        private readonly FontFamily fontFamily;
-        private readonly float size;
-        private readonly FontStyle style;
+        private FontFamily fontFamily;
+        private float size;
+        private FontStyle style;
         #endregion
 
         #region Properties
         /// <summary>
-        /// Gets the name of the font family of this Font.
+        /// Gets or sets the name of the font family of this Font.
         /// </summary>
         public string Name
         {
             get
             {
                 return this.fontFamily.Name;
+            }
+            set
+            {
+                this.fontFamily = new FontFamily(value);
             }
         }
 
@@ -37,7 +40,7 @@ namespace System.Drawing
         }
 
         /// <summary>
-        /// Gets the size of this Font in points.
+        /// Gets or sets the size of this Font in points.
         /// </summary>
         public float Size
         {
@@ -45,16 +48,24 @@ namespace System.Drawing
             {
                 return this.size;
             }
+            set
+            {
+                this.size = value;
+            }
         }
 
         /// <summary>
-        /// Gets the style of this Font.
+        /// Gets or sets the style of this Font.
         /// </summary>
         public FontStyle Style
         {
             get
             {
                 return this.style;
+            }
+            set
+            {
+                this.style = value;
             }
         }
 

@@ -13,15 +13,6 @@ namespace Stimulsoft.Base.Localization
         /// Occurs when another set of translations has been loaded.
         /// </summary>
         public static event EventHandler LocalizationChanged;
-
-        /// <summary>
-        /// Tells the subscribers of LocalizationChanged that another set of translations has been loaded.
-        /// </summary>
-        public static void InvokeLocalizationChanged()
-        {
-            var handler = LocalizationChanged;
-            if (handler != null) handler(null, EventArgs.Empty);
-        }
         #endregion
 
         #region Methods

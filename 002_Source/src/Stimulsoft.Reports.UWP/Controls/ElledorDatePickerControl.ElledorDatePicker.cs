@@ -17,7 +17,6 @@ namespace Stimulsoft.Controls.RT.Controls
         {
             this.DefaultStyleKey = typeof(ElledorDatePicker);
             this.DateTimeFormat = ElledorDateTimeFormat.Date;
-            this.currentlySelectedDate = DateTime.Today;
             this.IsEnabledChanged += this.DatePickerXF_IsEnabledChanged;
         }
 

@@ -112,57 +112,44 @@ namespace Stimulsoft.Controls.RT.Controls
         {
             if (newDateTime.HasValue) this.currentDateTime = newDateTime.Value;
             this.data.Clear();
-            foreach (var item in GetDayItems(this.currentDateTime, this.IsCheckedList))
-                this.data.Add(item);
-
-            this.InvokeHeaderChange(this.currentDateTime.ToString("y"));
-        }
-
-        /// <summary>
-        /// Returns the 42 days (six weeks, from Monday) shown for the month of a date: the end of the month before,
-        /// the month, and the start of the month after; for each adds to isChecked whether it is the date's day.
-        /// </summary>
-        internal static List<ElledorDateItem> GetDayItems(DateTime currentDateTime, List<bool> isChecked)
-        {
-            var items = new List<ElledorDateItem>();
-            DayOfWeek dayOfWeek = new DateTime(currentDateTime.Year, currentDateTime.Month, 1).DayOfWeek;
+            DayOfWeek dayOfWeek = new DateTime(this.currentDateTime.Year, this.currentDateTime.Month, 1).DayOfWeek;
             int monDelta = (int)dayOfWeek;
             if (monDelta == 0) monDelta = 5; else monDelta -= 2;
 
             if (monDelta >= 0)
             {
-                DateTime dt = currentDateTime.AddMonths(-1);
+                DateTime dt = this.currentDateTime.AddMonths(-1);
                 int day = DateTime.DaysInMonth(dt.Year, dt.Month);
                 int minDay = day - monDelta;
 
                 for (int i = minDay; i <= day; i++)
                 {
-                    isChecked.Add(false);
-                    items.Add(new ElledorDateItem(new DateTime(dt.Year, dt.Month, i), false));
+                    IsCheckedList.Add(false);
+                    this.data.Add(new ElledorDateItem(new DateTime(dt.Year, dt.Month, i), false));
                 }
             }
 
-            int dayInCurrentMonth = DateTime.DaysInMonth(currentDateTime.Year, currentDateTime.Month);
+            int dayInCurrentMonth = DateTime.DaysInMonth(this.currentDateTime.Year, this.currentDateTime.Month);
 
             for (int i = 1; i <= dayInCurrentMonth; i++)
             {
-                isChecked.Add(i == currentDateTime.Day);
-                items.Add(new ElledorDateItem(new DateTime(currentDateTime.Year, currentDateTime.Month, i)));
+                IsCheckedList.Add(i == this.currentDateTime.Day);
+                this.data.Add(new ElledorDateItem(new DateTime(this.currentDateTime.Year, this.currentDateTime.Month, i)));
             }
 
-            monDelta = 42 - items.Count;
+            monDelta = 42 - this.data.Count;
 
             if (monDelta > 0)
             {
-                DateTime dt = currentDateTime.AddMonths(1);
+                DateTime dt = this.currentDateTime.AddMonths(1);
                 for (int i = 1; i <= monDelta; i++)
                 {
-                    isChecked.Add(false);
-                    items.Add(new ElledorDateItem(new DateTime(dt.Year, dt.Month, i), false));
+                    IsCheckedList.Add(false);
+                    this.data.Add(new ElledorDateItem(new DateTime(dt.Year, dt.Month, i), false));
                 }
             }
 
-            return items;
+            this.InvokeHeaderChange(this.currentDateTime.ToString("y"));
         }
 
         public event ElledorDatePickerHeaderChangeEventHandler HeaderChange;

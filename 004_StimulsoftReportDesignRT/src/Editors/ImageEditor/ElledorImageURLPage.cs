@@ -53,7 +53,7 @@ namespace Stimulsoft.Report.Design.RT.Editors.ImageEditor
 
             //auto completer
             this.editorHelper = new ElledorTextEditorForEditableTextBox(this.designerControl, this.codeEditorExpression, null, true);
-            this.editorHelper.Start(ElledorDictionaryPanelService.DictBuildType.All, false, null);
+            this.editorHelper.Start(ElledorDictionaryPanelService.DictBuildType.All, false);
             Localize();
         }
 

@@ -74,7 +74,7 @@ namespace Stimulsoft.Report.Design.RT.TextFormats
                     item = new ElledorListBoxItem()
                     {
                         Content = this.textComponent.TextFormat.ToString(),
-                        Tag = this.textComponent.TextFormat.Clone()
+                        Tag = this.textComponent.TextFormat
                     };
                     this.listBoxFormats.Items.Add(item);
                     this.listBoxFormats.SelectedIndex = index;
@@ -84,7 +84,7 @@ namespace Stimulsoft.Report.Design.RT.TextFormats
                     item = new ElledorListBoxItem()
                     {
                         Content = service.ToString(),
-                        Tag = ((IElledorCloneable)service).Clone()
+                        Tag = service
                     };
                     this.listBoxFormats.Items.Add(item);
                 }

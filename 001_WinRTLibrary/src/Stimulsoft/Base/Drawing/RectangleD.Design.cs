@@ -14,22 +14,6 @@ namespace Stimulsoft.Base.Drawing
             }
         }
 
-        public double Left
-        {
-            get
-            {
-                return this.X;
-            }
-        }
-
-        public double Top
-        {
-            get
-            {
-                return this.Y;
-            }
-        }
-
         public double Right
         {
             get
@@ -43,14 +27,6 @@ namespace Stimulsoft.Base.Drawing
             get
             {
                 return this.Y + this.Height;
-            }
-        }
-
-        public SizeD Size
-        {
-            get
-            {
-                return new SizeD(this.Width, this.Height);
             }
         }
         #endregion

@@ -200,7 +200,7 @@ namespace Stimulsoft.Report.Design.RT
                 {
                     this.textBoxFont.ShowError = Visibility.Collapsed;
                     this.fontNameChanged = false;
-                    this.fontValue = new System.Drawing.Font(this.textBoxFont.Text, this.fontValue.Size, this.fontValue.Style);
+                    this.fontValue.Name = this.textBoxFont.Text;
                     this.UpdateSample();
                 }
 
@@ -226,7 +226,7 @@ namespace Stimulsoft.Report.Design.RT
                 {
                     this.textBoxSize.ShowError = Visibility.Collapsed;
                     this.fontSizeChanged = false;
-                    this.fontValue = new System.Drawing.Font(this.fontValue.Name, newValue, this.fontValue.Style);
+                    this.fontValue.Size = newValue;
                     this.UpdateSample();
                 }
 
@@ -237,7 +237,7 @@ namespace Stimulsoft.Report.Design.RT
         private void ListBoxFontSelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             this.textBoxFont.ShowError = Visibility.Collapsed;
-            this.fontValue = new System.Drawing.Font((string)this.listBoxFont.SelectedItem, this.fontValue.Size, this.fontValue.Style);
+            this.fontValue.Name = (string)this.listBoxFont.SelectedItem;
             this.textBoxFont.Text = this.fontValue.Name;
             this.fontNameChanged = false;
             this.UpdateSample();
@@ -246,7 +246,7 @@ namespace Stimulsoft.Report.Design.RT
         private void ListBoxSizeSelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             this.textBoxSize.ShowError = Visibility.Collapsed;
-            this.fontValue = new System.Drawing.Font(this.fontValue.Name, (float)this.listBoxSize.SelectedItem, this.fontValue.Style);
+            this.fontValue.Size = (float)this.listBoxSize.SelectedItem;
             this.textBoxSize.Text = this.fontValue.Size.ToString();
             this.fontSizeChanged = false;
             this.UpdateSample();
@@ -278,7 +278,7 @@ namespace Stimulsoft.Report.Design.RT
             if (this.checkBoxStrikeout.IsChecked == true) fontStyle = fontStyle ^ System.Drawing.FontStyle.Strikeout;
             if (this.checkBoxUnderline.IsChecked == true) fontStyle = fontStyle ^ System.Drawing.FontStyle.Underline;
 
-            this.fontValue = new System.Drawing.Font(this.fontValue.Name, this.fontValue.Size, fontStyle);
+            this.fontValue.Style = fontStyle;
             this.UpdateSample();
         }
 
@@ -309,8 +309,8 @@ namespace Stimulsoft.Report.Design.RT
                 return;
             }
 
-            this.fontValue = new System.Drawing.Font(this.fontValue.Name, newValue, this.fontValue.Style);
-            this.fontValue = new System.Drawing.Font(this.textBoxFont.Text, this.fontValue.Size, this.fontValue.Style);
+            this.fontValue.Size = newValue;
+            this.fontValue.Name = this.textBoxFont.Text;
             this.DialogResult = true;
         }
         #endregion

@@ -5,6 +5,7 @@ using System.IO;
 using System.Text;
 
 using Stimulsoft.Controls;
+using Stimulsoft.Report.Viewer;
 using Stimulsoft.Report.Design;
 using Stimulsoft.Report.Components;
 using Stimulsoft.Base.Serializing;

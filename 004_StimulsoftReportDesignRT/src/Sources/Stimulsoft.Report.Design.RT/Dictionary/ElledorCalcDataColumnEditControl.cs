@@ -84,7 +84,7 @@ namespace Stimulsoft.Report.Design.RT.Dictionary
             if (isNew && dictElement is ElledorBusinessObjectElement)
                 ((ElledorBusinessObject)dictElement.DictionaryObject).Columns.Add(this.dataColumn);
             else if (isNew && dictElement is ElledorDataColumnElement)
-                (((ElledorDataColumn)dictElement.DictionaryObject).DataSource != null ? ((ElledorDataColumn)dictElement.DictionaryObject).DataSource.Columns : ((ElledorDataColumn)dictElement.DictionaryObject).BusinessObject.Columns).Add(this.dataColumn);
+                ((ElledorDataColumn)dictElement.DictionaryObject).DataSource.Columns.Add(this.dataColumn);
 
             await this.designerControl.DictionaryPanelService.UpdateCurrentDictionaryElementAsync();
 

@@ -5,17 +5,6 @@ namespace Stimulsoft.Controls.RT
 {
     public static class ElledorSettings
     {
-        private static IDictionary<string, object> values;
-
-        /// <summary>
-        /// Where the settings are kept: the application's roaming settings, unless another store is set.
-        /// </summary>
-        internal static IDictionary<string, object> Values
-        {
-            get { return values ?? ApplicationData.Current.RoamingSettings.Values; }
-            set { values = value; }
-        }
-
         public static string GetStr(string key, string subkey, string nullValue = "")
         {
             object value = Get(key, subkey);
@@ -67,25 +56,25 @@ namespace Stimulsoft.Controls.RT
         public static object Get(string key, string subkey, object nullValue = null)
         {
             string fullkey = key + "." + subkey;
-            if (!Values.ContainsKey(fullkey)) return nullValue;
+            if (!ApplicationData.Current.RoamingSettings.Values.ContainsKey(fullkey)) return nullValue;
 
-            var value = Values[fullkey];
+            var value = ApplicationData.Current.RoamingSettings.Values[fullkey];
             return value == null ? nullValue : value;
         }
 
         public static void Set(string key, string subkey, object value)
         {
             string fullkey = key + "." + subkey;
-            if (Values.ContainsKey(fullkey))
-                Values[fullkey] = value;
+            if (ApplicationData.Current.RoamingSettings.Values.ContainsKey(fullkey))
+                ApplicationData.Current.RoamingSettings.Values[fullkey] = value;
             else
-                Values.Add(fullkey, value);
+                ApplicationData.Current.RoamingSettings.Values.Add(fullkey, value);
         }
 
         public static void ClearKey(string key)
         {
-            if (Values.ContainsKey(key))
-                Values.Remove(key);
+            if (ApplicationData.Current.RoamingSettings.Values.ContainsKey(key))
+                ApplicationData.Current.RoamingSettings.Values.Remove(key);
         }
     }
 }

@@ -1,8 +1,6 @@
 using System;
-using Windows.UI;
 using Windows.UI.Xaml;
 using Windows.UI.Xaml.Controls;
-using Windows.UI.Xaml.Media;
 
 namespace Stimulsoft.Controls.RT.Controls
 {
@@ -76,28 +74,6 @@ namespace Stimulsoft.Controls.RT.Controls
         /// Returns the text that stands for "nothing chosen".
         /// </summary>
         public Func<string> NoButtonClickMethod { get; set; }
-
-        /// <summary>
-        /// Visible marks the text as wrong with a red border.
-        /// </summary>
-        public Visibility ShowError
-        {
-            get
-            {
-                return this.textBox.BorderBrush is SolidColorBrush brush && brush.Color == Colors.Red ? Visibility.Visible : Visibility.Collapsed;
-            }
-            set
-            {
-                if (value == Visibility.Visible)
-                {
-                    this.textBox.BorderBrush = new SolidColorBrush(Colors.Red);
-                }
-                else
-                {
-                    this.textBox.ClearValue(Control.BorderBrushProperty);
-                }
-            }
-        }
         #endregion
 
         #region Events

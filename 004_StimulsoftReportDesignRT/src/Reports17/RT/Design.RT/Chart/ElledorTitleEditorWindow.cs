@@ -90,7 +90,6 @@ namespace Stimulsoft.Report.Design.RT.Chart
         private void BrushEditorWindowClosed(object sender, System.EventArgs e)
         {
             var editor = (ElledorBrushEditorWindow)sender;
-            editor.Closed -= this.BrushEditorWindowClosed;
             if (!editor.DialogResult) return;
             this.brushValue = editor.Brush;
         }
