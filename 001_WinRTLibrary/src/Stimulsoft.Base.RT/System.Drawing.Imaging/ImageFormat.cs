@@ -78,9 +78,7 @@ namespace System.Drawing.Imaging
 
         public override string ToString()
         {
-            if (this.name != null) return this.name;
-
-            return "[ImageFormat: " + this.guid + "]";
+            return this.name;
         }
         #endregion
 
