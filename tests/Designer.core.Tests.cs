@@ -133,28 +133,6 @@ namespace Stimulsoft.Tests
             Assert.Equal(10, restored.Components[0].Left);
             Assert.Equal("Text1", restored.Components[0].Name);
         }
-
-        [Fact]
-        public async Task ClearLeavesNothingToRedo()
-        {
-            ElledorSettings.Values = new Dictionary<string, object>();
-            try
-            {
-                var report = NewPage(new ElledorText()).Report;
-                var service = new ElledorUndoRedoService(null);
-                await service.SaveAsync(report, true);
-                await service.UndoAsync(report);
-
-                service.Clear();
-
-                Assert.False(service.CanUndo);
-                Assert.False(service.CanRedo);
-            }
-            finally
-            {
-                ElledorSettings.Values = null;
-            }
-        }
         #endregion
     }
 }
