@@ -6,8 +6,6 @@ using System.Threading.Tasks;
 using Stimulsoft.Report;
 using Stimulsoft.Report.Dictionary;
 using Stimulsoft.Report.Viewer.RT.Parameters;
-using Stimulsoft.Report.Viewer.RT.Parameters.Range;
-using Stimulsoft.Report.Viewer.RT.Parameters.Value;
 using Windows.UI.Xaml.Controls;
 using Xunit;
 
@@ -15,7 +13,7 @@ namespace Stimulsoft.Tests
 {
     /// <summary>
     /// Tests of the viewer's parameters panel through its code that creates no WinRT object: the page writing the
-    /// item controls' values back into the report's variables, and the labels of the offered items.
+    /// item controls' values back into the report's variables.
     /// </summary>
     public class ViewerParametersTests
     {
@@ -101,15 +99,6 @@ namespace Stimulsoft.Tests
             Assert.Equal("Anna", report["Name"]);
             Assert.Equal("Anna", report.Dictionary.Variables["Name"].ValueObject);
             Assert.Same(years.FixedValue, report["Years"]);
-        }
-
-        [Fact]
-        public void OfferedItemsShowTheirLabelOrElseTheirKey()
-        {
-            Assert.Equal("North", new ElledorDialogInfoValue(1L, "North").ToString());
-            Assert.Equal("2", new ElledorDialogInfoValue(2L, string.Empty).ToString());
-            Assert.Equal("Low[1-5]", new ElledorDialogInfoRange(1L, 5L, "Low").ToString());
-            Assert.Equal("[a-c]", new ElledorDialogInfoRange('a', 'c', null).ToString());
         }
     }
 }

@@ -60,7 +60,7 @@ namespace Stimulsoft.Report.Viewer.RT
             }
         }
 
-        internal static bool ProcessInteractionCollapsing(IElledorInteraction interactionComp, ElledorReport report, ElledorPage page, ElledorComponent comp, ref bool forceRenderReport)
+        private static bool ProcessInteractionCollapsing(IElledorInteraction interactionComp, ElledorReport report, ElledorPage page, ElledorComponent comp, ref bool forceRenderReport)
         {
             var bandInteraction = interactionComp.Interaction as ElledorBandInteraction;
             if (bandInteraction != null && bandInteraction.CollapsingEnabled)
@@ -192,12 +192,12 @@ namespace Stimulsoft.Report.Viewer.RT
                 ElledorComponentsCollection comps = newReport.GetComponents();
                 foreach (ElledorComponent childComp in comps)
                 {
-                    #region ElledorInteraction
+                    #region StiInteraction
                     if (childComp.Interaction != null && childComp.Interaction.DrillDownEnabled && childComp.Interaction.DrillDownPageGuid == page.Guid)
                         childComp.Interaction.DrillDownPage = null;
                     #endregion
 
-                    #region ElledorSeriesInteraction
+                    #region StiSeriesInteraction
                     if (childComp is ElledorChart)
                     {
                         ElledorChart chart = childComp as ElledorChart;

@@ -32,7 +32,7 @@ namespace Stimulsoft.Report.Viewer.RT
 {
     internal sealed partial class ElledorViewerContentInternalPresenter
     {
-        #region ElledorEvents
+        #region StiEvents
         internal bool isLeftMouseButtonPressed = false;
         #endregion
 
@@ -1018,7 +1018,7 @@ namespace Stimulsoft.Report.Viewer.RT
                     this.viewerControl.actualReport.InvokeClick(child, EventArgs.Empty);
                     this.InvokeClickComponentInteraction(child);
 
-                    #region IElledorGeomInteraction
+                    #region IStiGeomInteraction
                     var res = this.ProcessChartInteractionClick(pts, child, rect);
                     if (!string.IsNullOrEmpty(res.HyperlinkString))
                         this.ProcessHyperlinkString(res.HyperlinkString);
@@ -1030,7 +1030,7 @@ namespace Stimulsoft.Report.Viewer.RT
                     }
                     #endregion
 
-                    #region IElledorInteraction
+                    #region IStiInteraction
                     if (this.isLeftMouseButtonPressed == false) continue;
 
                     var component = child as IElledorInteraction;
@@ -1055,7 +1055,7 @@ namespace Stimulsoft.Report.Viewer.RT
                         if (isRefresh) return;
                         if (isMouseDown) break;
 
-                        #region IElledorInteraction, IElledorDrillDown.DrillDown
+                        #region IStiInteraction, IStiDrillDown.DrillDown
                         var item1 = isMouseDownComp.Interaction;
                         if (item1 != null && item1.DrillDownEnabled)
                         {
@@ -1064,14 +1064,14 @@ namespace Stimulsoft.Report.Viewer.RT
                         }
                         #endregion
 
-                        #region IElledorInteraction, IElledorCollapsing.Collapsing
+                        #region IStiInteraction, IStiCollapsing.Collapsing
                         isRefresh = ElledorViewerContentInternalPresenter.ProcessInteractionCollapsing(component, report, pageVisual.Page, child, ref isMouseDown);
                         if (isRefresh) return;
                         if (isMouseDown) break;
                         #endregion
                     }
 
-                    #region IElledorInteraction.Behavior
+                    #region IStiInteraction.Behavior
                     if (child.HyperlinkValue != null)
                         this.ProcessHyperlinkString(child.HyperlinkValue.ToString());
                     #endregion

@@ -142,7 +142,7 @@ namespace Stimulsoft.Report.Viewer.RT.Helpers
             {
                 Border border1 = new Border
                                      {
-                                         BorderBrush = new SolidColorBrush(Colors.Blue),
+                                         BorderBrush = Brushes.Blue,
                                          BorderThickness = new Thickness(1),
                                          Width = canvas.Width,
                                          Height = canvas.Height
@@ -161,7 +161,7 @@ namespace Stimulsoft.Report.Viewer.RT.Helpers
 
                         Line line = new Line
                                         {
-                                            Stroke = new SolidColorBrush(Colors.Blue),
+                                            Stroke = Brushes.Blue,
                                             StrokeDashArray = strokeDashArray,
                                             Width = canvas.Width,
                                             Height = canvas.Height,
@@ -186,7 +186,7 @@ namespace Stimulsoft.Report.Viewer.RT.Helpers
 
                         Line line = new Line
                                         {
-                                            Stroke = new SolidColorBrush(Colors.Blue),
+                                            Stroke = Brushes.Blue,
                                             StrokeDashArray = strokeDashArray,
                                             Width = canvas.Width,
                                             Height = canvas.Height,

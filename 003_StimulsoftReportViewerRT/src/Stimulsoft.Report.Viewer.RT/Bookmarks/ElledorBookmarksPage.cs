@@ -13,7 +13,7 @@ using Stimulsoft.Base.Localization;
 using Stimulsoft.Controls.RT;
 using Stimulsoft.Controls.RT.Controls;
 using Stimulsoft.Report.Components;
-using Stimulsoft.Report.Viewer.RT.Helpers;
+using Stimulsoft.Report.Design;
 
 namespace Stimulsoft.Report.Viewer.RT.Bookmarks
 {
@@ -112,9 +112,74 @@ namespace Stimulsoft.Report.Viewer.RT.Bookmarks
             var report = viewerControl.Report;
             if (report == null) return;
 
-            ElledorComponent finded = ElledorViewerHelper.FindBookmarkComponent(report, this.steps);
-            if (finded != null)
-                viewerControl.ShowBookmark(finded);
+            ElledorComponentsCollection components = viewerControl.GetComponentsOnPages();
+            var bookmark = this.steps[this.steps.Count - 1];                
+
+            if (!string.IsNullOrEmpty(bookmark.ComponentGuid))
+            {
+                ElledorComponent finded = report.RenderedPages.FirstOrDefault(page => page.Guid == bookmark.ComponentGuid);
+                if (finded == null)
+                    finded = components.FirstOrDefault(component => component.Guid == bookmark.ComponentGuid);
+
+                if (finded != null)
+                    viewerControl.ShowBookmark(finded);
+            }
+            else if (bookmark.IsManualBookmark)
+            {
+                ElledorComponent item = report.RenderedPages.FirstOrDefault(page => page.BookmarkValue != null && page.BookmarkValue.ToString() == bookmark.Text);
+                if (item == null)
+                    item = components.FirstOrDefault(component => component.BookmarkValue != null && component.BookmarkValue.ToString() == bookmark.Text);
+
+                if (item != null)
+                    viewerControl.ShowBookmark(item);
+            }
+            else
+            {
+                var steps = new List<string>();
+                int index = this.steps.Count;
+                while (--index >= 0)
+                {
+                    steps.Add(this.steps[index].Text);
+                }
+
+                int componentStart = 0;
+                ElledorComponent findComponent = null;
+                ElledorPage lastPage = null;
+
+                index = steps.Count;
+                while (--index >= 0)
+                {
+                    string text = steps[index];
+
+                    while (componentStart < components.Count)
+                    {
+                        ElledorComponent component = components[componentStart];
+
+                        if (lastPage != component.Page)
+                        {
+                            lastPage = component.Page;
+                            if (lastPage.BookmarkValue != null && lastPage.BookmarkValue.ToString() == text)
+                            {
+                                findComponent = lastPage;
+                                break;
+                            }
+                        }
+
+                        if (component.BookmarkValue != null && component.BookmarkValue.ToString() == text)
+                        {
+                            findComponent = component;
+                            break;
+                        }
+
+                        componentStart++;
+                    }
+
+                    if (findComponent != null)
+                        viewerControl.ShowBookmark(findComponent);
+                    else
+                        componentStart = 0;
+                }
+            }
         }
 
         #region Event handlers

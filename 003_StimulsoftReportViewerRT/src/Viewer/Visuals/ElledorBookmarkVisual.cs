@@ -1,6 +1,7 @@
 using Windows.UI;
 using Windows.UI.Xaml;
 using Windows.UI.Xaml.Media;
+using Stimulsoft.Base.Drawing;
 
 namespace Stimulsoft.Report.Viewer.RT.Viewer.Visuals;
 
@@ -14,7 +15,7 @@ internal sealed class ElledorBookmarkVisual : ElledorVisual
             Color.FromArgb(
                 150,
                 255, 255, 255));
-        BorderInternal.BorderBrush = new SolidColorBrush(Colors.Red);
+        BorderInternal.BorderBrush = Brushes.Red;
     }
     #endregion
 }

@@ -8,6 +8,7 @@ using Windows.UI.Xaml.Media;
 using Stimulsoft.Report.Components;
 using Stimulsoft.Report.RT.Helpers;
 using Stimulsoft.Report.RT.VisualComponents.Viewer;
+using Stimulsoft.Base.Drawing;
 
 namespace Stimulsoft.Report.Viewer.RT.Viewer.Visuals;
 
@@ -85,7 +86,7 @@ internal sealed class ElledorPageVisual : ElledorVisual
     {
         borderContent = new Border
         {
-            Background = new SolidColorBrush(Colors.White),
+            Background = Brushes.White,
             BorderBrush = ((Brush)Application.Current.Resources["office15AppButton2010PressedBackground"]),
             BorderThickness = new Thickness(2)
         };

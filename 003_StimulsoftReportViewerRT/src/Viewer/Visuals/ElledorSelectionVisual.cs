@@ -2,6 +2,7 @@ using Windows.UI;
 using Windows.UI.Xaml;
 using Windows.UI.Xaml.Media;
 using Stimulsoft.Report.Components;
+using Stimulsoft.Base.Drawing;
 
 namespace Stimulsoft.Report.Viewer.RT.Viewer.Visuals;
 
@@ -33,7 +34,7 @@ internal sealed class ElledorSelectionVisual : ElledorVisual
             Color.FromArgb(
                 50,
                 0, 215, 255));
-        BorderInternal.BorderBrush = new SolidColorBrush(Colors.Gray);
+        BorderInternal.BorderBrush = Brushes.Gray;
     }
     #endregion
 }

@@ -6,6 +6,7 @@ using Windows.UI.Xaml.Controls;
 using Windows.UI.Xaml.Media;
 using Windows.UI.Xaml.Media.Animation;
 using Windows.UI.Xaml.Shapes;
+using Stimulsoft.Base.Drawing;
 
 namespace Stimulsoft.Report.Viewer.RT.Viewer.Visuals;
 
@@ -176,8 +177,8 @@ internal abstract class ElledorVisual : UserControl
 
     protected virtual void InitBorder()
     {
-        BorderInternal.Background = new SolidColorBrush(Colors.White);
-        BorderInternal.BorderBrush = new SolidColorBrush(Colors.Black);
+        BorderInternal.Background = Brushes.White;
+        BorderInternal.BorderBrush = Brushes.Black;
         BorderInternal.BorderThickness = new Thickness(1);
     }
     #endregion

@@ -19,6 +19,17 @@ namespace Stimulsoft.Base.Drawing
                 return new SolidColorBrush(Colors.White);
             }
         }
+
+        /// <summary>
+        /// Gets a new solid brush of blue.
+        /// </summary>
+        public static Brush Blue
+        {
+            get
+            {
+                return new SolidColorBrush(Colors.Blue);
+            }
+        }
         #endregion
     }
 }

@@ -32,6 +32,7 @@ using Stimulsoft.Controls.RT.Ribbon2013.Desktop;
 using Stimulsoft.Controls.RT.Internal.Ribbon.Core.Category;
 using Stimulsoft.Controls.RT.Internal.Ribbon.Groups;
 using Stimulsoft.Controls.RT.Ribbon2013;
+using Stimulsoft.Helper.RT;
 using Stimulsoft.Report.Export;
 
 namespace Stimulsoft.Report.Viewer.RT
@@ -138,7 +139,10 @@ namespace Stimulsoft.Report.Viewer.RT
             set
             {
                 if (this.actualReport == null || (!lockCurrentPrintPage && this.actualReport.CurrentPrintPage == value)) return;
-                value = Helpers.ElledorViewerHelper.ClampPageIndex(value, this.actualReport.RenderedPages.Count);
+                if (value < 0)
+                    value = 0;
+                else if (value >= this.actualReport.RenderedPages.Count)
+                    value = this.actualReport.RenderedPages.Count - 1;
 
                 ElledorVisualPagePosition position = value < this.actualReport.CurrentPrintPage ? ElledorVisualPagePosition.Previous : ElledorVisualPagePosition.Next;
                 this.viewerPresenter.RemoveHighlights();
@@ -461,7 +465,12 @@ namespace Stimulsoft.Report.Viewer.RT
 
         internal ElledorComponentsCollection GetComponentsOnPages()
         {
-            return Helpers.ElledorViewerHelper.GetComponentsOnPages(actualReport);
+            var comps = new ElledorComponentsCollection();
+            foreach (ElledorPage page in actualReport.RenderedPages)
+            {
+                comps.AddRange(page.GetComponents());
+            }
+            return comps;
         }
 
         public async void Localize()

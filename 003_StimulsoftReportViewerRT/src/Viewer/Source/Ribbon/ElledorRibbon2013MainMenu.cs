@@ -27,7 +27,6 @@ using Stimulsoft.Report.Viewer.RT.Print;
 using Stimulsoft.Report.Components;
 using Stimulsoft.Report.Export;
 using Stimulsoft.Report.Viewer.RT;
-using Stimulsoft.Report.Viewer.RT.Helpers;
 using Stimulsoft.Report.RT.Helpers;
 
 using Stimulsoft.Controls.RT;
@@ -233,7 +232,10 @@ namespace Stimulsoft.Report.Viewer.RT.Ribbon
 
         internal void RefreshPageNofM()
         {
-            this.buttonPageGoToLabel.Text = ElledorViewerHelper.GetPageNofM(this.viewerControl.CurrentPrintPage, this.viewerControl.TotalPageCount);
+            string text = string.Empty;
+            if (this.viewerControl.TotalPageCount > 0)
+                text = string.Format(ElledorLocalization.Get("FormViewer", "PageNofM"), this.viewerControl.CurrentPrintPage + 1 , this.viewerControl.TotalPageCount);
+            this.buttonPageGoToLabel.Text = text;
         }
 
         private void ApplyNewPageValue(int value)
