@@ -77,6 +77,7 @@ namespace Stimulsoft.Report.Viewer.RT.Bookmarks
 
             this.steps.Add(this.report.Bookmark);
             BuildBookmark(this.report.Bookmark);
+            UpdateState();
         }
         #endregion
 

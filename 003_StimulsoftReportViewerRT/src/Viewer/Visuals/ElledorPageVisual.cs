@@ -49,6 +49,7 @@ internal sealed class ElledorPageVisual : ElledorVisual
     public void UpdateVisualComponent(ElledorComponent comp)
     {
         if (currentPage != comp.Page || !(borderContent.Child is Canvas canvas)) return;
+        canvas = GetCanvasOfComponent(canvas, comp);
 
         var existComponent = canvas.Children.FirstOrDefault(c => c is IElledorViewerComponentVisual visual && visual.Comp == comp);
         var index = canvas.Children.IndexOf(existComponent);
@@ -56,6 +57,18 @@ internal sealed class ElledorPageVisual : ElledorVisual
 
         var newComponent = ElledorVisualComponentHelper.GetViewerVisualComponent(comp);
         canvas.Children.Insert(index, newComponent);
+    }
+
+    private static Canvas GetCanvasOfComponent(Panel panel, ElledorComponent comp)
+    {
+        foreach (var child in panel.Children.OfType<Panel>())
+        {
+            if (child is IElledorViewerComponentVisual visual && visual.Comp == comp) return panel as Canvas;
+
+            var canvas = GetCanvasOfComponent(child, comp);
+            if (canvas != null) return canvas;
+        }
+        return null;
     }
 
     public void ShowPageContent(Canvas canvas, ElledorPage pg)

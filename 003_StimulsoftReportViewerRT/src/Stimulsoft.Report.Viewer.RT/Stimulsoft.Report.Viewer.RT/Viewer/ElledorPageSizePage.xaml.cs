@@ -251,6 +251,8 @@ namespace Stimulsoft.Report.Viewer.RT.Viewer
                         this.currentPage.ResizePage(num1, num2);
                 }
             }
+            this.viewerControl.UpdateCurrentVisualPageContent();
+            this.viewerControl.viewerPresenter.ribbon2013MainMenu.RefreshPageNofM();
         }
         #endregion
 

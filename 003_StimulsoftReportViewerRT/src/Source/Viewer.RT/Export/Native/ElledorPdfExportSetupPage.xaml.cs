@@ -24,7 +24,7 @@ internal sealed partial class ElledorPdfExportSetupPage : ElledorPageBase
         this.gridRoot.Children.Insert(0, this.headerControl);
         this.Localize();
         this.checkBoxOpenAfterExport.IsOn = ElledorSettings.GetBool(this.Name, "OpenAfterExport", false);
-        this.sliderImageQuality.Value = ElledorSettings.GetInt(this.Name, "ImageQuality", 100);
+        this.sliderImageQuality.Value = ElledorSettings.GetDouble(this.Name, "ImageQuality", 100);
         this.checkBoxStandardPdfFonts.IsOn = ElledorSettings.GetBool(this.Name, "StandardPdfFonts", false);
         this.checkBoxCompressed.IsOn = ElledorSettings.GetBool(this.Name, "Compressed", true);
     }
