@@ -28,10 +28,6 @@ using Stimulsoft.Base.Drawing;
 using Stimulsoft.Helper.RT.MessageBox;
 using Stimulsoft.Helper.RT.Localization;
 using Stimulsoft.Controls.RT.Helpers;
-using Stimulsoft.Controls.RT.Ribbon2013.Desktop;
-using Stimulsoft.Controls.RT.Internal.Ribbon.Core.Category;
-using Stimulsoft.Controls.RT.Internal.Ribbon.Groups;
-using Stimulsoft.Controls.RT.Ribbon2013;
 using Stimulsoft.Helper.RT;
 using Stimulsoft.Report.Export;
 

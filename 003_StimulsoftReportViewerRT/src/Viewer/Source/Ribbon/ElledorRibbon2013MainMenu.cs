@@ -33,7 +33,6 @@ using Stimulsoft.Controls.RT;
 using Stimulsoft.Controls.RT.Controls;
 
 using Stimulsoft.Base.RT.Extensions;
-using Stimulsoft.Controls.RT.Wpf;
 
 using Color = Windows.UI.Color;
 using Colors = Windows.UI.Colors;

@@ -8,7 +8,6 @@ using Stimulsoft.Base.Localization;
 using Stimulsoft.Report.Components;
 using System.Collections.ObjectModel;
 using Stimulsoft.Controls.RT.Controls;
-using Stimulsoft.Controls.RT.Internal;
 using Stimulsoft.Report.Design.RT.Panels;
 using Stimulsoft.Report.Design.RT.GridViewElements;
 

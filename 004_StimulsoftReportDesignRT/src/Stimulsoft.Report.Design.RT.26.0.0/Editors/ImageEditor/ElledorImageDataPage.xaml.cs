@@ -11,7 +11,6 @@ using Stimulsoft.Base;
 using Stimulsoft.Base.Localization;
 using Stimulsoft.Report.Components;
 using Stimulsoft.Controls.RT.Controls;
-using Stimulsoft.Controls.RT.Internal;
 using Stimulsoft.Report.Design.RT.Panels;
 using Stimulsoft.Report.Design.RT.GridViewElements;
 namespace Stimulsoft.Report.Design.RT.Editors.ImageEditor

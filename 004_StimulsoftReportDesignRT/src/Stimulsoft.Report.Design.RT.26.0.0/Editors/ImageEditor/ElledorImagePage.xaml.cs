@@ -13,7 +13,6 @@ using Stimulsoft.Base;
 using Stimulsoft.Base.Localization;
 using Stimulsoft.Report.Components;
 using Stimulsoft.Controls.RT.Controls;
-using Stimulsoft.Controls.RT.Internal;
 
 namespace Stimulsoft.Report.Design.RT.Editors.ImageEditor
 {
