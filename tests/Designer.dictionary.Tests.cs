@@ -109,6 +109,25 @@ namespace Stimulsoft.Tests
         }
 
         [Fact]
+        public void DataSetRegisteredAsTheDataSetPageDoesGivesABusinessObjectPerTableWithItsColumns()
+        {
+            var report = new ElledorReport();
+            var dataSet = new Stimulsoft.Helper.RT.Data.DataSet();
+            dataSet.Tables["Orders"] = new List<Dictionary<string, string>>
+            {
+                new Dictionary<string, string> { { "Id", "1" } },
+                new Dictionary<string, string> { { "Id", "2" }, { "Customer", "Ada" } }
+            };
+
+            report.RegBusinessObject("Sales", "Sales", dataSet);
+            report.Dictionary.SynchronizeBusinessObjects(ElledorBusinessObjectsSynchronizeMode.DataToObject);
+
+            var sales = report.Dictionary.BusinessObjects["Sales"];
+            Assert.Empty(sales.Columns);
+            Assert.Equal(new[] { "Id", "Customer" }, sales.BusinessObjects["Orders"].Columns.Cast<ElledorDataColumn>().Select(c => c.Name));
+        }
+
+        [Fact]
         public void FunctionsListKeepsEachCategorysFunctionsInOrderAndShowsTheirArguments()
         {
             Assert.Equal(new[] { "Date", "Math", "Print State", "Programming Shortcut", "Strings", "Totals" }, ElledorFunctionsContainer.GetFunctionCategories());

@@ -13,8 +13,6 @@ namespace Stimulsoft.Helper.RT.Data
     public class DataSet
     {
         #region Properties
-        public string DataSetName { get; set; }
-
         /// <summary>
         /// Gets the rows of each table, by the table's name: each row the values of its columns, by the column's name.
         /// </summary>
@@ -25,7 +23,6 @@ namespace Stimulsoft.Helper.RT.Data
         public async Task LoadAsync(StorageFile file)
         {
             var root = XDocument.Parse(await FileIO.ReadTextAsync(file)).Root;
-            this.DataSetName = root.Name.LocalName;
             this.Tables.Clear();
             foreach (var row in root.Elements())
             {

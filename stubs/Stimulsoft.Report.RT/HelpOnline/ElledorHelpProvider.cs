@@ -9,9 +9,9 @@ namespace Stimulsoft.Report.RT.HelpOnline
     {
         #region Properties
         /// <summary>
-        /// Gets or sets the address that the pages of the user manual are relative to.
+        /// Gets the address that the pages of the user manual are relative to.
         /// </summary>
-        public static string HelpUrl { get; set; } = "https://www.stimulsoft.com/en/documentation/online/";
+        public static string HelpUrl { get; } = "https://www.stimulsoft.com/en/documentation/online/";
         #endregion
 
         #region Methods

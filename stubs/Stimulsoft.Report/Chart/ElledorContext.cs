@@ -9,14 +9,10 @@ namespace Stimulsoft.Report.Chart
     }
 
     /// <summary>
-    /// The context that the parts of a chart are drawn in, through a painter.
+    /// The context that the parts of a chart are drawn in, through a painter (the stand-in draws nothing: it keeps none).
     /// </summary>
     public class ElledorContext
     {
-        #region Properties
-        public ElledorContextPainter Painter { get; private set; }
-        #endregion
-
         #region Methods
         /// <summary>
         /// Draws what the context holds; the stand-in holds nothing.
@@ -29,7 +25,6 @@ namespace Stimulsoft.Report.Chart
         #region Constructor
         public ElledorContext(ElledorContextPainter painter)
         {
-            this.Painter = painter;
         }
         #endregion
     }

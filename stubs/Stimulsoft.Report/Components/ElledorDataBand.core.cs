@@ -18,9 +18,16 @@ namespace Stimulsoft.Report.Components
         public string DataSourceName { get; set; }
 
         /// <summary>
-        /// Gets or sets the business object that the band lists.
+        /// Gets the business object of the report's dictionary (at any depth) whose Guid is BusinessObjectGuid.
         /// </summary>
-        public ElledorBusinessObject BusinessObject { get; set; }
+        public ElledorBusinessObject BusinessObject
+        {
+            get
+            {
+                if (this.Report == null || string.IsNullOrEmpty(this.BusinessObjectGuid)) return null;
+                return CrossTab.ElledorCrossTab.FindBusinessObject(this.Report.Dictionary.BusinessObjects, this.BusinessObjectGuid);
+            }
+        }
 
         /// <summary>
         /// Gets or sets the Guid of the business object that the band lists, as a band dragged from the dictionary

@@ -1,4 +1,4 @@
-// Stand-in for the report engine: a data band (no data engine: its components are rendered once).
+// Stand-in for the report engine: a data band (rendered once, or once per item of its business object's list).
 namespace Stimulsoft.Report.Components
 {
     /// <summary>

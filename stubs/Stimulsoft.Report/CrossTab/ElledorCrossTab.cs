@@ -85,7 +85,7 @@ namespace Stimulsoft.Report.CrossTab
             return clone;
         }
 
-        private static ElledorBusinessObject FindBusinessObject(ElledorBusinessObjectsCollection businessObjects, string guid)
+        internal static ElledorBusinessObject FindBusinessObject(ElledorBusinessObjectsCollection businessObjects, string guid)
         {
             foreach (ElledorBusinessObject businessObject in businessObjects)
             {

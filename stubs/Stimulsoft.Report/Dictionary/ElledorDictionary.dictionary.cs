@@ -2,11 +2,14 @@
 // data sources, relations and business objects, and its file (.dct, plain XML of its variables and business objects:
 // <ElledorDictionary><Variable Name=".." [Category=".."] [Alias=".."] [Description=".."] [Type="System.String"]
 // [Value=".."] [RequestFromUser="true"] [ReadOnly="true"] [IsCategory="true"] /><BusinessObject Name=".." [Alias=".."]
-// [Category=".."]><Column Name=".." Type="System.String" />...<BusinessObject .. /></BusinessObject></ElledorDictionary>).
+// [Category=".."] [Guid=".."]><Column Name=".." Type="System.String" />...<BusinessObject .. /></BusinessObject>
+// </ElledorDictionary>); a report file holds the same Variable and BusinessObject elements.
 using System;
 using System.IO;
+using System.Linq;
 using System.Threading.Tasks;
 using System.Xml.Linq;
+using Stimulsoft.Helper.RT.Data;
 using Windows.Storage;
 
 namespace Stimulsoft.Report.Dictionary
@@ -110,10 +113,26 @@ namespace Stimulsoft.Report.Dictionary
         }
 
         /// <summary>
-        /// Adds to a business object a column for each simple member of its object that it has no column for.
+        /// Adds to a business object a column for each simple member of its object that it has no column for; for a
+        /// data set, a child business object for each table, with a column for each column of the table's rows.
         /// </summary>
         public void SynchronizeColumns(object data, ElledorBusinessObject businessObject)
         {
+            var dataSet = data as DataSet;
+            if (dataSet != null)
+            {
+                foreach (var table in dataSet.Tables)
+                {
+                    var child = businessObject.BusinessObjects[table.Key];
+                    if (child == null) businessObject.BusinessObjects.Add(child = new ElledorBusinessObject(businessObject.Category, table.Key, table.Key, Guid.NewGuid().ToString("N")));
+                    foreach (string name in table.Value.SelectMany(row => row.Keys).Distinct())
+                    {
+                        if (!child.Columns.Contains(name)) child.Columns.Add(new ElledorDataColumn(name, typeof(string)));
+                    }
+                }
+                return;
+            }
+
             foreach (ElledorDataColumn column in ElledorBusinessObjectHelper.GetColumnsFromData(data, false))
             {
                 if (!businessObject.Columns.Contains(column.Name)) businessObject.Columns.Add(column);
@@ -139,7 +158,30 @@ namespace Stimulsoft.Report.Dictionary
             {
                 root = XDocument.Load(stream).Root;
             }
+            this.MergeXml(root);
+        }
 
+        /// <summary>
+        /// Writes the dictionary's variables and business objects to a dictionary file.
+        /// </summary>
+        public async Task SaveAsync(StorageFile file)
+        {
+            var root = new XElement("ElledorDictionary");
+            this.WriteXml(root);
+
+            using (var stream = await file.OpenStreamForWriteAsync())
+            {
+                stream.SetLength(0);
+                new XDocument(root).Save(stream);
+            }
+        }
+
+        /// <summary>
+        /// Adds the variables and business objects of an element (of a dictionary file, or of a report file) that the
+        /// dictionary has no item of the same name for.
+        /// </summary>
+        internal void MergeXml(XElement root)
+        {
             foreach (XElement element in root.Elements("Variable"))
             {
                 var name = (string)element.Attribute("Name");
@@ -158,11 +200,11 @@ namespace Stimulsoft.Report.Dictionary
         }
 
         /// <summary>
-        /// Writes the dictionary's variables and business objects to a dictionary file.
+        /// Writes the dictionary's variables and business objects to an element (of a dictionary file, or of a report
+        /// file).
         /// </summary>
-        public async Task SaveAsync(StorageFile file)
+        internal void WriteXml(XElement root)
         {
-            var root = new XElement("ElledorDictionary");
             foreach (ElledorVariable variable in this.Variables)
             {
                 var element = new XElement("Variable", new XAttribute("Name", variable.Name ?? string.Empty));
@@ -177,12 +219,6 @@ namespace Stimulsoft.Report.Dictionary
                 root.Add(element);
             }
             WriteBusinessObjects(root, this.BusinessObjects);
-
-            using (var stream = await file.OpenStreamForWriteAsync())
-            {
-                stream.SetLength(0);
-                new XDocument(root).Save(stream);
-            }
         }
 
         private static void ReadBusinessObjects(XElement parent, ElledorBusinessObjectsCollection businessObjects)
@@ -193,7 +229,7 @@ namespace Stimulsoft.Report.Dictionary
                 if (businessObjects[name] != null) continue;
 
                 var businessObject = new ElledorBusinessObject((string)element.Attribute("Category"), name,
-                    (string)element.Attribute("Alias") ?? name, Guid.NewGuid().ToString("N"));
+                    (string)element.Attribute("Alias") ?? name, (string)element.Attribute("Guid") ?? Guid.NewGuid().ToString("N"));
                 businessObjects.Add(businessObject);
                 foreach (XElement column in element.Elements("Column"))
                 {
@@ -210,6 +246,7 @@ namespace Stimulsoft.Report.Dictionary
                 var element = new XElement("BusinessObject", new XAttribute("Name", businessObject.Name ?? string.Empty));
                 AddAttribute(element, "Alias", businessObject.Alias);
                 AddAttribute(element, "Category", businessObject.Category);
+                AddAttribute(element, "Guid", businessObject.Guid);
                 foreach (ElledorDataColumn column in businessObject.Columns)
                 {
                     element.Add(new XElement("Column", new XAttribute("Name", column.Name ?? string.Empty),

@@ -19,13 +19,13 @@ namespace Stimulsoft.Report.Dictionary
         public Type Type { get; set; } = typeof(string);
 
         /// <summary>
-        /// Gets or sets the value; setting it sets Value to its text.
+        /// Gets or sets the value (its text, Value, when none was set); setting it sets Value to its text.
         /// </summary>
         public object ValueObject
         {
             get
             {
-                return this.valueObject;
+                return this.valueObject ?? this.Value;
             }
             set
             {

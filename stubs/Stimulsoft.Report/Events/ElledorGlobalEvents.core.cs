@@ -44,7 +44,7 @@ namespace Stimulsoft.Report.Events
             var handler = this.SavingReportInDesigner;
             if (handler == null) return false;
 
-            var e = new ElledorSavingObjectEventArgs(saveAs);
+            var e = new ElledorSavingObjectEventArgs();
             handler(sender, e);
             return e.Processed;
         }
@@ -64,22 +64,12 @@ namespace Stimulsoft.Report.Events
     }
 
     /// <summary>
-    /// The data of SavingReportInDesigner: whether the report is saved under another name, and whether a handler
-    /// has saved it.
+    /// The data of SavingReportInDesigner: whether a handler has saved the report.
     /// </summary>
     public class ElledorSavingObjectEventArgs : EventArgs
     {
         #region Properties
-        public bool SaveAs { get; private set; }
-
         public bool Processed { get; set; }
-        #endregion
-
-        #region Constructor
-        public ElledorSavingObjectEventArgs(bool saveAs)
-        {
-            this.SaveAs = saveAs;
-        }
         #endregion
     }
 }

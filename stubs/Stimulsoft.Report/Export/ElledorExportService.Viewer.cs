@@ -3,10 +3,8 @@
 // engine loads.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Reflection;
 using System.Runtime.CompilerServices;
-using System.Text;
 using System.Threading.Tasks;
 using Stimulsoft.Base;
 using Stimulsoft.Base.Services;
@@ -114,15 +112,6 @@ namespace Stimulsoft.Report.Export
                 "Stimulsoft.Report.Viewer.RT.Export.Native.Elledor" + infos[this.GetType()].SetupPage + "ExportSetupPage");
             viewerType.GetRuntimeMethod("Navigate", new[] { typeof(Type), typeof(object) })
                 .Invoke(viewer, new object[] { setupPage, new object[] { viewer, this, report } });
-        }
-
-        /// <summary>
-        /// Writes what the file exports write (the texts of the settings' pages) to a stream, in UTF-8.
-        /// </summary>
-        public void ExportTo(ElledorReport report, Stream stream, ElledorExportSettings settings)
-        {
-            byte[] bytes = Encoding.UTF8.GetBytes(GetText(report, settings));
-            stream.Write(bytes, 0, bytes.Length);
         }
         #endregion
     }

@@ -3,7 +3,8 @@
 // The stand-in's report file (.mrt, a template) and document file (.mdc, rendered pages) are plain XML:
 //
 //   <ElledorReport ReportName="Report1" ReportAlias="" ReportDescription="" [IsDocument="true"]>
-//     <Variable Name="Title" Value="Sales" [RequestFromUser="true"] />
+//     <Variable Name="Title" Value="Sales" [Type="System.String"] [Category=".."] [RequestFromUser="true"] ... />
+//     <BusinessObject Name="People" [Guid=".."] ...><Column Name="FirstName" Type="System.String" /></BusinessObject>
 //     <Style Name="InteractionSelectedStyle" Brush="#FFB0D0FF" />
 //     <Page Name="Page1" [Alias=".."] [Guid=".."] [PageWidth="827"] [PageHeight="1169"] [Margins="39,39,39,39"]
 //           [Orientation="Portrait|Landscape"] [Enabled="false"] [Skip="true"] [Brush="#FFFFFFFF"] [Bookmark=".."]>
@@ -15,6 +16,7 @@
 //     </Page>
 //   </ElledorReport>
 //
+// The Variable and BusinessObject elements are those of a dictionary file (see ElledorDictionary.dictionary.cs).
 // Sizes are in hundredths of inch (a default page is A4, 827 x 1169, with margins of 39); X and Y of a component are
 // relative to its parent: the page inside its margins, or its container. Component Type is the name of the component's
 // class without its Elledor prefix (Text, CheckBox, Container, DataBand, Chart, PageHeaderBand, Image...).
@@ -22,7 +24,7 @@
 // Guid, Brush ("#AARRGGBB" or "#RRGGBB"), Bookmark, Tag, Hyperlink, Editable="true" (Text, CheckBox),
 // Values="true/false" and Checked="true|false" (CheckBox), DrillDownPage="Page2" (a click opens that page as a
 // report of its own; the page is then skipped when the report renders) and SortingColumn="DataBand1.Name" (a click
-// sorts the band by that column). Expressions in texts are kept as written: there is no expression engine.
+// sorts the band by that column). Texts are kept as written; rendering puts the values in (see RenderAsync).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -80,13 +82,7 @@ namespace Stimulsoft.Report
             this.ReportAlias = (string)root.Attribute("ReportAlias") ?? string.Empty;
             this.ReportDescription = (string)root.Attribute("ReportDescription") ?? string.Empty;
 
-            foreach (XElement element in root.Elements("Variable"))
-            {
-                this.Dictionary.Variables.Add(new ElledorVariable((string)element.Attribute("Name"), (string)element.Attribute("Value"))
-                {
-                    RequestFromUser = ReadBool(element, "RequestFromUser", false)
-                });
-            }
+            this.Dictionary.MergeXml(root);
 
             foreach (XElement element in root.Elements("Style"))
             {
@@ -280,13 +276,7 @@ namespace Stimulsoft.Report
                 new XAttribute("ReportDescription", this.ReportDescription ?? string.Empty));
             if (asDocument) root.Add(new XAttribute("IsDocument", "true"));
 
-            foreach (ElledorVariable variable in this.Dictionary.Variables)
-            {
-                var element = new XElement("Variable", new XAttribute("Name", variable.Name ?? string.Empty));
-                if (variable.Value != null) element.Add(new XAttribute("Value", Convert.ToString(variable.Value, CultureInfo.InvariantCulture)));
-                if (variable.RequestFromUser) element.Add(new XAttribute("RequestFromUser", "true"));
-                root.Add(element);
-            }
+            this.Dictionary.WriteXml(root);
 
             foreach (ElledorBaseStyle style in this.Styles)
             {

@@ -1,6 +1,11 @@
-// Stand-in for the report engine: a report, its pages and rendered pages. No rendering engine: rendering copies
-// the enabled pages of the template with their components (see RenderAsync).
+// Stand-in for the report engine: a report, its pages and rendered pages. No layout or expression engine: rendering
+// copies the enabled pages of the template with their components and puts the values in (see RenderAsync).
 using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Stimulsoft.Base;
 using Stimulsoft.Report.Components;
@@ -158,7 +163,9 @@ namespace Stimulsoft.Report
         /// <summary>
         /// Renders the report: each enabled page that is not skipped is copied, with its components, to the rendered
         /// pages (a collapsed container without its components), and the bookmarks are made from the components'
-        /// bookmark values.
+        /// bookmark values. In the copied texts, {Name} takes the value of the dictionary's variable of that name and
+        /// {Object.Property} the property of the business object registered under that name; a data band whose
+        /// business object is registered as a list is copied once per item, in the band's Sort order.
         /// </summary>
         public Task RenderAsync()
         {
@@ -169,6 +176,7 @@ namespace Stimulsoft.Report
 
                 var renderedPage = (ElledorPage)page.CloneForRender();
                 this.RenderedPages.Add(renderedPage);
+                this.RenderData(renderedPage, new Dictionary<string, object>());
                 RemoveCollapsedComponents(renderedPage);
             }
 
@@ -192,6 +200,105 @@ namespace Stimulsoft.Report
                 await report.LoadAsync(stream);
                 return report;
             }
+        }
+
+        /// <summary>
+        /// Puts the values into the texts of a rendered container, and copies each data band whose business object is
+        /// registered as a list once per item, one below the other; items holds the current item of each business object.
+        /// </summary>
+        private void RenderData(ElledorContainer container, Dictionary<string, object> items)
+        {
+            for (int index = 0; index < container.Components.Count; index++)
+            {
+                var text = container.Components[index] as ElledorText;
+                if (text != null && text.Text != null && text.Text.Value != null) text.Text.Value = this.GetText(text.Text.Value, items);
+
+                var dataBand = container.Components[index] as ElledorDataBand;
+                var businessObject = dataBand != null ? dataBand.BusinessObject : null;
+                var list = businessObject != null ? this.GetData(businessObject.Name, items) as IEnumerable : null;
+                if (list == null || list is string)
+                {
+                    var child = container.Components[index] as ElledorContainer;
+                    if (child != null) this.RenderData(child, items);
+                    continue;
+                }
+
+                container.Components.RemoveAt(index);
+                int count = 0;
+                foreach (object item in SortItems(list, dataBand.Sort))
+                {
+                    var copy = (ElledorDataBand)dataBand.CloneForRender();
+                    copy.Top = dataBand.Top + count * dataBand.Height;
+                    copy.CollapsingIndex = count++;
+                    container.Components.Insert(index++, copy);
+                    this.RenderData(copy, new Dictionary<string, object>(items) { [businessObject.Name] = item });
+                }
+                index--;
+            }
+        }
+
+        /// <summary>
+        /// Returns a text with each {Name} and {Object.Property} that names a variable or a registered business object
+        /// replaced by its value; anything else is kept as written.
+        /// </summary>
+        private string GetText(string text, Dictionary<string, object> items)
+        {
+            return Regex.Replace(text, @"\{([^{}]+)\}", match =>
+            {
+                string[] path = match.Groups[1].Value.Trim().Split('.');
+                var variable = path.Length == 1 ? this.Dictionary.Variables[path[0]] : null;
+                object data = variable != null ? variable.ValueObject : this.GetData(path[0], items);
+                if (variable == null && (data == null || path.Length == 1)) return match.Value;
+
+                if (variable == null) data = GetValue(ElledorBusinessObjectHelper.GetElement(data), path.Skip(1));
+                return Convert.ToString(data);
+            });
+        }
+
+        /// <summary>
+        /// Returns the current item of a business object, or else the object registered under its name.
+        /// </summary>
+        private object GetData(string name, Dictionary<string, object> items)
+        {
+            object item;
+            if (items.TryGetValue(name, out item)) return item;
+
+            var data = this.BusinessObjectsStore.FirstOrDefault(d => d.Name == name);
+            return data != null ? data.BusinessObjectValue : null;
+        }
+
+        /// <summary>
+        /// Returns the items of a list in the order of a band's Sort: a direction (ASC or DESC), then the path of the
+        /// property to sort by, and again for each further key.
+        /// </summary>
+        private static IEnumerable<object> SortItems(IEnumerable list, string[] sort)
+        {
+            var items = list.Cast<object>();
+            IOrderedEnumerable<object> sorted = null;
+            for (int index = 0; sort != null && index < sort.Length; index++)
+            {
+                bool descending = sort[index] == "DESC";
+                if (!descending && sort[index] != "ASC") continue;
+
+                string[] path = sort.Skip(index + 1).TakeWhile(s => s != "ASC" && s != "DESC").ToArray();
+                Func<object, object> key = item => GetValue(item, path);
+                if (sorted == null) sorted = descending ? items.OrderByDescending(key) : items.OrderBy(key);
+                else sorted = descending ? sorted.ThenByDescending(key) : sorted.ThenBy(key);
+            }
+            return sorted ?? items;
+        }
+
+        /// <summary>
+        /// Returns the value of a path of properties of an object; null when a property is missing.
+        /// </summary>
+        private static object GetValue(object value, IEnumerable<string> path)
+        {
+            foreach (string name in path)
+            {
+                var property = value != null ? value.GetType().GetRuntimeProperty(name) : null;
+                value = property != null ? property.GetValue(value) : null;
+            }
+            return value;
         }
 
         private static void RemoveCollapsedComponents(ElledorContainer container)
@@ -238,6 +345,7 @@ namespace Stimulsoft.Report
             this.Pages.Clear();
             this.RenderedPages.Clear();
             this.Dictionary.Variables.Clear();
+            this.Dictionary.BusinessObjects.Clear();
             this.Styles.Clear();
             this.Bookmark = null;
             this.InteractionCollapsingStates = null;
