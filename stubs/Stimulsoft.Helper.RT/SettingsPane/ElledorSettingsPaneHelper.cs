@@ -7,7 +7,8 @@ namespace Stimulsoft.Helper.RT.SettingsPane
     {
         #region Methods
         /// <summary>
-        /// Adds the control's commands to the Settings charm; there is no charm to add them to (see the top of the file).
+        /// Adds the control's commands to the Settings charm; there is no charm to add them to (see the top of the
+        /// file).
         /// </summary>
         public static void Initialize()
         {

@@ -9,7 +9,8 @@ namespace Stimulsoft.Report.Chart
     }
 
     /// <summary>
-    /// The context that the parts of a chart are drawn in, through a painter (the stand-in draws nothing: it keeps none).
+    /// The context that the parts of a chart are drawn in, through a painter (the stand-in draws nothing: it keeps
+    /// none).
     /// </summary>
     public class ElledorContext
     {

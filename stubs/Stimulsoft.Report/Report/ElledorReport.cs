@@ -204,7 +204,8 @@ namespace Stimulsoft.Report
 
         /// <summary>
         /// Puts the values into the texts of a rendered container, and copies each data band whose business object is
-        /// registered as a list once per item, one below the other; items holds the current item of each business object.
+        /// registered as a list once per item, one below the other; items holds the current item of each business
+        /// object.
         /// </summary>
         private void RenderData(ElledorContainer container, Dictionary<string, object> items)
         {
