@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
-using Stimulsoft.Controls.RT;
 using Stimulsoft.Report;
 using Stimulsoft.Report.Components;
 using Stimulsoft.Report.Design.RT;
@@ -83,24 +82,15 @@ namespace Stimulsoft.Tests
         [Fact]
         public async Task UndoRestoresTheDictionaryOfTheSavedState()
         {
-            ElledorSettings.Values = new Dictionary<string, object>();
-            try
-            {
-                var report = NewReport();
-                var service = new ElledorUndoRedoService(null);
-                await service.SaveAsync(report, false);
-                report.Dictionary.BusinessObjects.Add(new ElledorBusinessObject("People", "Orders", "Orders", Guid.NewGuid().ToString("N")));
-                report.Dictionary.Variables["MinAge"].Type = typeof(string);
+            var report = NewReport();
+            var undo = await ElledorUndoRedo.CreateURFromObjectAsync(report, 0);
+            report.Dictionary.BusinessObjects.Add(new ElledorBusinessObject("People", "Orders", "Orders", Guid.NewGuid().ToString("N")));
+            report.Dictionary.Variables["MinAge"].Type = typeof(string);
 
-                await ElledorUndoRedo.CreateObjectFromURAsync(await service.UndoAsync(report), report);
+            await ElledorUndoRedo.CreateObjectFromURAsync(undo, report);
 
-                AssertDictionaryKept(report);
-                Assert.Null(report.Dictionary.BusinessObjects["Orders"]);
-            }
-            finally
-            {
-                ElledorSettings.Values = null;
-            }
+            AssertDictionaryKept(report);
+            Assert.Null(report.Dictionary.BusinessObjects["Orders"]);
         }
 
         [Fact]

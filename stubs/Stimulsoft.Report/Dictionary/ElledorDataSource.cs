@@ -145,34 +145,12 @@ namespace Stimulsoft.Report.Dictionary
         public ElledorDataSource ParentSource { get; set; }
 
         public ElledorDataSource ChildSource { get; set; }
-
-        public string[] ParentColumns { get; set; }
-
-        public string[] ChildColumns { get; set; }
         #endregion
 
         #region Methods
         public override string ToString()
         {
             return this.Name;
-        }
-        #endregion
-
-        #region Constructors
-        public ElledorDataRelation()
-        {
-        }
-
-        public ElledorDataRelation(string nameInSource, string name, string alias, ElledorDataSource parentSource,
-            ElledorDataSource childSource, string[] parentColumns, string[] childColumns)
-        {
-            this.NameInSource = nameInSource;
-            this.Name = name;
-            this.Alias = alias;
-            this.ParentSource = parentSource;
-            this.ChildSource = childSource;
-            this.ParentColumns = parentColumns;
-            this.ChildColumns = childColumns;
         }
         #endregion
     }
