@@ -7,8 +7,15 @@ namespace Stimulsoft.Report.Viewer.RT
     /// The first page of the viewer's frame: it shows the viewer's content presenter (the report's pages) and, as its
     /// top app bar, the viewer's ribbon. The viewer's other pages (bookmarks, page size) are navigated to from it.
     /// </summary>
-    internal sealed class ElledorViewerControlPage : Page
+    internal sealed partial class ElledorViewerControlPage : Page
     {
+        #region Constructor
+        public ElledorViewerControlPage()
+        {
+            InitializeComponent();
+        }
+        #endregion
+
         #region Methods
         protected override void OnNavigatedTo(NavigationEventArgs e)
         {
