@@ -19,6 +19,9 @@ namespace Stimulsoft.Report.Viewer.RT.Parameters.Value
         {
             get
             {
+                if ((checkBoxNotAssigned.IsChecked != true) && (oldValue == null))
+                    return double.TryParse(textBox.Text, out var value) ? (object)value : null;
+
                 if ((checkBoxNotAssigned.IsChecked == true) || (oldValue == null) || (oldValue.Key == null))
                     return null;
 

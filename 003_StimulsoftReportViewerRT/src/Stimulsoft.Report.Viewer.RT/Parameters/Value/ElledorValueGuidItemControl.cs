@@ -18,6 +18,9 @@ namespace Stimulsoft.Report.Viewer.RT.Parameters.Value
         {
             get
             {
+                if ((checkBoxNotAssigned.IsChecked != true) && (oldValue == null))
+                    return Guid.TryParse(textBox.Text, out var guid) ? (object)guid : null;
+
                 if ((checkBoxNotAssigned.IsChecked == true) || (oldValue == null) || (oldValue.Key == null))
                     return null;
 

@@ -22,6 +22,9 @@ namespace Stimulsoft.Report.Viewer.RT.Parameters.Value
 		{
 			get
 			{
+				if (!this.checkBoxNotAssigned.IsChecked.GetValueOrDefault() && this.oldValue == null)
+					return this.textBox.Text.Length == 0 ? null : (object)this.textBox.Text[0];
+
 				if (this.checkBoxNotAssigned.IsChecked.GetValueOrDefault() || this.oldValue == null)
 					return null;
 			    
