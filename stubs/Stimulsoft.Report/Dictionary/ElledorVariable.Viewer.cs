@@ -19,13 +19,27 @@ namespace Stimulsoft.Report.Dictionary
         public Type Type { get; set; } = typeof(string);
 
         /// <summary>
-        /// Gets or sets the value (its text, Value, when none was set); setting it sets Value to its text.
+        /// Gets or sets the value (when none was set, its text, Value, read as the variable's Type in the invariant culture,
+        /// or the text itself where it is no text of that type); setting it sets Value to its text.
         /// </summary>
         public object ValueObject
         {
             get
             {
-                return this.valueObject ?? this.Value;
+                if (this.valueObject != null || this.Value == null) return this.valueObject ?? this.Value;
+
+                var type = Nullable.GetUnderlyingType(this.Type) ?? this.Type;
+                if (type == typeof(TimeSpan)) return TimeSpan.TryParse(this.Value, CultureInfo.InvariantCulture, out var time) ? (object)time : this.Value;
+                if (type == typeof(Guid)) return Guid.TryParse(this.Value, out var guid) ? (object)guid : this.Value;
+                if (!typeof(IConvertible).IsAssignableFrom(type)) return this.Value;
+                try
+                {
+                    return Convert.ChangeType(this.Value, type, CultureInfo.InvariantCulture);
+                }
+                catch (Exception e) when (e is FormatException || e is InvalidCastException || e is OverflowException)
+                {
+                    return this.Value;
+                }
             }
             set
             {
