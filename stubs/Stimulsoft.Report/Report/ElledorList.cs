@@ -18,9 +18,16 @@ namespace Stimulsoft.Report
     public abstract class ElledorList<T> : List<T>, IElledorList
     {
         #region Methods
+        /// <summary>
+        /// Adds a value as an element of type T: a value of another number type is converted; an empty element (an
+        /// empty array, as an empty char item gives) adds nothing.
+        /// </summary>
         public void AddElement(object value)
         {
-            this.Add((T)value);
+            var array = value as Array;
+            if (array != null && array.Length == 0) return;
+
+            this.Add(value is T ? (T)value : (T)Convert.ChangeType(value, typeof(T)));
         }
         #endregion
     }
