@@ -8,7 +8,6 @@ using Windows.UI.Xaml.Media;
 using Stimulsoft.Report.Components;
 using Stimulsoft.Report.RT.Helpers;
 using Stimulsoft.Report.RT.VisualComponents.Viewer;
-using Stimulsoft.Base.Drawing;
 
 namespace Stimulsoft.Report.Viewer.RT.Viewer.Visuals;
 

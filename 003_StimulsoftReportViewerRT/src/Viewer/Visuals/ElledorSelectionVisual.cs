@@ -2,7 +2,6 @@ using Windows.UI;
 using Windows.UI.Xaml;
 using Windows.UI.Xaml.Media;
 using Stimulsoft.Report.Components;
-using Stimulsoft.Base.Drawing;
 
 namespace Stimulsoft.Report.Viewer.RT.Viewer.Visuals;
 

@@ -515,9 +515,9 @@ namespace Stimulsoft.Report.Viewer.RT
                 };
                 var border = new Border
                 {
-                    Background = new SolidColorBrush(Windows.UI.Colors.White),
+                    Background = Windows.UI.Xaml.Media.Brushes.White,
                     BorderThickness = new Thickness(1),
-                    BorderBrush = new SolidColorBrush(Windows.UI.Colors.Black),
+                    BorderBrush = Windows.UI.Xaml.Media.Brushes.Black,
                     Child = textBlock
                 };
                 this.Content = border;

@@ -149,7 +149,7 @@ namespace Stimulsoft.Report.Design.RT.Visuals.Designer
 
             this.imagePath = new TextBlock
             {
-                Foreground = Stimulsoft.Base.Drawing.Brushes.Black,
+                Foreground = Windows.UI.Xaml.Media.Brushes.Black,
                 Margin = new Thickness(2, 0, 2, 2),
                 TextWrapping = TextWrapping.Wrap,
                 FontSize = 10,

@@ -88,14 +88,14 @@ namespace Stimulsoft.Report.Design.RT.Visuals.Designer
             {
                 Text = "RichText.",
                 FontSize = 10,
-                Foreground = Stimulsoft.Base.Drawing.Brushes.Red
+                Foreground = Windows.UI.Xaml.Media.Brushes.Red
             };
 
             var title2 = new TextBlock
             {
                 Text = "Not implemented.",
                 FontSize = title1.FontSize,
-                Foreground = Stimulsoft.Base.Drawing.Brushes.Red
+                Foreground = Windows.UI.Xaml.Media.Brushes.Red
             };
 
             var sp = new StackPanel();

@@ -11,7 +11,6 @@ using Windows.Devices.Input;
 using Windows.UI.Core;
 using Windows.Storage;
 using Windows.System;
-using Stimulsoft.Base.Drawing;
 using Stimulsoft.Base.RT.Extensions;
 using Stimulsoft.Report.Components;
 using Stimulsoft.Report.RT.Helpers;

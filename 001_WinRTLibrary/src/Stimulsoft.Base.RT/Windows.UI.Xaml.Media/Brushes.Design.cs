@@ -1,7 +1,6 @@
 using Windows.UI;
-using Windows.UI.Xaml.Media;
 
-namespace Stimulsoft.Base.Drawing
+namespace Windows.UI.Xaml.Media
 {
     public static partial class Brushes
     {

@@ -1,7 +1,6 @@
 using Windows.UI;
-using Windows.UI.Xaml.Media;
 
-namespace Stimulsoft.Base.Drawing
+namespace Windows.UI.Xaml.Media
 {
     /// <summary>
     /// Brushes of the named colours, as System.Drawing has them.
