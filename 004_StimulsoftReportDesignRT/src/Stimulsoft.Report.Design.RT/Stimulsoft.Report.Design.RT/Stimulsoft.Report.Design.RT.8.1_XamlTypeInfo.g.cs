@@ -26,6 +26,15 @@ namespace Stimulsoft.Report.Design.RT.Stimulsoft_Report_Design_RT_8_1_XamlTypeIn
                 if (_otherProviders == null)
                 {
                     _otherProviders = new global::System.Collections.Generic.List<global::Windows.UI.Xaml.Markup.IXamlMetadataProvider>();
+                    global::Windows.UI.Xaml.Markup.IXamlMetadataProvider p;
+                    p =  new global::Stimulsoft.Controls.RT.Stimulsoft_Controls_RT_8_1_XamlTypeInfo.XamlMetaDataProvider();
+                    _otherProviders.Add(p);
+                    p =  new global::Stimulsoft.Helper.RT.Stimulsoft_Helper_RT_8_1_XamlTypeInfo.XamlMetaDataProvider();
+                    _otherProviders.Add(p);
+                    p =  new global::Stimulsoft.Report.RT.Stimulsoft_Report_RT_8_1_XamlTypeInfo.XamlMetaDataProvider();
+                    _otherProviders.Add(p);
+                    p =  new global::Stimulsoft.Report.Viewer.RT.Stimulsoft_Report_Viewer_RT_8_1_XamlTypeInfo.XamlMetaDataProvider();
+                    _otherProviders.Add(p);
                 }
                 return _otherProviders;
             }

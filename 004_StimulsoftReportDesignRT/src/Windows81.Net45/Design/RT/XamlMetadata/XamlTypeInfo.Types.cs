@@ -1,6 +1,9 @@
 // Stand-in for the output of the Windows XAML compiler, which does not run on Linux: the real compiler writes these
 // classes (the provider's fields, XamlSystemBaseType, XamlUserType) into the generated XamlTypeInfo.g.cs, whose
-// committed parts use them but do not hold them.
+// committed parts use them but do not hold them; and it writes, into each of the other libraries, the
+// XamlMetaDataProvider that this provider asks for the types it lacks (Stimulsoft.Controls.RT, Stimulsoft.Helper.RT,
+// Stimulsoft.Report.RT, Stimulsoft.Report.Viewer.RT). The stand-in compiler writes no type information, so those
+// four providers stand here and know no types.
 using System;
 using System.Collections.Generic;
 using Windows.UI.Xaml.Markup;
@@ -353,6 +356,110 @@ namespace Stimulsoft.Report.Design.RT.Stimulsoft_Report_Design_RT_8_1_XamlTypeIn
             : base(fullName, fullType)
         {
             this.baseType = baseType;
+        }
+        #endregion
+    }
+}
+
+namespace Stimulsoft.Controls.RT.Stimulsoft_Controls_RT_8_1_XamlTypeInfo
+{
+    /// <summary>
+    /// The XAML type information provider of Stimulsoft.Controls.RT; it knows no types (the stand-in compiler writes none).
+    /// </summary>
+    internal sealed class XamlMetaDataProvider : IXamlMetadataProvider
+    {
+        #region Methods
+        public IXamlType GetXamlType(Type type)
+        {
+            return null;
+        }
+
+        public IXamlType GetXamlType(string fullName)
+        {
+            return null;
+        }
+
+        public XmlnsDefinition[] GetXmlnsDefinitions()
+        {
+            return new XmlnsDefinition[0];
+        }
+        #endregion
+    }
+}
+
+namespace Stimulsoft.Helper.RT.Stimulsoft_Helper_RT_8_1_XamlTypeInfo
+{
+    /// <summary>
+    /// The XAML type information provider of Stimulsoft.Helper.RT; it knows no types (the stand-in compiler writes none).
+    /// </summary>
+    internal sealed class XamlMetaDataProvider : IXamlMetadataProvider
+    {
+        #region Methods
+        public IXamlType GetXamlType(Type type)
+        {
+            return null;
+        }
+
+        public IXamlType GetXamlType(string fullName)
+        {
+            return null;
+        }
+
+        public XmlnsDefinition[] GetXmlnsDefinitions()
+        {
+            return new XmlnsDefinition[0];
+        }
+        #endregion
+    }
+}
+
+namespace Stimulsoft.Report.RT.Stimulsoft_Report_RT_8_1_XamlTypeInfo
+{
+    /// <summary>
+    /// The XAML type information provider of Stimulsoft.Report.RT; it knows no types (the stand-in compiler writes none).
+    /// </summary>
+    internal sealed class XamlMetaDataProvider : IXamlMetadataProvider
+    {
+        #region Methods
+        public IXamlType GetXamlType(Type type)
+        {
+            return null;
+        }
+
+        public IXamlType GetXamlType(string fullName)
+        {
+            return null;
+        }
+
+        public XmlnsDefinition[] GetXmlnsDefinitions()
+        {
+            return new XmlnsDefinition[0];
+        }
+        #endregion
+    }
+}
+
+namespace Stimulsoft.Report.Viewer.RT.Stimulsoft_Report_Viewer_RT_8_1_XamlTypeInfo
+{
+    /// <summary>
+    /// The XAML type information provider of Stimulsoft.Report.Viewer.RT; it knows no types (the stand-in compiler writes none).
+    /// </summary>
+    internal sealed class XamlMetaDataProvider : IXamlMetadataProvider
+    {
+        #region Methods
+        public IXamlType GetXamlType(Type type)
+        {
+            return null;
+        }
+
+        public IXamlType GetXamlType(string fullName)
+        {
+            return null;
+        }
+
+        public XmlnsDefinition[] GetXmlnsDefinitions()
+        {
+            return new XmlnsDefinition[0];
         }
         #endregion
     }
