@@ -24,7 +24,7 @@ namespace Stimulsoft.Tests
         {
             public ElledorReport Report { get; set; }
 
-            public Stimulsoft.Base.ElledorHashtable TextAliasesHash { get; } = new Stimulsoft.Base.ElledorHashtable();
+            public System.Collections.ElledorHashtable TextAliasesHash { get; } = new System.Collections.ElledorHashtable();
 
             public double XToPage(double x)
             {

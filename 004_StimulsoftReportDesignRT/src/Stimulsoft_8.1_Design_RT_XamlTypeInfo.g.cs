@@ -433,7 +433,7 @@ namespace Stimulsoft.Report.Design.RT.Stimulsoft_Report_Design_RT_8_1_XamlTypeIn
         
         private object Activate_144_ElledorCap()
         {
-            return new global::Stimulsoft.Report.Components.ElledorCap();
+            return new global::Stimulsoft.Base.Drawing.ElledorCap();
         }
         
         private object Activate_148_ElledorMargins()
@@ -683,7 +683,7 @@ namespace Stimulsoft.Report.Design.RT.Stimulsoft_Report_Design_RT_8_1_XamlTypeIn
         
         private object Activate_235_ElledorHashtable()
         {
-            return new global::Stimulsoft.Base.ElledorHashtable();
+            return new global::System.Collections.ElledorHashtable();
         }
         
         private object Activate_236_Dictionary()

@@ -1,10 +1,10 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Windows.Foundation;
 using Windows.UI.Xaml;
 using Windows.UI.Xaml.Controls;
-using Stimulsoft.Base;
 using Stimulsoft.Controls.RT.Controls;
 using Stimulsoft.Report.Chart;
 using Stimulsoft.Report.Components;

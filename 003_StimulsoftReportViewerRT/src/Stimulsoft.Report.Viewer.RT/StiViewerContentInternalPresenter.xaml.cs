@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
@@ -8,7 +9,6 @@ using Windows.UI.Input;
 using Windows.UI.Xaml;
 using Windows.UI.Xaml.Controls;
 using Windows.UI.Xaml.Input;
-using Stimulsoft.Base;
 using Stimulsoft.Base.Drawing;
 using Stimulsoft.Base.Localization;
 using Stimulsoft.Base.RT.Extensions;
@@ -80,7 +80,7 @@ namespace Stimulsoft.Report.Viewer.RT
         #endregion
 
         #region Highlights
-        public ElledorHashtable<ElledorComponent, ElledorSelectionVisual> Highlights
+        public System.Collections.ElledorHashtable<ElledorComponent, ElledorSelectionVisual> Highlights
         {
             get
             {
@@ -659,7 +659,7 @@ namespace Stimulsoft.Report.Viewer.RT
             double timeDelay = this.GetTimeDelay();
             double timeDelayStep = 0;
 
-            ElledorHashtable hashtable = (ElledorHashtable)this.Highlights.Clone();
+            System.Collections.ElledorHashtable hashtable = (System.Collections.ElledorHashtable)this.Highlights.Clone();
 
             ElledorPageVisual pageVisual = this.GetVisualPage(ElledorVisualPagePosition.Root);
             if (pageVisual != null)

@@ -3,7 +3,6 @@ namespace Stimulsoft.Report.Design.RT
     using Stimulsoft.Controls.RT;
     using Stimulsoft.Controls.RT.Controls;
     using Stimulsoft.Controls.RT.Helpers;
-    using Stimulsoft.Base;
     using Stimulsoft.Helper.RT.SettingsPane;
     using Stimulsoft.Report;
     using Stimulsoft.Report.Components;
@@ -15,6 +14,7 @@ namespace Stimulsoft.Report.Design.RT
     using Stimulsoft.Report.Design.RT.Visuals;
     using Stimulsoft.Report.Dictionary;
     using System;
+    using System.Collections;
     using System.Threading.Tasks;
     using Windows.UI.Xaml;
     using Windows.UI.Xaml.Controls;

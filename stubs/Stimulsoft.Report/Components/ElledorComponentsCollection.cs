@@ -1,13 +1,13 @@
 // Stand-in for the report engine: a list of components.
+using System.Collections;
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
 
 namespace Stimulsoft.Report.Components
 {
     /// <summary>
     /// A list of components; the list of a container makes the container the parent of what it holds.
     /// </summary>
-    public partial class ElledorComponentsCollection : Collection<ElledorComponent>
+    public partial class ElledorComponentsCollection : CollectionBase<ElledorComponent>
     {
         #region Fields
         private readonly ElledorContainer owner;

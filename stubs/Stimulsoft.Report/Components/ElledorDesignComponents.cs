@@ -173,20 +173,4 @@ namespace Stimulsoft.Report.Components
     public class ElledorEndPointPrimitive : ElledorPointPrimitive
     {
     }
-
-    /// <summary>
-    /// The end of a line: its form, colour and size.
-    /// </summary>
-    public class ElledorCap
-    {
-        public ElledorCapStyle Style { get; set; }
-
-        public Color Color { get; set; } = Color.FromArgb(255, 0, 0, 0);
-
-        public double Width { get; set; } = 10;
-
-        public double Height { get; set; } = 10;
-
-        public bool Fill { get; set; } = true;
-    }
 }

@@ -1,5 +1,5 @@
 // Stand-in for the report engine: what the report engine asks of the designer that edits a report.
-using Stimulsoft.Base;
+using System.Collections;
 
 namespace Stimulsoft.Report.Design
 {

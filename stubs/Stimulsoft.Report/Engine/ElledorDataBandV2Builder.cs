@@ -1,5 +1,5 @@
 // Stand-in for the report engine: what the builder of data bands tells of a band's collapsed state.
-using Stimulsoft.Base;
+using System.Collections;
 using Stimulsoft.Report.Components;
 
 namespace Stimulsoft.Report.Engine

@@ -397,7 +397,7 @@ namespace Stimulsoft.Report.Design.RT.Visuals
 
         internal void ChangePositionAfterMoving()
         {
-            var hashtable = new Stimulsoft.Base.ElledorHashtable();
+            var hashtable = new System.Collections.ElledorHashtable();
             for (int index = 0; index < this.pageContent.Children.Count; index++)
             {
                 var visual = (IElledorDesignerVisualComponent)this.pageContent.Children[index];

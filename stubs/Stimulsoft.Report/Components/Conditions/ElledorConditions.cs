@@ -1,5 +1,5 @@
 // Stand-in for the report engine: the conditions of a component (plain data; no engine applies them).
-using System.Collections.ObjectModel;
+using System.Collections;
 using System.Drawing;
 using Stimulsoft.Base;
 using Color = Windows.UI.Color;
@@ -322,7 +322,7 @@ namespace Stimulsoft.Report.Components
     /// <summary>
     /// The conditions of a component, in the order they are checked.
     /// </summary>
-    public class ElledorConditionsCollection : Collection<ElledorBaseCondition>
+    public class ElledorConditionsCollection : CollectionBase<ElledorBaseCondition>
     {
         public ElledorConditionsCollection Clone()
         {

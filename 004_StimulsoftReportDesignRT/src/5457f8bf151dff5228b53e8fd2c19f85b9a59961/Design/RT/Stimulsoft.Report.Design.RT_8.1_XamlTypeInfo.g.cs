@@ -151,7 +151,7 @@ namespace Stimulsoft.Report.Design.RT.Stimulsoft_Report_Design_RT_8_1_XamlTypeIn
             this._typeNameTable[141] = "Stimulsoft.Report.Design.RT.PropertyGrid.Controls.Brush.ElledorGradientControl";
             this._typeNameTable[142] = "Stimulsoft.Report.Design.RT.PropertyGrid.Controls.Brush.ElledorSolidControl";
             this._typeNameTable[143] = "Stimulsoft.Report.Design.RT.PropertyGrid.Controls.ElledorCapEditorWindow";
-            this._typeNameTable[144] = "Stimulsoft.Report.Components.ElledorCap";
+            this._typeNameTable[144] = "Stimulsoft.Base.Drawing.ElledorCap";
             this._typeNameTable[145] = "Stimulsoft.Report.Design.RT.PropertyGrid.Controls.ElledorRestrictionsControl";
             this._typeNameTable[146] = "Stimulsoft.Report.Design.RT.Editors.ElledorConditionBorderSidesEditorControl";
             this._typeNameTable[147] = "Stimulsoft.Report.Design.RT.PropertyGrid.Controls.ElledorMarginsWindow";
@@ -193,7 +193,7 @@ namespace Stimulsoft.Report.Design.RT.Stimulsoft_Report_Design_RT_8_1_XamlTypeIn
             this._typeNameTable[183] = "Stimulsoft.Report.Design.RT.ElledorDesignerControl";
             this._typeNameTable[184] = "Stimulsoft.Report.Design.ElledorDesignerInfo";
             this._typeNameTable[185] = "Stimulsoft.Report.Components.ElledorComponentsCollection";
-            this._typeNameTable[186] = "System.Collections.ObjectModel.Collection`1<Stimulsoft.Report.Components.ElledorComponent>";
+            this._typeNameTable[186] = "System.Collections.CollectionBase`1<Stimulsoft.Report.Components.ElledorComponent>";
             this._typeNameTable[187] = "Stimulsoft.Report.Components.ElledorComponent";
             this._typeNameTable[188] = "Stimulsoft.Report.ElledorBase";
             this._typeNameTable[189] = "Stimulsoft.Base.Services.ElledorService";
@@ -201,7 +201,7 @@ namespace Stimulsoft.Report.Design.RT.Stimulsoft_Report_Design_RT_8_1_XamlTypeIn
             this._typeNameTable[191] = "Stimulsoft.Report.Components.ElledorShiftMode";
             this._typeNameTable[192] = "Stimulsoft.Report.Components.ElledorPrintOnType";
             this._typeNameTable[193] = "Stimulsoft.Report.Components.ElledorConditionsCollection";
-            this._typeNameTable[194] = "System.Collections.ObjectModel.Collection`1<Stimulsoft.Report.Components.ElledorBaseCondition>";
+            this._typeNameTable[194] = "System.Collections.CollectionBase`1<Stimulsoft.Report.Components.ElledorBaseCondition>";
             this._typeNameTable[195] = "Stimulsoft.Report.Components.ElledorBaseCondition";
             this._typeNameTable[196] = "Stimulsoft.Report.Components.ElledorFilter";
             this._typeNameTable[197] = "Stimulsoft.Report.Components.ElledorFilterCondition";
@@ -242,7 +242,7 @@ namespace Stimulsoft.Report.Design.RT.Stimulsoft_Report_Design_RT_8_1_XamlTypeIn
             this._typeNameTable[232] = "Stimulsoft.Report.Components.ElledorContainer";
             this._typeNameTable[233] = "String[]";
             this._typeNameTable[234] = "Stimulsoft.Base.ElledorRepositoryItems";
-            this._typeNameTable[235] = "Stimulsoft.Base.ElledorHashtable";
+            this._typeNameTable[235] = "System.Collections.ElledorHashtable";
             this._typeNameTable[236] = "System.Collections.Generic.Dictionary`2<Object, Object>";
             this._typeNameTable[237] = "Stimulsoft.Report.Design.RT.ElledorDesignerPage";
             this._typeNameTable[238] = "Stimulsoft.Report.Design.RT.ElledorFontDialogWindow";
@@ -407,7 +407,7 @@ namespace Stimulsoft.Report.Design.RT.Stimulsoft_Report_Design_RT_8_1_XamlTypeIn
             this._typeTable[141] = typeof(global::Stimulsoft.Report.Design.RT.PropertyGrid.Controls.Brush.ElledorGradientControl);
             this._typeTable[142] = typeof(global::Stimulsoft.Report.Design.RT.PropertyGrid.Controls.Brush.ElledorSolidControl);
             this._typeTable[143] = typeof(global::Stimulsoft.Report.Design.RT.PropertyGrid.Controls.ElledorCapEditorWindow);
-            this._typeTable[144] = typeof(global::Stimulsoft.Report.Components.ElledorCap);
+            this._typeTable[144] = typeof(global::Stimulsoft.Base.Drawing.ElledorCap);
             this._typeTable[145] = typeof(global::Stimulsoft.Report.Design.RT.PropertyGrid.Controls.ElledorRestrictionsControl);
             this._typeTable[146] = typeof(global::Stimulsoft.Report.Design.RT.Editors.ElledorConditionBorderSidesEditorControl);
             this._typeTable[147] = typeof(global::Stimulsoft.Report.Design.RT.PropertyGrid.Controls.ElledorMarginsWindow);
@@ -449,7 +449,7 @@ namespace Stimulsoft.Report.Design.RT.Stimulsoft_Report_Design_RT_8_1_XamlTypeIn
             this._typeTable[183] = typeof(global::Stimulsoft.Report.Design.RT.ElledorDesignerControl);
             this._typeTable[184] = typeof(global::Stimulsoft.Report.Design.ElledorDesignerInfo);
             this._typeTable[185] = typeof(global::Stimulsoft.Report.Components.ElledorComponentsCollection);
-            this._typeTable[186] = typeof(global::System.Collections.ObjectModel.Collection<global::Stimulsoft.Report.Components.ElledorComponent>);
+            this._typeTable[186] = typeof(global::System.Collections.CollectionBase<global::Stimulsoft.Report.Components.ElledorComponent>);
             this._typeTable[187] = typeof(global::Stimulsoft.Report.Components.ElledorComponent);
             this._typeTable[188] = typeof(global::Stimulsoft.Report.ElledorBase);
             this._typeTable[189] = typeof(global::Stimulsoft.Base.Services.ElledorService);
@@ -457,7 +457,7 @@ namespace Stimulsoft.Report.Design.RT.Stimulsoft_Report_Design_RT_8_1_XamlTypeIn
             this._typeTable[191] = typeof(global::Stimulsoft.Report.Components.ElledorShiftMode);
             this._typeTable[192] = typeof(global::Stimulsoft.Report.Components.ElledorPrintOnType);
             this._typeTable[193] = typeof(global::Stimulsoft.Report.Components.ElledorConditionsCollection);
-            this._typeTable[194] = typeof(global::System.Collections.ObjectModel.Collection<global::Stimulsoft.Report.Components.ElledorBaseCondition>);
+            this._typeTable[194] = typeof(global::System.Collections.CollectionBase<global::Stimulsoft.Report.Components.ElledorBaseCondition>);
             this._typeTable[195] = typeof(global::Stimulsoft.Report.Components.ElledorBaseCondition);
             this._typeTable[196] = typeof(global::Stimulsoft.Report.Components.ElledorFilter);
             this._typeTable[197] = typeof(global::Stimulsoft.Report.Components.ElledorFilterCondition);
@@ -498,7 +498,7 @@ namespace Stimulsoft.Report.Design.RT.Stimulsoft_Report_Design_RT_8_1_XamlTypeIn
             this._typeTable[232] = typeof(global::Stimulsoft.Report.Components.ElledorContainer);
             this._typeTable[233] = typeof(global::System.String[]);
             this._typeTable[234] = typeof(global::Stimulsoft.Base.ElledorRepositoryItems);
-            this._typeTable[235] = typeof(global::Stimulsoft.Base.ElledorHashtable);
+            this._typeTable[235] = typeof(global::System.Collections.ElledorHashtable);
             this._typeTable[236] = typeof(global::System.Collections.Generic.Dictionary<global::System.Object, global::System.Object>);
             this._typeTable[237] = typeof(global::Stimulsoft.Report.Design.RT.ElledorDesignerPage);
             this._typeTable[238] = typeof(global::Stimulsoft.Report.Design.RT.ElledorFontDialogWindow);

@@ -3,7 +3,6 @@ using Stimulsoft.Base.Localization;
 using Stimulsoft.Base.RT.Extensions;
 using Stimulsoft.Controls.RT.Controls;
 using Stimulsoft.Report.Design.RT.PropertyGrid.Controls;
-using Stimulsoft.Report.Components;
 using Stimulsoft.Report.RT.PropertyGrid;
 using System;
 using System.Reflection;

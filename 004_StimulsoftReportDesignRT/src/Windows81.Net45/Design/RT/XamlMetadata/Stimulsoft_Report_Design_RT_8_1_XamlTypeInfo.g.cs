@@ -1107,7 +1107,7 @@ internal partial class XamlTypeInfoProvider
             break;
 
         case 185: // Stimulsoft.Report.Collections.ElledorComponentsCollection
-            userType = new XamlUserType(this, typeName, type, GetXamlTypeByName("System.Collections.ObjectModel.Collection`1<Stimulsoft.Report.Components.ElledorComponent>"));
+            userType = new XamlUserType(this, typeName, type, GetXamlTypeByName("System.Collections.CollectionBase`1<Stimulsoft.Report.Components.ElledorComponent>"));
             userType.CollectionAdd = VectorAdd_185_ElledorComponentsCollection;
             userType.SetIsReturnTypeStub();
             xamlType = userType;
@@ -1402,7 +1402,7 @@ internal partial class XamlTypeInfoProvider
             break;
 
         case 193: // Stimulsoft.Report.Collections.ElledorConditionsCollection
-            userType = new XamlUserType(this, typeName, type, GetXamlTypeByName("System.Collections.ObjectModel.Collection`1<Stimulsoft.Report.Components.ElledorBaseCondition>"));
+            userType = new XamlUserType(this, typeName, type, GetXamlTypeByName("System.Collections.CollectionBase`1<Stimulsoft.Report.Components.ElledorBaseCondition>"));
             userType.CollectionAdd = VectorAdd_193_ElledorConditionsCollection;
             userType.SetIsReturnTypeStub();
             xamlType = userType;

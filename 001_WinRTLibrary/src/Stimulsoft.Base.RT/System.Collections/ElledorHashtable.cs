@@ -1,6 +1,4 @@
-using System.Collections;
-
-namespace Stimulsoft.Base
+namespace System.Collections
 {
     /// <summary>
     /// A hashtable (WinRT has none) whose indexer gives null for a key it does not hold.
