@@ -1,6 +1,6 @@
 // Stand-in for the report engine (Stimulsoft.Report.RT): the helpers with which the designer's visuals draw a
 // component's border, margins, check mark, text and conditions mark. The stand-in draws plainly: borders as a
-// frame, text as plain text, no rotation, no HTML tags, no condition icons, no zip code digits.
+// frame, text as plain text turned by its angle, no HTML tags, no condition icons, no zip code digits.
 using Stimulsoft.Base.Drawing;
 using Stimulsoft.Report.Components;
 using Stimulsoft.Report.Design;
@@ -128,11 +128,12 @@ namespace Stimulsoft.Report.RT.Helpers
     {
         #region Methods
         /// <summary>
-        /// Returns the transform that turns the text of a component by its angle; the stand-in turns no text.
+        /// Returns the transform that turns the text of a component by its angle (counter-clockwise, in degrees) about
+        /// the centre of the component's rectangle.
         /// </summary>
         public static Transform RotateTextComponent(RectangleD rect, ref TextBlock textBlock, ElledorText text)
         {
-            return new TranslateTransform();
+            return new RotateTransform { Angle = -text.Angle, CenterX = rect.Width / 2, CenterY = rect.Height / 2 };
         }
         #endregion
     }
