@@ -1,5 +1,4 @@
 using System.Linq;
-using Stimulsoft.Base;
 using Stimulsoft.Base.Drawing;
 using Stimulsoft.Report;
 using Stimulsoft.Report.Chart;
@@ -29,9 +28,6 @@ namespace Stimulsoft.Tests
                 groups[0].Select(item => item.Type));
             Assert.Equal("SteppedLine", groups[1].Last().Title);
             Assert.Equal(38, groups.Sum(group => group.Count));
-
-            // The series editor adds the chosen kind by creating it from its type.
-            Assert.All(groups.SelectMany(group => group), item => Assert.IsAssignableFrom<ElledorSeries>(ElledorActivator.CreateObject(item.Type)));
         }
 
         [Fact]

@@ -1,3 +1,4 @@
+using System;
 using System.Threading.Tasks;
 using Stimulsoft.Base.Drawing;
 using Stimulsoft.Report;
@@ -5,6 +6,7 @@ using Stimulsoft.Report.Components;
 using Stimulsoft.Report.Design;
 using Stimulsoft.Report.Design.RT;
 using Stimulsoft.Report.Design.RT.Components;
+using Stimulsoft.Report.Dictionary;
 using Stimulsoft.Report.RT.Helpers;
 using Xunit;
 
@@ -12,7 +14,7 @@ namespace Stimulsoft.Tests
 {
     /// <summary>
     /// The designer's core: what a point on a component does (the select tool's move and resize rules, by the
-    /// components' designers) and undo/redo.
+    /// components' designers) and undo/redo, of the page and of the report's dictionary.
     /// </summary>
     public class DesignerCoreTests
     {
@@ -132,6 +134,34 @@ namespace Stimulsoft.Tests
 
             Assert.Equal(10, restored.Components[0].Left);
             Assert.Equal("Text1", restored.Components[0].Name);
+        }
+
+        [Fact]
+        public async Task UndoRestoresTheDictionaryOfTheSavedState()
+        {
+            // A category of variables, a typed variable in it requested from the user, and a business object that a
+            // data band lists.
+            var report = new ElledorReport();
+            report.Dictionary.Variables.Add(new ElledorVariable("Filters"));
+            report.Dictionary.Variables.Add(new ElledorVariable("Filters", "MinAge", "Minimum age", "Oldest first", typeof(int), "18",
+                true, ElledorVariableInitBy.Value, true));
+            var people = new ElledorBusinessObject("People", "Person", "Person", Guid.NewGuid().ToString("N"));
+            people.Columns.Add(new ElledorDataColumn("Age", typeof(int)));
+            report.Dictionary.BusinessObjects.Add(people);
+            report.Pages[0].Components.Add(new ElledorDataBand { Name = "DataBand1", BusinessObjectGuid = people.Guid, Height = 30 });
+            var undo = await ElledorUndoRedo.CreateURFromObjectAsync(report, 0);
+            report.Dictionary.BusinessObjects.Add(new ElledorBusinessObject("People", "Orders", "Orders", Guid.NewGuid().ToString("N")));
+            report.Dictionary.Variables["MinAge"].Type = typeof(string);
+
+            await ElledorUndoRedo.CreateObjectFromURAsync(undo, report);
+
+            var minAge = report.Dictionary.Variables["MinAge"];
+            Assert.Equal(new object[] { "Filters", "Minimum age", "Oldest first", typeof(int), "18", true, true },
+                new object[] { minAge.Category, minAge.Alias, minAge.Description, minAge.Type, minAge.Value, minAge.ReadOnly, minAge.RequestFromUser });
+            Assert.True(report.Dictionary.Variables["Filters"].IsCategory);
+            Assert.Equal(typeof(int), report.Dictionary.BusinessObjects["Person"].Columns["Age"].Type);
+            Assert.Equal("Person", ((ElledorDataBand)report.GetComponentByName("DataBand1")).BusinessObject.Name);
+            Assert.Null(report.Dictionary.BusinessObjects["Orders"]);
         }
         #endregion
     }

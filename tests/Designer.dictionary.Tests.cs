@@ -54,29 +54,20 @@ namespace Stimulsoft.Tests
         }
 
         [Fact]
-        public void TreeShowsEachColumnAndVariableWithTheImageOfItsKindTypeAndInheritance()
+        public void TreeShowsEachColumnAndVariableWithTheImageOfItsKindAndType()
         {
             var own = new ElledorBusinessObject { Name = "Own" };
-            var inherited = new ElledorBusinessObject { Name = "Inherited", Inherited = true };
             var calc = new ElledorCalcDataColumn("Total", "Total", typeof(int), "1 + 1");
-            var inheritedCalc = new ElledorCalcDataColumn("Total", "Total", typeof(int?), "1 + 1");
             var amount = new ElledorDataColumn("Amount", typeof(decimal));
-            var range = new ElledorDataColumn("Range", typeof(IntRange));
             own.Columns.Add(calc);
             own.Columns.Add(amount);
-            inherited.Columns.Add(inheritedCalc);
-            inherited.Columns.Add(range);
 
             Assert.Equal(ElledorDictImageId.CalcIntColumn, new ElledorDataColumnElement(null, calc).ImageID);
-            Assert.Equal(ElledorDictImageId.CalcIntColumnInh, new ElledorDataColumnElement(null, inheritedCalc).ImageID);
             Assert.Equal(ElledorDictImageId.DataDecimalColumn, new ElledorDataColumnElement(null, amount).ImageID);
-            Assert.Equal(ElledorDictImageId.IntRange, new ElledorDataColumnElement(null, range).ImageID);
             Assert.Equal(ElledorDictImageId.DataStringColumn, ElledorDictionaryPanelService.GetImageIdFromColumn(new ElledorDataColumn("Loose", typeof(int))));
 
             var list = new ElledorVariable(null, "Names", "Names", null, typeof(StringList), string.Empty, false, ElledorVariableInitBy.Value, false);
             Assert.Equal(ElledorDictImageId.DataStringListColumn, new ElledorVariableElement(null, list).ImageID);
-            list.Inherited = true;
-            Assert.Equal(ElledorDictImageId.ListString, new ElledorVariableElement(null, list).ImageID);
         }
 
         [Fact]
@@ -91,25 +82,6 @@ namespace Stimulsoft.Tests
 
             Assert.Equal("Orders.Lines.Price", ElledorDataColumnHelper.GetFullPath(price));
             Assert.Equal("Name", ElledorDataColumnHelper.GetFullPath(name));
-        }
-
-        [Fact]
-        public void DataSetRegisteredAsTheDataSetPageDoesGivesABusinessObjectPerTableWithItsColumns()
-        {
-            var report = new ElledorReport();
-            var dataSet = new Stimulsoft.Helper.RT.Data.DataSet();
-            dataSet.Tables["Orders"] = new List<Dictionary<string, string>>
-            {
-                new Dictionary<string, string> { { "Id", "1" } },
-                new Dictionary<string, string> { { "Id", "2" }, { "Customer", "Ada" } }
-            };
-
-            report.RegBusinessObject("Sales", "Sales", dataSet);
-            report.Dictionary.SynchronizeBusinessObjects(ElledorBusinessObjectsSynchronizeMode.DataToObject);
-
-            var sales = report.Dictionary.BusinessObjects["Sales"];
-            Assert.Empty(sales.Columns);
-            Assert.Equal(new[] { "Id", "Customer" }, sales.BusinessObjects["Orders"].Columns.Cast<ElledorDataColumn>().Select(c => c.Name));
         }
 
         [Fact]

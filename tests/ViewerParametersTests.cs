@@ -96,9 +96,8 @@ namespace Stimulsoft.Tests
 
             await SubmitAsync(report, new Dictionary<string, UserControl> { { "Name", name }, { "Years", years } });
 
-            Assert.Equal("Anna", report["Name"]);
             Assert.Equal("Anna", report.Dictionary.Variables["Name"].ValueObject);
-            Assert.Same(years.FixedValue, report["Years"]);
+            Assert.Same(years.FixedValue, report.Dictionary.Variables["Years"].ValueObject);
         }
     }
 }

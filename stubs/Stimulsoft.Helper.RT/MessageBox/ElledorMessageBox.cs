@@ -21,11 +21,6 @@ namespace Stimulsoft.Helper.RT.MessageBox
                     Add(dialog, "Ok", ElledorMessageBoxResult.OK);
                     break;
 
-                case ElledorMessageBoxButton.OKCancel:
-                    Add(dialog, "Ok", ElledorMessageBoxResult.OK);
-                    Add(dialog, "Cancel", ElledorMessageBoxResult.Cancel);
-                    break;
-
                 case ElledorMessageBoxButton.YesNo:
                     Add(dialog, "Yes", ElledorMessageBoxResult.Yes);
                     Add(dialog, "No", ElledorMessageBoxResult.No);

@@ -4,7 +4,6 @@ namespace Stimulsoft.Helper.RT.MessageBox
     public enum ElledorMessageBoxButton
     {
         OK,
-        OKCancel,
         YesNo,
         YesNoCancel
     }

@@ -9,7 +9,6 @@ namespace Stimulsoft.Report.Components
     /// </summary>
     public interface IElledorChart
     {
-        Stimulsoft.Report.Chart.ElledorSeriesCollection Series { get; }
     }
 }
 

@@ -55,16 +55,7 @@ namespace Stimulsoft.Report.Chart
     public class ElledorCustomStyle : ElledorChartStyle
     {
         #region Properties
-        public ElledorCustomStyleCoreXF CustomCore { get; private set; }
-        #endregion
-
-        #region Constructor
-        public ElledorCustomStyle(ElledorChartStyle reportChartStyle)
-        {
-            this.CustomCore = new ElledorCustomStyleCoreXF { ReportChartStyle = reportChartStyle };
-            this.StyleColors = reportChartStyle.StyleColors;
-            this.BasicStyleColor = reportChartStyle.BasicStyleColor;
-        }
+        public ElledorCustomStyleCoreXF CustomCore { get; }
         #endregion
     }
 

@@ -33,14 +33,6 @@ namespace Stimulsoft.Report.Components
             }
         }
 
-        public double Bottom
-        {
-            get
-            {
-                return this.Top + this.Height;
-            }
-        }
-
         /// <summary>
         /// Gets whether the designer's toolbox always shows the component (the other components are in its list of
         /// all components).

@@ -3,15 +3,5 @@ namespace Stimulsoft.Report.Components
 {
     public class ElledorImageURLExpression : ElledorExpression
     {
-        #region Constructors
-        public ElledorImageURLExpression()
-        {
-        }
-
-        public ElledorImageURLExpression(string value)
-            : base(value)
-        {
-        }
-        #endregion
     }
 }

@@ -21,7 +21,7 @@ namespace Stimulsoft.Report.Dictionary
 
         public string Guid { get; set; }
 
-        public bool Inherited { get; set; }
+        public bool Inherited { get; }
 
         public ElledorDataColumnsCollection Columns { get; private set; }
 
@@ -115,16 +115,6 @@ namespace Stimulsoft.Report.Dictionary
     /// </summary>
     public class ElledorBusinessObjectCategory
     {
-        #region Properties
-        public string Category { get; set; }
-        #endregion
-
-        #region Constructors
-        public ElledorBusinessObjectCategory(string category)
-        {
-            this.Category = category;
-        }
-        #endregion
     }
 
     /// <summary>

@@ -114,11 +114,6 @@ namespace Stimulsoft.Report.Dictionary
     /// </summary>
     public class ElledorDatabase
     {
-        #region Properties
-        public string Name { get; set; }
-
-        public string Alias { get; set; }
-        #endregion
     }
 
     /// <summary>
@@ -136,15 +131,15 @@ namespace Stimulsoft.Report.Dictionary
         #region Properties
         public string Name { get; set; }
 
-        public string NameInSource { get; set; }
+        public string NameInSource { get; }
 
-        public string Alias { get; set; }
+        public string Alias { get; }
 
         public bool Inherited { get; set; }
 
-        public ElledorDataSource ParentSource { get; set; }
+        public ElledorDataSource ParentSource { get; }
 
-        public ElledorDataSource ChildSource { get; set; }
+        public ElledorDataSource ChildSource { get; }
         #endregion
 
         #region Methods
@@ -156,22 +151,9 @@ namespace Stimulsoft.Report.Dictionary
     }
 
     /// <summary>
-    /// The relations of a dictionary, found by name.
+    /// The relations of a dictionary.
     /// </summary>
     public class ElledorDataRelationsCollection : Collection<ElledorDataRelation>
     {
-        #region Properties
-        public ElledorDataRelation this[string name]
-        {
-            get
-            {
-                foreach (ElledorDataRelation relation in this)
-                {
-                    if (relation.Name == name) return relation;
-                }
-                return null;
-            }
-        }
-        #endregion
     }
 }

@@ -24,11 +24,6 @@ namespace Stimulsoft.Report.Dictionary
         #endregion
 
         #region Methods
-        public void Add(string name, ElledorDataType dataType, ElledorDictionaryRestrictionType type)
-        {
-            this.restrictions[GetKey(name, dataType)] = type;
-        }
-
         public void Clear()
         {
             this.restrictions.Clear();

@@ -15,10 +15,6 @@ namespace Stimulsoft.Report.Dictionary
         #endregion
 
         #region Constructors
-        public ElledorVariable()
-        {
-        }
-
         public ElledorVariable(string name, object value)
         {
             this.Name = name;

@@ -27,7 +27,7 @@ namespace Stimulsoft.Report.Dictionary
         /// </summary>
         public string InitByExpressionTo { get; set; }
 
-        public bool Inherited { get; set; }
+        public bool Inherited { get; }
 
         /// <summary>
         /// Gets whether this is a category of variables, not a variable.

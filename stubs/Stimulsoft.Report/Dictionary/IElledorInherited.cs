@@ -3,6 +3,6 @@ namespace Stimulsoft.Report.Dictionary
 {
     public interface IElledorInherited
     {
-        bool Inherited { get; set; }
+        bool Inherited { get; }
     }
 }

@@ -6,9 +6,5 @@ namespace Stimulsoft.Report.RT.PropertyGrid
     /// </summary>
     public interface IElledorProperty
     {
-        /// <summary>
-        /// Shows again the value of the property, after the selected objects changed.
-        /// </summary>
-        void UpdateProperty();
     }
 }

@@ -94,15 +94,10 @@ namespace Stimulsoft.Report
         public ElledorCalculationMode CalculationMode { get; set; }
 
         /// <summary>
-        /// Gets or sets the value of a variable; setting a variable the dictionary does not hold adds it.
+        /// Sets the value of a variable; setting a variable the dictionary does not hold adds it.
         /// </summary>
         public object this[string name]
         {
-            get
-            {
-                var variable = this.Dictionary.Variables[name];
-                return variable != null ? variable.ValueObject : null;
-            }
             set
             {
                 var variable = this.Dictionary.Variables[name];
