@@ -11,24 +11,20 @@ namespace Stimulsoft.Report.Design.RT
     internal static class ElledorFilterHelper
     {
         #region Methods
-        private static string GetConditionText(ElledorFilterCondition condition)
+        /// <summary>
+        /// Returns the localized text of a condition.
+        /// </summary>
+        public static string ConvertConditionToString(ElledorFilterCondition condition)
         {
             return ElledorLocalization.Get("PropertyEnum", "ElledorFilterCondition" + condition);
         }
 
-        private static string GetDataTypeText(ElledorFilterDataType dataType)
-        {
-            return ElledorLocalization.Get("PropertyEnum", "ElledorFilterDataType" + dataType);
-        }
-
-        public static string ConvertConditionToString(ElledorFilterCondition condition)
-        {
-            return GetConditionText(condition);
-        }
-
+        /// <summary>
+        /// Returns the localized text of a data type.
+        /// </summary>
         public static string ConvertDataTypeToString(ElledorFilterDataType dataType)
         {
-            return GetDataTypeText(dataType);
+            return ElledorLocalization.Get("PropertyEnum", "ElledorFilterDataType" + dataType);
         }
 
         /// <summary>
@@ -38,7 +34,7 @@ namespace Stimulsoft.Report.Design.RT
         {
             foreach (ElledorFilterCondition condition in Enum.GetValues(typeof(ElledorFilterCondition)))
             {
-                if (GetConditionText(condition) == text) return condition;
+                if (ConvertConditionToString(condition) == text) return condition;
             }
             return ElledorFilterCondition.EqualTo;
         }
@@ -60,7 +56,7 @@ namespace Stimulsoft.Report.Design.RT
         {
             foreach (ElledorFilterDataType dataType in Enum.GetValues(typeof(ElledorFilterDataType)))
             {
-                if (GetDataTypeText(dataType) == text) return dataType;
+                if (ConvertDataTypeToString(dataType) == text) return dataType;
             }
             return ElledorFilterDataType.String;
         }

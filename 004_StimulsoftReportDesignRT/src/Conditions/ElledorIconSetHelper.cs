@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Stimulsoft.Report.Components;
-using Windows.UI.Xaml;
 using Windows.UI.Xaml.Controls;
-using Windows.UI.Xaml.Media;
-using Windows.UI.Xaml.Media.Imaging;
 
 namespace Stimulsoft.Report.Design.RT.Conditions
 {
@@ -67,13 +64,7 @@ namespace Stimulsoft.Report.Design.RT.Conditions
             if (icon == ElledorIcon.None) return null;
 
             var url = string.Format("ms-appx:///Stimulsoft.Report.Design.RT/Images/Conditions/Icons/{0}.png", icon);
-            return new Image
-            {
-                Source = new BitmapImage(new Uri(url)),
-                Stretch = Stretch.None,
-                HorizontalAlignment = HorizontalAlignment.Center,
-                Tag = icon
-            };
+            return ElledorIconSetConditionZoneControl.GetImage(url, icon);
         }
         #endregion
     }

@@ -141,13 +141,17 @@ namespace Stimulsoft.Report.Design.RT.Conditions
                 return null;
 
             var url = string.Format("ms-appx:///Stimulsoft.Report.Design.RT/Images/Conditions/{0}.png", iconSet);
+            return GetImage(url, iconSet);
+        }
 
+        internal static Image GetImage(string url, object tag)
+        {
             return new Image
             {
                 Source = new BitmapImage(new Uri(url)),
                 Stretch = Stretch.None,
                 HorizontalAlignment = HorizontalAlignment.Center,
-                Tag = iconSet
+                Tag = tag
             };
         }
 
