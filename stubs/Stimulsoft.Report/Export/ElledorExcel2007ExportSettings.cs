@@ -1,7 +1,7 @@
-// Stand-in for the report engine: the settings of the Excel 2007 export.
+// Stand-in for the report engine: the settings of the Excel 2007 export, those of the Excel export.
 namespace Stimulsoft.Report.Export
 {
-    public partial class ElledorExcel2007ExportSettings : ElledorExportSettings
+    public partial class ElledorExcel2007ExportSettings : ElledorExcelExportSettings
     {
     }
 }

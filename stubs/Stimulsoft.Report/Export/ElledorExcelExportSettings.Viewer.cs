@@ -1,4 +1,4 @@
-// Stand-in for the report engine: the settings of the Excel export that the viewer's setup page sets.
+// Stand-in for the report engine: the settings of the Excel export (and so of the Excel 2007 export) that the viewer's setup page sets.
 namespace Stimulsoft.Report.Export
 {
     public partial class ElledorExcelExportSettings

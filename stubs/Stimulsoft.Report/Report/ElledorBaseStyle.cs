@@ -138,53 +138,24 @@ namespace Stimulsoft.Report
             if (value == null) return null;
             if (value is string || value is bool || value is int || value is double || value is float || value is Enum)
                 return Convert.ToString(value, CultureInfo.InvariantCulture);
-            if (value is Color) return ToText((Color)value);
-            if (value is Color[]) return string.Join(",", ((Color[])value).Select(ToText));
-            if (value is ElledorSolidBrush) return ToText(((ElledorSolidBrush)value).Color);
+            if (value is Color) return ElledorTextFormat.FormatColor((Color)value);
+            if (value is Color[]) return string.Join(",", ((Color[])value).Select(ElledorTextFormat.FormatColor));
+            if (value is ElledorSolidBrush) return ElledorTextFormat.FormatColor(((ElledorSolidBrush)value).Color);
             if (value is ElledorBrush) return null;
-            if (value is System.Drawing.Font)
-            {
-                var font = (System.Drawing.Font)value;
-                return string.Format(CultureInfo.InvariantCulture, "{0};{1};{2}", font.Name, font.Size, font.Style);
-            }
-            if (value is ElledorBorder)
-            {
-                var border = (ElledorBorder)value;
-                return string.Format(CultureInfo.InvariantCulture, "{0};{1};{2}", border.Side, border.Size, ToText(border.Color));
-            }
+            if (value is System.Drawing.Font) return ElledorTextFormat.FormatFont((System.Drawing.Font)value);
+            if (value is ElledorBorder) return ElledorTextFormat.FormatBorder((ElledorBorder)value);
             return null;
-        }
-
-        private static string ToText(Color c)
-        {
-            return string.Format(CultureInfo.InvariantCulture, "#{0:X2}{1:X2}{2:X2}{3:X2}", c.A, c.R, c.G, c.B);
         }
 
         private static object FromText(Type type, string text)
         {
-            if (type == typeof(Color)) return ToColor(text);
-            if (type == typeof(Color[])) return text.Split(',').Select(ToColor).ToArray();
-            if (type == typeof(ElledorBrush)) return new ElledorSolidBrush(ToColor(text));
-            if (type == typeof(System.Drawing.Font))
-            {
-                string[] parts = text.Split(';');
-                return new System.Drawing.Font(parts[0], float.Parse(parts[1], CultureInfo.InvariantCulture),
-                    (System.Drawing.FontStyle)Enum.Parse(typeof(System.Drawing.FontStyle), parts[2]));
-            }
-            if (type == typeof(ElledorBorder))
-            {
-                string[] parts = text.Split(';');
-                return new ElledorBorder((ElledorBorderSides)Enum.Parse(typeof(ElledorBorderSides), parts[0]),
-                    double.Parse(parts[1], CultureInfo.InvariantCulture), ToColor(parts[2]));
-            }
+            if (type == typeof(Color)) return ElledorTextFormat.ParseColor(text);
+            if (type == typeof(Color[])) return text.Split(',').Select(ElledorTextFormat.ParseColor).ToArray();
+            if (type == typeof(ElledorBrush)) return new ElledorSolidBrush(ElledorTextFormat.ParseColor(text));
+            if (type == typeof(System.Drawing.Font)) return ElledorTextFormat.ParseFont(text);
+            if (type == typeof(ElledorBorder)) return ElledorTextFormat.ParseBorder(text);
             if (type.IsEnum) return Enum.Parse(type, text);
             return Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
-        }
-
-        private static Color ToColor(string text)
-        {
-            uint argb = uint.Parse(text.TrimStart('#'), NumberStyles.HexNumber, CultureInfo.InvariantCulture);
-            return Color.FromArgb((byte)(argb >> 24), (byte)(argb >> 16), (byte)(argb >> 8), (byte)argb);
         }
         #endregion
     }

@@ -37,7 +37,6 @@ using Stimulsoft.Report.Chart;
 using Stimulsoft.Report.Components;
 using Stimulsoft.Report.Dictionary;
 using Windows.Storage;
-using Windows.UI;
 
 namespace Stimulsoft.Report
 {
@@ -159,8 +158,7 @@ namespace Stimulsoft.Report
             {
                 checkBox.Editable = ReadBool(element, "Editable", false);
                 checkBox.Values = (string)element.Attribute("Values") ?? checkBox.Values;
-                string[] values = checkBox.Values.Split('/', ';', ',');
-                checkBox.CheckedValue = ReadBool(element, "Checked", false) ? values[0] : values[values.Length - 1];
+                checkBox.IsChecked = ReadBool(element, "Checked", false);
             }
 
             var dataBand = comp as ElledorDataBand;
@@ -243,10 +241,7 @@ namespace Stimulsoft.Report
             string value = (string)element.Attribute("Brush");
             if (string.IsNullOrEmpty(value)) return null;
 
-            string hex = value.TrimStart('#');
-            if (hex.Length == 6) hex = "FF" + hex;
-            uint argb = uint.Parse(hex, NumberStyles.HexNumber, CultureInfo.InvariantCulture);
-            return new ElledorSolidBrush(Color.FromArgb((byte)(argb >> 24), (byte)(argb >> 16), (byte)(argb >> 8), (byte)argb));
+            return new ElledorSolidBrush(ElledorTextFormat.ParseColor(value));
         }
         #endregion
 
@@ -332,10 +327,7 @@ namespace Stimulsoft.Report
             {
                 if (checkBox.Editable) element.Add(new XAttribute("Editable", "true"));
                 element.Add(new XAttribute("Values", checkBox.Values));
-                string[] values = checkBox.Values.Split('/', ';', ',');
-                bool isChecked = checkBox.CheckedValue != null &&
-                    string.Equals(checkBox.CheckedValue.ToString().Trim(), values[0].Trim(), StringComparison.OrdinalIgnoreCase);
-                element.Add(new XAttribute("Checked", isChecked ? "true" : "false"));
+                element.Add(new XAttribute("Checked", checkBox.IsChecked ? "true" : "false"));
             }
 
             var dataBand = comp as ElledorDataBand;
@@ -378,8 +370,7 @@ namespace Stimulsoft.Report
             var solid = brush as ElledorSolidBrush;
             if (solid == null) return;
 
-            var c = solid.Color;
-            element.Add(new XAttribute("Brush", string.Format(CultureInfo.InvariantCulture, "#{0:X2}{1:X2}{2:X2}{3:X2}", c.A, c.R, c.G, c.B)));
+            element.Add(new XAttribute("Brush", ElledorTextFormat.FormatColor(solid.Color)));
         }
 
         private static string Format(double value)

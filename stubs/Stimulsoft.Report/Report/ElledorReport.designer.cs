@@ -151,15 +151,15 @@ namespace Stimulsoft.Report
         private static string FormatDesignValue(object value)
         {
             var font = value as System.Drawing.Font;
-            if (font != null) return string.Format(CultureInfo.InvariantCulture, "{0};{1};{2}", font.Name, font.Size, font.Style);
+            if (font != null) return ElledorTextFormat.FormatFont(font);
 
             var border = value as Stimulsoft.Base.Drawing.ElledorBorder;
-            if (border != null) return string.Format(CultureInfo.InvariantCulture, "{0};{1};{2};{3}", border.Side, border.Size, FormatColor(border.Color), border.Style);
+            if (border != null) return ElledorTextFormat.FormatBorder(border);
 
             var brush = value as Stimulsoft.Base.Drawing.ElledorSolidBrush;
-            if (brush != null) return FormatColor(brush.Color);
+            if (brush != null) return ElledorTextFormat.FormatColor(brush.Color);
 
-            if (value is Windows.UI.Color) return FormatColor((Windows.UI.Color)value);
+            if (value is Windows.UI.Color) return ElledorTextFormat.FormatColor((Windows.UI.Color)value);
             if (value is string || value is bool || value is Enum || value is double || value is float || value is int)
                 return Convert.ToString(value, CultureInfo.InvariantCulture);
             return null;
@@ -167,32 +167,14 @@ namespace Stimulsoft.Report
 
         private static object ParseDesignValue(string text, Type type)
         {
-            var parts = text.Split(';');
-            if (type == typeof(System.Drawing.Font))
-                return new System.Drawing.Font(parts[0], float.Parse(parts[1], CultureInfo.InvariantCulture), (System.Drawing.FontStyle)Enum.Parse(typeof(System.Drawing.FontStyle), parts[2]));
-            if (type == typeof(Stimulsoft.Base.Drawing.ElledorBorder))
-                return new Stimulsoft.Base.Drawing.ElledorBorder((Stimulsoft.Base.Drawing.ElledorBorderSides)Enum.Parse(typeof(Stimulsoft.Base.Drawing.ElledorBorderSides), parts[0]),
-                    double.Parse(parts[1], CultureInfo.InvariantCulture), ParseColor(parts[2]))
-                {
-                    Style = (Stimulsoft.Base.Drawing.ElledorPenStyle)Enum.Parse(typeof(Stimulsoft.Base.Drawing.ElledorPenStyle), parts[3])
-                };
-            if (typeof(Stimulsoft.Base.Drawing.ElledorBrush).IsAssignableFrom(type)) return new Stimulsoft.Base.Drawing.ElledorSolidBrush(ParseColor(text));
-            if (type == typeof(Windows.UI.Color)) return ParseColor(text);
+            if (type == typeof(System.Drawing.Font)) return ElledorTextFormat.ParseFont(text);
+            if (type == typeof(Stimulsoft.Base.Drawing.ElledorBorder)) return ElledorTextFormat.ParseBorder(text);
+            if (typeof(Stimulsoft.Base.Drawing.ElledorBrush).IsAssignableFrom(type)) return new Stimulsoft.Base.Drawing.ElledorSolidBrush(ElledorTextFormat.ParseColor(text));
+            if (type == typeof(Windows.UI.Color)) return ElledorTextFormat.ParseColor(text);
             if (type.IsEnum) return Enum.Parse(type, text);
             if (type == typeof(string) || type == typeof(bool) || type == typeof(double) || type == typeof(float) || type == typeof(int))
                 return Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
             return null;
-        }
-
-        private static string FormatColor(Windows.UI.Color c)
-        {
-            return string.Format(CultureInfo.InvariantCulture, "#{0:X2}{1:X2}{2:X2}{3:X2}", c.A, c.R, c.G, c.B);
-        }
-
-        private static Windows.UI.Color ParseColor(string text)
-        {
-            uint argb = uint.Parse(text.TrimStart('#'), NumberStyles.HexNumber, CultureInfo.InvariantCulture);
-            return Windows.UI.Color.FromArgb((byte)(argb >> 24), (byte)(argb >> 16), (byte)(argb >> 8), (byte)argb);
         }
 
         /// <summary>

@@ -59,13 +59,7 @@ namespace Stimulsoft.Report.RT.VisualComponents.Viewer
         private static string GetText(ElledorComponent comp)
         {
             var checkBox = comp as ElledorCheckBox;
-            if (checkBox != null)
-            {
-                string[] values = checkBox.Values.Split('/', ';', ',');
-                bool isChecked = checkBox.CheckedValue != null &&
-                    checkBox.CheckedValue.ToString().Trim().ToLowerInvariant() == values[0].Trim().ToLowerInvariant();
-                return isChecked ? "\u2611" : "\u2610";
-            }
+            if (checkBox != null) return checkBox.IsChecked ? "\u2611" : "\u2610";
 
             var textComp = comp as IElledorText;
             return textComp != null && textComp.Text != null ? textComp.Text.Value : null;
