@@ -35,11 +35,17 @@ namespace Stimulsoft.Report.Design.RT.Styles
                 this.styles.Add(ElledorBaseStyle.LoadStyleFromString(element.ToString()));
         }
 
+        /// <summary>
+        /// Writes the styles to a file, as SaveToString does.
+        /// </summary>
         public async Task SaveAsync(StorageFile file)
         {
             await FileIO.WriteTextAsync(file, this.SaveToString());
         }
 
+        /// <summary>
+        /// Replaces the styles with those of a file written by SaveAsync.
+        /// </summary>
         public async Task LoadAsync(StorageFile file)
         {
             this.LoadFromString(await FileIO.ReadTextAsync(file));

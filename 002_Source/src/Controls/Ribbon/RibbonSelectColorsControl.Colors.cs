@@ -51,11 +51,13 @@ namespace Stimulsoft.Controls.RT.Controls.Ribbon
         }
         #endregion
 
+        #region Constructor
         public RibbonSelectColorsControl()
         {
             this.InitializeComponent();
             this.AddColorButtons();
             this.Localize();
         }
+        #endregion
     }
 }

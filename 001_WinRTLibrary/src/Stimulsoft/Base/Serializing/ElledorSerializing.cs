@@ -15,6 +15,9 @@ namespace Stimulsoft.Base.Serializing
         #endregion
 
         #region Methods
+        /// <summary>
+        /// Writes the object, as the converter writes it, inside a root element named after the application.
+        /// </summary>
         public void Serialize(object obj, TextWriter writer, string application, ElledorSerializeTypes serializeType)
         {
             var document = new XDocument(new XElement(application, XElement.Parse(this.converter.ObjectToString(obj))));

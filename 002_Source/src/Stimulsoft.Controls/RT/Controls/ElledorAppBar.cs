@@ -70,10 +70,12 @@ namespace Stimulsoft.Controls.RT.Controls
         }
         #endregion
 
+        #region Constructor
         public ElledorAppBar()
         {
             this.panel = new StackPanel { Orientation = Orientation.Horizontal, HorizontalAlignment = HorizontalAlignment.Right };
             this.Content = this.panel;
         }
+        #endregion
     }
 }

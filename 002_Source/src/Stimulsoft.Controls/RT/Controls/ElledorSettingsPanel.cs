@@ -24,10 +24,12 @@ namespace Stimulsoft.Controls.RT.Controls
         }
         #endregion
 
+        #region Constructor
         public ElledorSettingsPanel()
         {
             this.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
             this.RowDefinitions.Add(new RowDefinition { Height = new GridLength(1, GridUnitType.Star) });
         }
+        #endregion
     }
 }
