@@ -1,7 +1,8 @@
 namespace STNavigate
 {
     /// <summary>
-    /// The business object that the ReportViewer page registers as "People"; the report's data band lists its fields.
+    /// The business object that the ReportViewer page registers as "Person" in the category "People"; the report's data
+    /// band lists its fields.
     /// </summary>
     public class Person
     {
