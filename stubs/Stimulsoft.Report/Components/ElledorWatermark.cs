@@ -22,7 +22,7 @@ namespace Stimulsoft.Report.Components
         /// </summary>
         public double Angle { get; set; }
 
-        public Windows.UI.Xaml.Media.Imaging.BitmapSource Image { get; set; }
+        public Windows.UI.Xaml.Media.Imaging.WriteableBitmap Image { get; set; }
 
         public bool ImageStretch { get; set; }
 

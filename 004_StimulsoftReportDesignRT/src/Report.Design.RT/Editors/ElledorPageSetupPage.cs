@@ -152,7 +152,7 @@ namespace Stimulsoft.Report.Design.RT.Editors
                 this.page.Watermark.Enabled = (bool)state[2];
                 this.page.Watermark.RightToLeft = (bool)state[3];
                 this.page.Watermark.ShowBehind = (bool)state[4];
-                this.page.Watermark.ImageAlignment = ElledorWatermarkPage.ImageAlignments[(int)state[5]];
+                this.page.Watermark.ImageAlignment = new[] { ContentAlignment.BottomCenter, ContentAlignment.BottomLeft, ContentAlignment.BottomRight, ContentAlignment.MiddleCenter, ContentAlignment.MiddleLeft, ContentAlignment.MiddleRight, ContentAlignment.TopCenter, ContentAlignment.TopLeft, ContentAlignment.TopRight }[(int)state[5]];
                 this.page.Watermark.ShowImageBehind = (bool)state[9];
                 this.page.Watermark.AspectRatio = (bool)state[8];
                 this.page.Watermark.ImageStretch = (bool)state[10];

@@ -28,16 +28,6 @@ namespace Stimulsoft.Report.Design.RT.Editors.PageSetup
     internal sealed partial class ElledorWatermarkPage : Page, IElledorEditorPage
     {
         #region Fields
-        /// <summary>
-        /// The image alignments in the order of the items of comboBoxWatermarkImageAlignment.
-        /// </summary>
-        internal static readonly System.Drawing.ContentAlignment[] ImageAlignments =
-        {
-            System.Drawing.ContentAlignment.BottomCenter, System.Drawing.ContentAlignment.BottomLeft, System.Drawing.ContentAlignment.BottomRight,
-            System.Drawing.ContentAlignment.MiddleCenter, System.Drawing.ContentAlignment.MiddleLeft, System.Drawing.ContentAlignment.MiddleRight,
-            System.Drawing.ContentAlignment.TopCenter, System.Drawing.ContentAlignment.TopLeft, System.Drawing.ContentAlignment.TopRight
-        };
-
         private ElledorPageSetupPage editorPage;
         private ElledorPage page;
 
@@ -154,7 +144,7 @@ namespace Stimulsoft.Report.Design.RT.Editors.PageSetup
 
             if (this.editorPage.states[2] == null)
             {
-                this.watermarkImage = this.page.Watermark.Image as WriteableBitmap;
+                this.watermarkImage = this.page.Watermark.Image;
                 this.textBoxWatermarkText.Text = this.page.Watermark.Text;
                 this.intUpDownWatermarkAngle.Value = (int)this.page.Watermark.Angle;
                 this.watermarkFont = (System.Drawing.Font)this.page.Watermark.Font.Clone();
