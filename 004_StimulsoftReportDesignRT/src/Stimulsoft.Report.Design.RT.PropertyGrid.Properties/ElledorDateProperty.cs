@@ -43,7 +43,7 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid.Properties
 
         private void DatePickerDateChanged(object sender, ElledorDateChangedEventArgs e)
         {
-            defaultValue = e.NewDate;
+            defaultValue = e.NewDateTime;
             this.SetNewValue(null);
         }
 

@@ -12,14 +12,14 @@ namespace Stimulsoft.Controls.RT.Controls
     /// </summary>
     public sealed class ElledorDateChangedEventArgs : EventArgs
     {
-        public ElledorDateChangedEventArgs(DateTime newDate)
+        public ElledorDateChangedEventArgs(DateTime newDateTime)
         {
-            this.NewDate = newDate;
+            this.NewDateTime = newDateTime;
         }
 
         /// <summary>
         /// The chosen date.
         /// </summary>
-        public DateTime NewDate { get; private set; }
+        public DateTime NewDateTime { get; private set; }
     }
 }
