@@ -1215,7 +1215,7 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid
 		#region IElledorPropertiesHelper.Angle
 		public IElledorPropertyObject Angle()
 		{
-			return new PropertiesObject.ElledorEnumPropertyObject(ElledorPropertyObjectId.Angle, "Angle", false, true, false);
+			return new PropertiesObject.ElledorEnumPropertyObject(ElledorPropertyObjectId.DockStyle, "Angle", false, true, false);
 		}
 		#endregion
 
