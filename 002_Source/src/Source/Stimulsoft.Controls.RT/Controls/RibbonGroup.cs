@@ -12,7 +12,6 @@ using Windows.UI.Xaml.Navigation;
 
 namespace Stimulsoft.Controls.RT.Controls
 {
-    [TemplatePart(Name = "RunDialogButton", Type = typeof(RibbonRunDialogButton))]
     public sealed class RibbonGroup : ContentControl
     {
         public RibbonGroup()
