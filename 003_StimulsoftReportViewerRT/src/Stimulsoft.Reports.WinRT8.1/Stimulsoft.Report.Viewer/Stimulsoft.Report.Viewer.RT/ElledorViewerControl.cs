@@ -484,7 +484,6 @@ namespace Stimulsoft.Report.Viewer.RT
             {
                 if (Stimulsoft.Report.ElledorOptions.WinRT.AutomaticallyLoadThemeInApplication)
                     Stimulsoft.Report.RT.Helpers.ElledorThemesHelper.LoadTheme();             
-                Helpers.ElledorViewerResourcesHelper.LoadResources();
 
                 InitializeComponent();
                 
