@@ -82,46 +82,27 @@ namespace Stimulsoft.Report.Design.RT
             if (localPage != null) localPage.Report = report;
         }
 
-        /// <summary>
-        /// Takes the last saved state from the undo stack and keeps the report's current state (of the same page, or
-        /// the whole report) on the redo stack; the caller restores the state returned.
-        /// </summary>
-        public async System.Threading.Tasks.Task<ElledorUndoRedo> UndoAsync(ElledorReport report)
+        public async System.Threading.Tasks.Task<ElledorUndoRedo> Undo()
         {
             int index = undoStack.Count - 1;
             ElledorUndoRedo urItem = undoStack[index];
             undoStack.RemoveAt(index);
 
             if (redoStack.Count >= UndoLimit) redoStack.RemoveAt(0);
-            redoStack.Add(await CreateCurrentAsync(report, urItem.CurrentPage));
+            redoStack.Add(await ElledorUndoRedo.CreateURFromObjectAsync(urItem.CurrentPage == -1 ? (object)this.designerControl.Report : this.designerControl.Report.Pages[urItem.CurrentPage], urItem.CurrentPage));
             
             return urItem;
         }
 
-        /// <summary>
-        /// Takes the last undone state from the redo stack and keeps the report's current state on the undo stack;
-        /// the caller restores the state returned.
-        /// </summary>
-        public async System.Threading.Tasks.Task<ElledorUndoRedo> RedoAsync(ElledorReport report)
+        public async System.Threading.Tasks.Task<ElledorUndoRedo> Redo()
         {
             int index = redoStack.Count - 1;
             ElledorUndoRedo urItem = redoStack[index];
             redoStack.RemoveAt(index);
 
             if (undoStack.Count >= UndoLimit) undoStack.RemoveAt(0);
-            undoStack.Add(await CreateCurrentAsync(report, urItem.CurrentPage));
+            undoStack.Add(await ElledorUndoRedo.CreateURFromObjectAsync(urItem.CurrentPage == -1 ? (object)this.designerControl.Report : this.designerControl.Report.Pages[urItem.CurrentPage], urItem.CurrentPage));
 
-            return urItem;
-        }
-
-        /// <summary>
-        /// Returns the current state of the report's page of the given index, or of the whole report for -1.
-        /// </summary>
-        private static async System.Threading.Tasks.Task<ElledorUndoRedo> CreateCurrentAsync(ElledorReport report, int currentPage)
-        {
-            object obj = currentPage == -1 ? (object)report : report.Pages[currentPage];
-            ElledorUndoRedo urItem = await ElledorUndoRedo.CreateURFromObjectAsync(obj, currentPage == -1 ? report.CurrentPage : currentPage);
-            urItem.CurrentPage = currentPage;
             return urItem;
         }
 

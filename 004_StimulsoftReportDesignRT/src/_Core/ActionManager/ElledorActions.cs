@@ -180,7 +180,7 @@ namespace Stimulsoft.Report.Design.RT
                 {
                     designer.LockRefreshDesigner = true;
 
-                    var undo = await designer.UndoRedo.UndoAsync(designer.Report);
+                    var undo = await designer.UndoRedo.Undo();
                     if (undo.CurrentPage == -1)
                     {
                         designer.Report.Pages.Clear();
@@ -232,7 +232,7 @@ namespace Stimulsoft.Report.Design.RT
                 {
                     designer.LockRefreshDesigner = true;
 
-                    var redo = await designer.UndoRedo.RedoAsync(designer.Report);                    
+                    var redo = await designer.UndoRedo.Redo();                    
                     if (redo.CurrentPage == -1)
                     {
                         designer.Report.Pages.Clear();
