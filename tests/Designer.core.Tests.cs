@@ -135,4 +135,28 @@ namespace Stimulsoft.Tests
         }
         #endregion
     }
+
+    /// <summary>
+    /// What a selected band's designer finds under the pointer, read as the select tool's drag cases.
+    /// </summary>
+    public class SelectToolActionTests
+    {
+        [Fact]
+        public void SelectedBandsPartsReachTheToolsMoveAndResizeCases()
+        {
+            var band = new ElledorDataBand { ClientRectangle = new RectangleD(0, 100, 700, 50) };
+            var cross = new ElledorCrossDataBand { ClientRectangle = new RectangleD(0, 300, 100, 300) };
+            var page = new ElledorReport().Pages[0];
+            page.Components.Add(band);
+            page.Components.Add(cross);
+            band.Select();
+            cross.Select();
+            var designer = ElledorComponentDesignerHelper.GetComponentDesigner(null, band);
+
+            Assert.Equal(ElledorAction.Move, designer.GetActionFromPoint(350, 120, band));
+            Assert.Equal(ElledorAction.Move, designer.GetActionFromPoint(-10, 90, band));
+            Assert.Equal(ElledorAction.ResizeHeight, designer.GetActionFromPoint(350, 160, band));
+            Assert.Equal(ElledorAction.ResizeWidth, designer.GetActionFromPoint(110, 450, cross));
+        }
+    }
 }

@@ -7,25 +7,27 @@ namespace Stimulsoft.Base.Drawing
     public enum ElledorAction
     {
         None,
-        Select,
         SelectRectangle,
         Move,
-        MoveComponent,
         Resize,
         ResizeLeft,
-        ResizeRight,
         ResizeTop,
-        ResizeBottom,
         ResizeTopLeft,
         ResizeTopRight,
         ResizeBottomLeft,
-        ResizeBottomRight,
         ResizeWidth,
         ResizeHeight,
         ResizeTable,
         Stretch,
         DataBand,
         FooterBand,
-        CrossBand
+        CrossBand,
+
+        // The parts the designers name, each the drag the select tool does for it.
+        Select = Move,
+        MoveComponent = Move,
+        ResizeBottomRight = Resize,
+        ResizeRight = ResizeWidth,
+        ResizeBottom = ResizeHeight
     }
 }
