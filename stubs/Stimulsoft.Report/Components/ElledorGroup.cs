@@ -5,7 +5,11 @@ using System.Xml.Linq;
 
 namespace Stimulsoft.Report.Components
 {
-    public class ElledorGroup
+    /// <summary>
+    /// A group of components pasted together: the designer selects it as one component (shown in the property grid),
+    /// with no place of its own, so a press on the page goes to the components under it.
+    /// </summary>
+    public class ElledorGroup : ElledorComponent
     {
         #region Properties
         /// <summary>

@@ -16,6 +16,7 @@ namespace Stimulsoft.Report.Design.RT
         {
             var page = designer.Report.GetCurrentPage();
             page.ResetSelection();
+            group.Parent = page;
 
             foreach (ElledorComponent comp in group.Components)
             {
