@@ -110,10 +110,19 @@ namespace Stimulsoft.Report
         }
 
         /// <summary>
-        /// Applies the styles of the report to its components; the stand-in's components keep their own look.
+        /// Applies the styles of the report to its components: each page and component whose ComponentStyle names a
+        /// style of the report takes that style.
         /// </summary>
         public void ApplyStyles()
         {
+            var comps = this.GetComponents();
+            foreach (ElledorPage page in this.Pages) comps.Add(page);
+
+            foreach (ElledorComponent comp in comps)
+            {
+                var style = string.IsNullOrEmpty(comp.ComponentStyle) ? null : this.Styles[comp.ComponentStyle];
+                if (style != null) style.SetStyleToComponent(comp);
+            }
         }
 
         public void Dispose()
