@@ -42,6 +42,7 @@ internal sealed partial class ElledorDataBandPlacementWizardWindow :
         ((Windows.UI.Xaml.Data.CollectionViewSource)this.Resources["cvs1"]).Source = this.data;
 
         this.HasHelpButton = true;
+        this.RightMargin = 500;
         this.Localize();
         this.Loaded += this.ThisLoaded;
         this.Closed += this.ThisClosed;
