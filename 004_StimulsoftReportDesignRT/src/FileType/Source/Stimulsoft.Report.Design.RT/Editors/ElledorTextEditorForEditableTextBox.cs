@@ -181,6 +181,7 @@ namespace Stimulsoft.Report.Design.RT.Editors
             var dictEl =
                 (ElledorDictionaryElement) this.designerControl.DictionaryPanelService.dictGridView.SelectedItem;
             CheckDictElementAfterDragDrop(dictEl, false);
+            if (this.textBox != null) this.textBox.Text = this.designerControl.specialLockedControl.textBoxValue.Text;
             if (this.EditingComplete != null) this.EditingComplete(null, null);
         }
 
