@@ -76,9 +76,7 @@ namespace Stimulsoft.Tests
             var orders = new ElledorBusinessObject { Name = "Orders" };
             var price = new ElledorDataColumn("Price", typeof(decimal));
             AddChild(orders, "Lines").Columns.Add(price);
-            var source = new ElledorDataSource("Products", "Products");
             var name = new ElledorDataColumn("Name", typeof(string));
-            source.Columns.Add(name);
 
             Assert.Equal("Orders.Lines.Price", ElledorDataColumnHelper.GetFullPath(price));
             Assert.Equal("Name", ElledorDataColumnHelper.GetFullPath(name));

@@ -49,15 +49,7 @@ namespace Stimulsoft.Report.Dictionary
 
         #region Constructors
         public ElledorDataSource()
-            : this("DataSource", "DataSource")
         {
-        }
-
-        public ElledorDataSource(string name, string alias)
-        {
-            this.Name = name;
-            this.NameInSource = name;
-            this.Alias = alias;
             this.Columns = new ElledorDataColumnsCollection(this);
         }
         #endregion
