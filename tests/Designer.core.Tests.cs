@@ -51,18 +51,22 @@ namespace Stimulsoft.Tests
         [Fact]
         public void SelectedBandResizesByItsBottomGripAndMovesByItsCornerGrip()
         {
+            // The actions are read as the select tool's drag cases (Move, ResizeHeight, ResizeWidth, ResizeTop).
             var band = new ElledorDataBand { ClientRectangle = new RectangleD(0, 100, 700, 50) };
             var footer = new ElledorPageFooterBand { ClientRectangle = new RectangleD(0, 900, 700, 50) };
-            NewPage(band, footer);
+            var cross = new ElledorCrossDataBand { ClientRectangle = new RectangleD(0, 300, 100, 300) };
+            NewPage(band, footer, cross);
             var designer = ElledorComponentDesignerHelper.GetComponentDesigner(null, band);
 
             Assert.IsType<ElledorDataBandDesigner>(designer);
-            Assert.Equal(ElledorAction.Select, designer.GetActionFromPoint(350, 120, band));
+            Assert.Equal(ElledorAction.Move, designer.GetActionFromPoint(350, 120, band));
             Assert.Equal(ElledorAction.None, designer.GetActionFromPoint(350, 300, band));
 
             band.Select();
-            Assert.Equal(ElledorAction.ResizeBottom, designer.GetActionFromPoint(350, 160, band));
-            Assert.Equal(ElledorAction.MoveComponent, designer.GetActionFromPoint(-10, 90, band));
+            Assert.Equal(ElledorAction.ResizeHeight, designer.GetActionFromPoint(350, 160, band));
+            Assert.Equal(ElledorAction.Move, designer.GetActionFromPoint(-10, 90, band));
+            cross.Select();
+            Assert.Equal(ElledorAction.ResizeWidth, designer.GetActionFromPoint(110, 450, cross));
 
             footer.Select();
             Assert.Equal(ElledorAction.ResizeTop, ElledorComponentDesignerHelper.GetComponentDesigner(null, footer).GetActionFromPoint(350, 880, footer));
@@ -164,29 +168,5 @@ namespace Stimulsoft.Tests
             Assert.Null(report.Dictionary.BusinessObjects["Orders"]);
         }
         #endregion
-    }
-
-    /// <summary>
-    /// What a selected band's designer finds under the pointer, read as the select tool's drag cases.
-    /// </summary>
-    public class SelectToolActionTests
-    {
-        [Fact]
-        public void SelectedBandsPartsReachTheToolsMoveAndResizeCases()
-        {
-            var band = new ElledorDataBand { ClientRectangle = new RectangleD(0, 100, 700, 50) };
-            var cross = new ElledorCrossDataBand { ClientRectangle = new RectangleD(0, 300, 100, 300) };
-            var page = new ElledorReport().Pages[0];
-            page.Components.Add(band);
-            page.Components.Add(cross);
-            band.Select();
-            cross.Select();
-            var designer = ElledorComponentDesignerHelper.GetComponentDesigner(null, band);
-
-            Assert.Equal(ElledorAction.Move, designer.GetActionFromPoint(350, 120, band));
-            Assert.Equal(ElledorAction.Move, designer.GetActionFromPoint(-10, 90, band));
-            Assert.Equal(ElledorAction.ResizeHeight, designer.GetActionFromPoint(350, 160, band));
-            Assert.Equal(ElledorAction.ResizeWidth, designer.GetActionFromPoint(110, 450, cross));
-        }
     }
 }
