@@ -359,14 +359,12 @@ namespace Stimulsoft.Report.Design.RT.Stimulsoft_Report_Design_RT_8_1_XamlTypeIn
         }
         #endregion
     }
-}
 
-namespace Stimulsoft.Controls.RT.Stimulsoft_Controls_RT_8_1_XamlTypeInfo
-{
     /// <summary>
-    /// The XAML type information provider of Stimulsoft.Controls.RT; it knows no types (the stand-in compiler writes none).
+    /// A provider of another library's XAML type information that knows no types (the stand-in compiler writes none):
+    /// the base of the four XamlMetaDataProvider classes below.
     /// </summary>
-    internal sealed class XamlMetaDataProvider : IXamlMetadataProvider
+    internal abstract class EmptyXamlMetaDataProvider : IXamlMetadataProvider
     {
         #region Methods
         public IXamlType GetXamlType(Type type)
@@ -384,6 +382,16 @@ namespace Stimulsoft.Controls.RT.Stimulsoft_Controls_RT_8_1_XamlTypeInfo
             return new XmlnsDefinition[0];
         }
         #endregion
+    }
+}
+
+namespace Stimulsoft.Controls.RT.Stimulsoft_Controls_RT_8_1_XamlTypeInfo
+{
+    /// <summary>
+    /// The XAML type information provider of Stimulsoft.Controls.RT; it knows no types (the stand-in compiler writes none).
+    /// </summary>
+    internal sealed class XamlMetaDataProvider : Stimulsoft.Report.Design.RT.Stimulsoft_Report_Design_RT_8_1_XamlTypeInfo.EmptyXamlMetaDataProvider
+    {
     }
 }
 
@@ -392,24 +400,8 @@ namespace Stimulsoft.Helper.RT.Stimulsoft_Helper_RT_8_1_XamlTypeInfo
     /// <summary>
     /// The XAML type information provider of Stimulsoft.Helper.RT; it knows no types (the stand-in compiler writes none).
     /// </summary>
-    internal sealed class XamlMetaDataProvider : IXamlMetadataProvider
+    internal sealed class XamlMetaDataProvider : Stimulsoft.Report.Design.RT.Stimulsoft_Report_Design_RT_8_1_XamlTypeInfo.EmptyXamlMetaDataProvider
     {
-        #region Methods
-        public IXamlType GetXamlType(Type type)
-        {
-            return null;
-        }
-
-        public IXamlType GetXamlType(string fullName)
-        {
-            return null;
-        }
-
-        public XmlnsDefinition[] GetXmlnsDefinitions()
-        {
-            return new XmlnsDefinition[0];
-        }
-        #endregion
     }
 }
 
@@ -418,24 +410,8 @@ namespace Stimulsoft.Report.RT.Stimulsoft_Report_RT_8_1_XamlTypeInfo
     /// <summary>
     /// The XAML type information provider of Stimulsoft.Report.RT; it knows no types (the stand-in compiler writes none).
     /// </summary>
-    internal sealed class XamlMetaDataProvider : IXamlMetadataProvider
+    internal sealed class XamlMetaDataProvider : Stimulsoft.Report.Design.RT.Stimulsoft_Report_Design_RT_8_1_XamlTypeInfo.EmptyXamlMetaDataProvider
     {
-        #region Methods
-        public IXamlType GetXamlType(Type type)
-        {
-            return null;
-        }
-
-        public IXamlType GetXamlType(string fullName)
-        {
-            return null;
-        }
-
-        public XmlnsDefinition[] GetXmlnsDefinitions()
-        {
-            return new XmlnsDefinition[0];
-        }
-        #endregion
     }
 }
 
@@ -444,23 +420,7 @@ namespace Stimulsoft.Report.Viewer.RT.Stimulsoft_Report_Viewer_RT_8_1_XamlTypeIn
     /// <summary>
     /// The XAML type information provider of Stimulsoft.Report.Viewer.RT; it knows no types (the stand-in compiler writes none).
     /// </summary>
-    internal sealed class XamlMetaDataProvider : IXamlMetadataProvider
+    internal sealed class XamlMetaDataProvider : Stimulsoft.Report.Design.RT.Stimulsoft_Report_Design_RT_8_1_XamlTypeInfo.EmptyXamlMetaDataProvider
     {
-        #region Methods
-        public IXamlType GetXamlType(Type type)
-        {
-            return null;
-        }
-
-        public IXamlType GetXamlType(string fullName)
-        {
-            return null;
-        }
-
-        public XmlnsDefinition[] GetXmlnsDefinitions()
-        {
-            return new XmlnsDefinition[0];
-        }
-        #endregion
     }
 }
