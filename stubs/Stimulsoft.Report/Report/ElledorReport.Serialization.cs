@@ -93,18 +93,7 @@ namespace Stimulsoft.Report
             foreach (XElement element in root.Elements("Page"))
             {
                 var page = new ElledorPage(this);
-                ReadComponent(element, page, drillDowns);
-                page.PageWidth = ReadDouble(element, "PageWidth", page.PageWidth);
-                page.PageHeight = ReadDouble(element, "PageHeight", page.PageHeight);
-                page.Skip = ReadBool(element, "Skip", false);
-                string margins = (string)element.Attribute("Margins");
-                if (margins != null)
-                {
-                    double[] values = margins.Split(',').Select(v => double.Parse(v.Trim(), CultureInfo.InvariantCulture)).ToArray();
-                    page.Margins = new ElledorMargins(values[0], values[1], values[2], values[3]);
-                }
-                string orientation = (string)element.Attribute("Orientation");
-                if (orientation != null) page.Orientation = (ElledorPageOrientation)Enum.Parse(typeof(ElledorPageOrientation), orientation);
+                ReadPage(element, page, drillDowns);
                 pages.Add(page);
             }
 
@@ -124,6 +113,22 @@ namespace Stimulsoft.Report
                 this.IsRendered = true;
                 this.BuildBookmarks();
             }
+        }
+
+        private static void ReadPage(XElement element, ElledorPage page, List<KeyValuePair<ElledorInteraction, string>> drillDowns)
+        {
+            ReadComponent(element, page, drillDowns);
+            page.PageWidth = ReadDouble(element, "PageWidth", page.PageWidth);
+            page.PageHeight = ReadDouble(element, "PageHeight", page.PageHeight);
+            page.Skip = ReadBool(element, "Skip", false);
+            string margins = (string)element.Attribute("Margins");
+            if (margins != null)
+            {
+                double[] values = margins.Split(',').Select(v => double.Parse(v.Trim(), CultureInfo.InvariantCulture)).ToArray();
+                page.Margins = new ElledorMargins(values[0], values[1], values[2], values[3]);
+            }
+            string orientation = (string)element.Attribute("Orientation");
+            if (orientation != null) page.Orientation = (ElledorPageOrientation)Enum.Parse(typeof(ElledorPageOrientation), orientation);
         }
 
         private static void ReadComponent(XElement element, ElledorComponent comp, List<KeyValuePair<ElledorInteraction, string>> drillDowns)
@@ -281,17 +286,22 @@ namespace Stimulsoft.Report
             var pages = asDocument ? (ElledorPagesCollection)this.RenderedPages : this.Pages;
             foreach (ElledorPage page in pages)
             {
-                var element = new XElement("Page");
-                WriteComponent(element, page, pages);
-                element.Add(new XAttribute("PageWidth", Format(page.PageWidth)));
-                element.Add(new XAttribute("PageHeight", Format(page.PageHeight)));
-                element.Add(new XAttribute("Margins", string.Join(",", new[] { page.Margins.Left, page.Margins.Right, page.Margins.Top, page.Margins.Bottom }.Select(Format))));
-                element.Add(new XAttribute("Orientation", page.Orientation.ToString()));
-                if (page.Skip) element.Add(new XAttribute("Skip", "true"));
-                root.Add(element);
+                root.Add(WritePage(page, pages));
             }
 
             return new XDocument(root);
+        }
+
+        private static XElement WritePage(ElledorPage page, ElledorPagesCollection pages)
+        {
+            var element = new XElement("Page");
+            WriteComponent(element, page, pages);
+            element.Add(new XAttribute("PageWidth", Format(page.PageWidth)));
+            element.Add(new XAttribute("PageHeight", Format(page.PageHeight)));
+            element.Add(new XAttribute("Margins", string.Join(",", new[] { page.Margins.Left, page.Margins.Right, page.Margins.Top, page.Margins.Bottom }.Select(Format))));
+            element.Add(new XAttribute("Orientation", page.Orientation.ToString()));
+            if (page.Skip) element.Add(new XAttribute("Skip", "true"));
+            return element;
         }
 
         private static void WriteComponent(XElement element, ElledorComponent comp, ElledorPagesCollection pages)

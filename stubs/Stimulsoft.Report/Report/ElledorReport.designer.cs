@@ -74,13 +74,7 @@ namespace Stimulsoft.Report
         /// </summary>
         internal static XElement WritePageElement(ElledorPage page)
         {
-            var element = new XElement("Page");
-            WriteComponent(element, page, new ElledorPagesCollection(null));
-            element.Add(new XAttribute("PageWidth", Format(page.PageWidth)));
-            element.Add(new XAttribute("PageHeight", Format(page.PageHeight)));
-            element.Add(new XAttribute("Margins", string.Join(",", new[] { page.Margins.Left, page.Margins.Right, page.Margins.Top, page.Margins.Bottom }.Select(Format))));
-            element.Add(new XAttribute("Orientation", page.Orientation.ToString()));
-            return element;
+            return WritePage(page, new ElledorPagesCollection(null));
         }
 
         /// <summary>
@@ -89,17 +83,7 @@ namespace Stimulsoft.Report
         internal static void ReadPageElement(XElement element, ElledorPage page)
         {
             page.Components.Clear();
-            ReadComponent(element, page, new List<KeyValuePair<ElledorInteraction, string>>());
-            page.PageWidth = ReadDouble(element, "PageWidth", page.PageWidth);
-            page.PageHeight = ReadDouble(element, "PageHeight", page.PageHeight);
-            string margins = (string)element.Attribute("Margins");
-            if (margins != null)
-            {
-                double[] values = margins.Split(',').Select(v => double.Parse(v.Trim(), CultureInfo.InvariantCulture)).ToArray();
-                page.Margins = new ElledorMargins(values[0], values[1], values[2], values[3]);
-            }
-            string orientation = (string)element.Attribute("Orientation");
-            if (orientation != null) page.Orientation = (ElledorPageOrientation)Enum.Parse(typeof(ElledorPageOrientation), orientation);
+            ReadPage(element, page, new List<KeyValuePair<ElledorInteraction, string>>());
         }
 
         /// <summary>
