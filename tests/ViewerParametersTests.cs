@@ -21,7 +21,7 @@ namespace Stimulsoft.Tests
         /// <summary>
         /// A value control that gives a fixed value; made without its constructor, so no WinRT object is created.
         /// </summary>
-        private sealed class FixedValueControl : UserControl, IElledorValueItemControl
+        private class FixedValueControl : UserControl, IElledorValueItemControl
         {
             public object FixedValue;
 
@@ -33,7 +33,7 @@ namespace Stimulsoft.Tests
                 }
             }
 
-            public ElledorRequestFromUserType RequestFromUserType
+            public virtual ElledorRequestFromUserType RequestFromUserType
             {
                 get
                 {
@@ -42,19 +42,12 @@ namespace Stimulsoft.Tests
             }
         }
 
-        private sealed class FixedRangeControl : UserControl, IElledorRangeItemControl
+        /// <summary>
+        /// A range control that gives a fixed range.
+        /// </summary>
+        private sealed class FixedRangeControl : FixedValueControl, IElledorRangeItemControl
         {
-            public object FixedValue;
-
-            public object Value
-            {
-                get
-                {
-                    return this.FixedValue;
-                }
-            }
-
-            public ElledorRequestFromUserType RequestFromUserType
+            public override ElledorRequestFromUserType RequestFromUserType
             {
                 get
                 {
