@@ -2,14 +2,12 @@
 // (the public properties of plain values; no other serializer).
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Xml.Linq;
 using Stimulsoft.Base.Drawing;
 using Stimulsoft.Report.Components;
 using Stimulsoft.Report.RT.PropertyGrid;
-using Color = Windows.UI.Color;
 
 namespace Stimulsoft.Report
 {
@@ -119,7 +117,7 @@ namespace Stimulsoft.Report
         {
             foreach (PropertyInfo property in GetProperties(obj))
             {
-                string text = ToText(property.GetValue(obj));
+                string text = ElledorTextFormat.Format(property.GetValue(obj));
                 if (text != null) element.Add(new XAttribute(property.Name, text));
             }
         }
@@ -129,33 +127,8 @@ namespace Stimulsoft.Report
             foreach (PropertyInfo property in GetProperties(obj))
             {
                 string text = (string)element.Attribute(property.Name);
-                if (text != null) property.SetValue(obj, FromText(property.PropertyType, text));
+                if (text != null) property.SetValue(obj, ElledorTextFormat.Parse(text, property.PropertyType));
             }
-        }
-
-        private static string ToText(object value)
-        {
-            if (value == null) return null;
-            if (value is string || value is bool || value is int || value is double || value is float || value is Enum)
-                return Convert.ToString(value, CultureInfo.InvariantCulture);
-            if (value is Color) return ElledorTextFormat.FormatColor((Color)value);
-            if (value is Color[]) return string.Join(",", ((Color[])value).Select(ElledorTextFormat.FormatColor));
-            if (value is ElledorSolidBrush) return ElledorTextFormat.FormatColor(((ElledorSolidBrush)value).Color);
-            if (value is ElledorBrush) return null;
-            if (value is System.Drawing.Font) return ElledorTextFormat.FormatFont((System.Drawing.Font)value);
-            if (value is ElledorBorder) return ElledorTextFormat.FormatBorder((ElledorBorder)value);
-            return null;
-        }
-
-        private static object FromText(Type type, string text)
-        {
-            if (type == typeof(Color)) return ElledorTextFormat.ParseColor(text);
-            if (type == typeof(Color[])) return text.Split(',').Select(ElledorTextFormat.ParseColor).ToArray();
-            if (type == typeof(ElledorBrush)) return new ElledorSolidBrush(ElledorTextFormat.ParseColor(text));
-            if (type == typeof(System.Drawing.Font)) return ElledorTextFormat.ParseFont(text);
-            if (type == typeof(ElledorBorder)) return ElledorTextFormat.ParseBorder(text);
-            if (type.IsEnum) return Enum.Parse(type, text);
-            return Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
         }
         #endregion
     }

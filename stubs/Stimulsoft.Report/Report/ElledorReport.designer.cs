@@ -2,7 +2,6 @@
 // save, undo/redo and clipboard (the same XML as the report file, see ElledorReport.Serialization.cs).
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Xml.Linq;
@@ -100,9 +99,9 @@ namespace Stimulsoft.Report
                 if (property == null || !property.CanWrite || element.Attribute(name) != null) continue;
 
                 var value = property.GetValue(comp);
-                if (value == null || (defaults != null && Equals(FormatDesignValue(value), FormatDesignValue(property.GetValue(defaults))))) continue;
+                if (value == null || (defaults != null && Equals(ElledorTextFormat.Format(value), ElledorTextFormat.Format(property.GetValue(defaults))))) continue;
 
-                var text = FormatDesignValue(value);
+                var text = ElledorTextFormat.Format(value);
                 if (text != null) element.Add(new XAttribute(name, text));
             }
         }
@@ -119,7 +118,7 @@ namespace Stimulsoft.Report
                 var attribute = element.Attribute(name);
                 if (property == null || !property.CanWrite || attribute == null) continue;
 
-                var value = ParseDesignValue(attribute.Value, property.PropertyType);
+                var value = ElledorTextFormat.Parse(attribute.Value, property.PropertyType);
                 if (value != null) property.SetValue(comp, value);
             }
         }
@@ -131,35 +130,6 @@ namespace Stimulsoft.Report
             "BusinessObjectGuid", "DataColumn", "File", "Color", "Size", "Style", "Round", "LeftSide", "TopSide",
             "RightSide", "BottomSide", "ReferenceToGuid"
         };
-
-        private static string FormatDesignValue(object value)
-        {
-            var font = value as System.Drawing.Font;
-            if (font != null) return ElledorTextFormat.FormatFont(font);
-
-            var border = value as Stimulsoft.Base.Drawing.ElledorBorder;
-            if (border != null) return ElledorTextFormat.FormatBorder(border);
-
-            var brush = value as Stimulsoft.Base.Drawing.ElledorSolidBrush;
-            if (brush != null) return ElledorTextFormat.FormatColor(brush.Color);
-
-            if (value is Windows.UI.Color) return ElledorTextFormat.FormatColor((Windows.UI.Color)value);
-            if (value is string || value is bool || value is Enum || value is double || value is float || value is int)
-                return Convert.ToString(value, CultureInfo.InvariantCulture);
-            return null;
-        }
-
-        private static object ParseDesignValue(string text, Type type)
-        {
-            if (type == typeof(System.Drawing.Font)) return ElledorTextFormat.ParseFont(text);
-            if (type == typeof(Stimulsoft.Base.Drawing.ElledorBorder)) return ElledorTextFormat.ParseBorder(text);
-            if (typeof(Stimulsoft.Base.Drawing.ElledorBrush).IsAssignableFrom(type)) return new Stimulsoft.Base.Drawing.ElledorSolidBrush(ElledorTextFormat.ParseColor(text));
-            if (type == typeof(Windows.UI.Color)) return ElledorTextFormat.ParseColor(text);
-            if (type.IsEnum) return Enum.Parse(type, text);
-            if (type == typeof(string) || type == typeof(bool) || type == typeof(double) || type == typeof(float) || type == typeof(int))
-                return Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
-            return null;
-        }
 
         /// <summary>
         /// Returns the XML of a component (with the components it holds).

@@ -1,13 +1,15 @@
 // Stand-in for the report engine: the texts of a colour, a font and a border in its files.
 using System;
 using System.Globalization;
+using System.Linq;
 using Stimulsoft.Base.Drawing;
 using Color = Windows.UI.Color;
 
 namespace Stimulsoft.Report
 {
     /// <summary>
-    /// The texts that the report file and a style's XML write for a colour, a font and a border, and how they are read back.
+    /// The texts that the report file and a style's XML write for a property's value (a colour, a font, a border...), and
+    /// how they are read back.
     /// </summary>
     internal static class ElledorTextFormat
     {
@@ -32,42 +34,48 @@ namespace Stimulsoft.Report
         }
 
         /// <summary>
-        /// Returns the text of a font: "name;size;style".
+        /// Returns the text of a property's value: a string, bool, number or enum as it is (invariant culture), a colour
+        /// (or colours, joined by ","), a solid brush as its colour, a font as "name;size;style", a border as
+        /// "sides;size;#AARRGGBB;style"; null for any other value.
         /// </summary>
-        public static string FormatFont(System.Drawing.Font font)
+        public static string Format(object value)
         {
-            return string.Format(CultureInfo.InvariantCulture, "{0};{1};{2}", font.Name, font.Size, font.Style);
+            if (value == null) return null;
+            if (value is string || value is bool || value is int || value is double || value is float || value is Enum)
+                return Convert.ToString(value, CultureInfo.InvariantCulture);
+            if (value is Color) return FormatColor((Color)value);
+            if (value is Color[]) return string.Join(",", ((Color[])value).Select(FormatColor));
+            if (value is ElledorSolidBrush) return FormatColor(((ElledorSolidBrush)value).Color);
+
+            var font = value as System.Drawing.Font;
+            if (font != null) return string.Format(CultureInfo.InvariantCulture, "{0};{1};{2}", font.Name, font.Size, font.Style);
+
+            var border = value as ElledorBorder;
+            if (border != null) return string.Format(CultureInfo.InvariantCulture, "{0};{1};{2};{3}", border.Side, border.Size, FormatColor(border.Color), border.Style);
+            return null;
         }
 
         /// <summary>
-        /// Reads a font written by FormatFont.
+        /// Reads a value of a property's type from the text that Format wrote.
         /// </summary>
-        public static System.Drawing.Font ParseFont(string text)
+        public static object Parse(string text, Type type)
         {
+            if (type == typeof(Color)) return ParseColor(text);
+            if (type == typeof(Color[])) return text.Split(',').Select(ParseColor).ToArray();
+            if (typeof(ElledorBrush).IsAssignableFrom(type)) return new ElledorSolidBrush(ParseColor(text));
+
             string[] parts = text.Split(';');
-            return new System.Drawing.Font(parts[0], float.Parse(parts[1], CultureInfo.InvariantCulture),
-                (System.Drawing.FontStyle)Enum.Parse(typeof(System.Drawing.FontStyle), parts[2]));
-        }
-
-        /// <summary>
-        /// Returns the text of a border: "sides;size;#AARRGGBB;style".
-        /// </summary>
-        public static string FormatBorder(ElledorBorder border)
-        {
-            return string.Format(CultureInfo.InvariantCulture, "{0};{1};{2};{3}", border.Side, border.Size, FormatColor(border.Color), border.Style);
-        }
-
-        /// <summary>
-        /// Reads a border written by FormatBorder.
-        /// </summary>
-        public static ElledorBorder ParseBorder(string text)
-        {
-            string[] parts = text.Split(';');
-            return new ElledorBorder((ElledorBorderSides)Enum.Parse(typeof(ElledorBorderSides), parts[0]),
-                double.Parse(parts[1], CultureInfo.InvariantCulture), ParseColor(parts[2]))
-            {
-                Style = (ElledorPenStyle)Enum.Parse(typeof(ElledorPenStyle), parts[3])
-            };
+            if (type == typeof(System.Drawing.Font))
+                return new System.Drawing.Font(parts[0], float.Parse(parts[1], CultureInfo.InvariantCulture),
+                    (System.Drawing.FontStyle)Enum.Parse(typeof(System.Drawing.FontStyle), parts[2]));
+            if (type == typeof(ElledorBorder))
+                return new ElledorBorder((ElledorBorderSides)Enum.Parse(typeof(ElledorBorderSides), parts[0]),
+                    double.Parse(parts[1], CultureInfo.InvariantCulture), ParseColor(parts[2]))
+                {
+                    Style = (ElledorPenStyle)Enum.Parse(typeof(ElledorPenStyle), parts[3])
+                };
+            if (type.IsEnum) return Enum.Parse(type, text);
+            return Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
         }
         #endregion
     }
