@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 
 namespace Stimulsoft.Base
 {
@@ -22,10 +21,7 @@ namespace Stimulsoft.Base
         /// </summary>
         public static object CreateObject(string typeName)
         {
-            Type type = AppDomain.CurrentDomain.GetAssemblies()
-                .Select(assembly => assembly.GetType(typeName))
-                .First(t => t != null);
-            return CreateObject(type);
+            return CreateObject(ElledorTypeFinder.GetType(typeName));
         }
         #endregion
     }
