@@ -101,6 +101,16 @@ namespace Stimulsoft.Tests
             return style.Descendants().SingleOrDefault(e => (string)e.Attribute(XamlNs + "Name") == name);
         }
 
+        /// <summary>
+        /// Asserts that the style of a control holds a part of the name, of the type the control takes.
+        /// </summary>
+        private static void AssertPart(XElement style, string control, string name, Type partType)
+        {
+            var part = FindPart(style, name);
+            Assert.True(part != null, $"{control} has no part {name}");
+            Assert.True(partType.IsAssignableFrom(ResolveXamlType(part.Name)), $"the part {name} of {control} is no {partType.Name}");
+        }
+
         [Fact]
         public void Theme_StylesHoldThePartsTheControlsTake()
         {
@@ -108,12 +118,7 @@ namespace Stimulsoft.Tests
             var styles = doc.Root.Elements(PresentationNs + "Style").ToList();
 
             Func<string, XElement> styleOf = type => styles.Single(s => (string)s.Attribute("TargetType") == "local:" + type && s.Attribute(XamlNs + "Key") == null);
-            Action<string, string, Type> assertPart = (type, name, partType) =>
-            {
-                var part = FindPart(styleOf(type), name);
-                Assert.True(part != null, $"{type} has no part {name}");
-                Assert.True(partType.IsAssignableFrom(ResolveXamlType(part.Name)), $"the part {name} of {type} is no {partType.Name}");
-            };
+            Action<string, string, Type> assertPart = (type, name, partType) => AssertPart(styleOf(type), type, name, partType);
 
             // The parts the controls take by GetTemplateChild (the controls that declare them with TemplatePart are below).
             assertPart("TabControl", "TabPanelBottom", typeof(TabPanel));
@@ -160,9 +165,7 @@ namespace Stimulsoft.Tests
                 {
                     string name = (string)part.NamedArguments.Single(a => a.MemberName == "Name").TypedValue.Value;
                     var partType = (Type)part.NamedArguments.Single(a => a.MemberName == "Type").TypedValue.Value;
-                    var element = FindPart(style, name);
-                    Assert.True(element != null, $"{control.Name} has no part {name}");
-                    Assert.True(partType.IsAssignableFrom(ResolveXamlType(element.Name)), $"the part {name} of {control.Name} is no {partType.Name}");
+                    AssertPart(style, control.Name, name, partType);
                     checkedParts++;
                 }
             }
