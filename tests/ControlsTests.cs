@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 using Stimulsoft.Controls.RT;
@@ -33,12 +32,7 @@ namespace Stimulsoft.Tests
 
         private static XDocument LoadGenericXaml(string file = "Themes/Generic.xaml")
         {
-            for (var dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent)
-            {
-                string path = Path.Combine(dir.FullName, "002_Source", file);
-                if (File.Exists(path)) return XDocument.Load(path);
-            }
-            throw new FileNotFoundException("002_Source/" + file);
+            return XDocument.Load(RepositoryFiles.GetPath("002_Source/" + file));
         }
         #endregion
 

@@ -105,13 +105,11 @@ namespace Stimulsoft.Tests
         [Fact]
         public void EachFunctionCategoryLoadsItsFunctionsFromTheFileTheDesignerShips()
         {
-            var dir = new System.IO.DirectoryInfo(AppContext.BaseDirectory);
-            while (!System.IO.Directory.Exists(System.IO.Path.Combine(dir.FullName, "004_StimulsoftReportDesignRT"))) dir = dir.Parent;
             var load = typeof(ElledorFunctionsContainer).GetMethod("LoadFunctionsFromXml", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
 
             foreach (string category in ElledorFunctionsContainer.GetFunctionCategories())
             {
-                string path = System.IO.Path.Combine(dir.FullName, "004_StimulsoftReportDesignRT", "Functions", "Functions" + category.Replace(" ", string.Empty) + ".xml");
+                string path = RepositoryFiles.GetPath("004_StimulsoftReportDesignRT/Functions/Functions" + category.Replace(" ", string.Empty) + ".xml");
                 using (var stream = System.IO.File.OpenRead(path))
                 {
                     load.Invoke(null, new object[] { stream });
