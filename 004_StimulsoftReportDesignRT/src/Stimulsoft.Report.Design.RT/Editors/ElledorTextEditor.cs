@@ -1,5 +1,4 @@
 using Stimulsoft.Report.Components;
-using Stimulsoft.Report.Design;
 
 namespace Stimulsoft.Report.Design.RT.Editors
 {

@@ -1,5 +1,3 @@
-using Stimulsoft.Report.Components;
-
 namespace Stimulsoft.Report.Design.RT.Helpers
 {
     /// <summary>
