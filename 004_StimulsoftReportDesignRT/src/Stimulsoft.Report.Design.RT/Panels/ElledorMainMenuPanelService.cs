@@ -1,4 +1,3 @@
-using Stimulsoft.Controls.RT;
 using Stimulsoft.Report.Design.RT.Ribbon;
 using Windows.UI.Xaml;
 using Windows.UI.Xaml.Controls;
@@ -79,7 +78,7 @@ namespace Stimulsoft.Report.Design.RT.Panels
             this.topAppBar.Closed += this.TopAppBarClosed;
             designerControl.Loaded += this.DesignerControlLoaded;
 
-            this.topAppBar.IsOpen = ElledorSettings.GetBool("DesignerRT", "RootTabControlIsPin", true);
+            this.topAppBar.IsOpen = this.mainMenu.RootTabControl.IsPin;
             if (this.topAppBar.IsOpen)
             {
                 designerControl.StateChangeIsOpenRootMainAppBar(true);
