@@ -1,6 +1,5 @@
 // Stand-in for the report engine: what the designer reads and sets on a component (its place, selection, locks).
 using Stimulsoft.Base.Drawing;
-using Stimulsoft.Base.Services;
 
 namespace Stimulsoft.Report.Components
 {

@@ -1,6 +1,5 @@
 // Stand-in for the report engine: a group of components copied from a page (the designer's clipboard), written
 // as XML and read back.
-using System.Linq;
 using System.Xml.Linq;
 
 namespace Stimulsoft.Report.Components

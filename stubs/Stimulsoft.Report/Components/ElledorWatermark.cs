@@ -1,7 +1,6 @@
 // Stand-in for the report engine: the watermark of a page.
 using System.Drawing;
 using Stimulsoft.Base.Drawing;
-using Windows.UI.Xaml.Media;
 
 namespace Stimulsoft.Report.Components
 {
