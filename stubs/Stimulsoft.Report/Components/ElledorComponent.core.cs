@@ -1,5 +1,6 @@
 // Stand-in for the report engine: what the designer reads and sets on a component (its place, selection, locks).
 using Stimulsoft.Base.Drawing;
+using Stimulsoft.Report.RT.PropertyGrid;
 
 namespace Stimulsoft.Report.Components
 {
@@ -155,12 +156,7 @@ namespace Stimulsoft.Report.Components
         {
             get
             {
-                ElledorComponentId id;
-                for (var type = this.GetType(); type != null; type = type.BaseType)
-                {
-                    if (System.Enum.TryParse(type.Name, out id)) return id;
-                }
-                return ElledorComponentId.ElledorComponent;
+                return ElledorPropertyGridObjectHelper.GetComponentId(this);
             }
         }
 
