@@ -27,12 +27,7 @@ namespace Stimulsoft.Report.Components
             var group = new ElledorGroup();
             foreach (ElledorComponent comp in page.GetSelectedComponents())
             {
-                bool inSelected = false;
-                for (var parent = comp.Parent; parent != null && !(parent is ElledorPage); parent = parent.Parent)
-                {
-                    if (parent.IsSelected) inSelected = true;
-                }
-                if (!inSelected) group.Components.Add((ElledorComponent)comp.Clone());
+                if (!ElledorComponent.IsInSelected(comp)) group.Components.Add((ElledorComponent)comp.Clone());
             }
             return group;
         }
