@@ -26,17 +26,20 @@ namespace Stimulsoft.Report.Components
         public ElledorComponentsCollection GetComponents()
         {
             var comps = new ElledorComponentsCollection();
-            AddComponents(this, comps);
+            AddComponents(this.Components, comps);
             return comps;
         }
 
-        private static void AddComponents(ElledorContainer container, ElledorComponentsCollection comps)
+        /// <summary>
+        /// Adds the components of a list and, for the containers among them, their components, at every depth, in order.
+        /// </summary>
+        internal static void AddComponents(ElledorComponentsCollection components, ElledorComponentsCollection comps)
         {
-            foreach (ElledorComponent comp in container.Components)
+            foreach (ElledorComponent comp in components)
             {
                 comps.Add(comp);
                 var child = comp as ElledorContainer;
-                if (child != null) AddComponents(child, comps);
+                if (child != null) AddComponents(child.Components, comps);
             }
         }
 

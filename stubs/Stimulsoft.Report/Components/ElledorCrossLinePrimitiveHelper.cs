@@ -12,8 +12,8 @@ namespace Stimulsoft.Report.Components
         /// </summary>
         public static void RemoveIncorrectLinesFromContainer(ElledorComponentsCollection components)
         {
-            var all = new List<ElledorComponent>();
-            Collect(components, all);
+            var all = new ElledorComponentsCollection();
+            ElledorContainer.AddComponents(components, all);
 
             var guids = new HashSet<string>();
             foreach (var comp in all)
@@ -26,16 +26,6 @@ namespace Stimulsoft.Report.Components
                 var point = comp as ElledorPointPrimitive;
                 if (point != null && !guids.Contains(point.ReferenceToGuid) && comp.Parent != null)
                     comp.Parent.Components.Remove(comp);
-            }
-        }
-
-        private static void Collect(ElledorComponentsCollection components, List<ElledorComponent> all)
-        {
-            foreach (ElledorComponent comp in components)
-            {
-                all.Add(comp);
-                var container = comp as ElledorContainer;
-                if (container != null) Collect(container.Components, all);
             }
         }
         #endregion
