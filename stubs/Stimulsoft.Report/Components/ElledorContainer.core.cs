@@ -37,6 +37,16 @@ namespace Stimulsoft.Report.Components
             return this.GetSelectedComponents().Count > 0;
         }
 
+        /// <summary>
+        /// Returns the width of a column of a page, panel or data band of the given width: the column width when one
+        /// is set, else the width less the gaps, parted between the columns.
+        /// </summary>
+        internal static double GetColumnWidth(double width, int columns, double columnWidth, double columnGaps)
+        {
+            if (columnWidth > 0 || columns <= 1) return columnWidth > 0 ? columnWidth : width;
+            return (width - columnGaps * (columns - 1)) / columns;
+        }
+
         public override object Clone()
         {
             var clone = (ElledorContainer)base.Clone();

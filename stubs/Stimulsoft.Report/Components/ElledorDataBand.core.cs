@@ -52,8 +52,7 @@ namespace Stimulsoft.Report.Components
         /// </summary>
         public double GetColumnWidth()
         {
-            if (this.ColumnWidth > 0 || this.Columns <= 1) return this.ColumnWidth > 0 ? this.ColumnWidth : this.Width;
-            return (this.Width - this.ColumnGaps * (this.Columns - 1)) / this.Columns;
+            return GetColumnWidth(this.Width, this.Columns, this.ColumnWidth, this.ColumnGaps);
         }
         #endregion
     }
