@@ -9,11 +9,8 @@ namespace Stimulsoft.Report.Components
         /// </summary>
         public ElledorConditionsCollection GetConditions()
         {
-            foreach (ElledorComponent comp in this.GetComponents())
-            {
-                if (comp.IsSelected) return comp.Conditions.Clone();
-            }
-            return new ElledorConditionsCollection();
+            var comps = this.GetSelectedComponents();
+            return comps.Count > 0 ? comps[0].Conditions.Clone() : new ElledorConditionsCollection();
         }
 
         /// <summary>
@@ -21,9 +18,9 @@ namespace Stimulsoft.Report.Components
         /// </summary>
         public void SetConditions(ElledorConditionsCollection conditions)
         {
-            foreach (ElledorComponent comp in this.GetComponents())
+            foreach (ElledorComponent comp in this.GetSelectedComponents())
             {
-                if (comp.IsSelected) comp.Conditions = conditions.Clone();
+                comp.Conditions = conditions.Clone();
             }
         }
         #endregion
