@@ -131,7 +131,7 @@ namespace Stimulsoft.Report.Components
         internal override ElledorComponent CloneForRender()
         {
             var clone = (ElledorPage)base.CloneForRender();
-            clone.Margins = new ElledorMargins(this.Margins.Left, this.Margins.Right, this.Margins.Top, this.Margins.Bottom);
+            clone.Margins = (ElledorMargins)this.Margins.Clone();
             return clone;
         }
         #endregion
