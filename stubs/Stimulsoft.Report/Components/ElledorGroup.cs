@@ -1,6 +1,5 @@
 // Stand-in for the report engine: a group of components copied from a page (the designer's clipboard), written
 // as XML and read back.
-using System.Linq;
 using System.Xml.Linq;
 
 namespace Stimulsoft.Report.Components
@@ -28,12 +27,7 @@ namespace Stimulsoft.Report.Components
             var group = new ElledorGroup();
             foreach (ElledorComponent comp in page.GetSelectedComponents())
             {
-                bool inSelected = false;
-                for (var parent = comp.Parent; parent != null && !(parent is ElledorPage); parent = parent.Parent)
-                {
-                    if (parent.IsSelected) inSelected = true;
-                }
-                if (!inSelected) group.Components.Add((ElledorComponent)comp.Clone());
+                if (!ElledorComponent.IsInSelected(comp)) group.Components.Add((ElledorComponent)comp.Clone());
             }
             return group;
         }
