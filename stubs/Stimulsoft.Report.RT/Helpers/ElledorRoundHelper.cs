@@ -20,17 +20,8 @@ namespace Stimulsoft.Report.RT.Helpers
                 return new RectangleD(0, 0, area.Width, area.Height);
             }
 
-            double left = component.Left;
-            double top = component.Top;
-            for (var parent = component.Parent; parent != null && !(parent is ElledorPage); parent = parent.Parent)
-            {
-                left += parent.Left;
-                top += parent.Top;
-            }
-
             var unit = page != null ? page.Unit : Stimulsoft.Report.Units.ElledorUnit.HundredthsOfInch;
-            return new RectangleD(unit.ConvertToHInches(left), unit.ConvertToHInches(top),
-                unit.ConvertToHInches(component.Width), unit.ConvertToHInches(component.Height));
+            return unit.ConvertToHInches(component.ComponentToPage(component.ClientRectangle));
         }
 
         /// <summary>
