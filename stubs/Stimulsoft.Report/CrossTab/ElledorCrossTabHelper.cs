@@ -82,8 +82,7 @@ namespace Stimulsoft.Report.CrossTab.Core
             for (int index = 0; index < y && index < cross.RowHeights.Count; index++) top += cross.RowHeights[index];
             double width = x < cross.ColumnWidths.Count ? cross.ColumnWidths[x] : 50;
             double height = y < cross.RowHeights.Count ? cross.RowHeights[y] : 20;
-            double hInchesPerUnit = crossTab.Page.Unit.ConvertToHInches(1);
-            return new RectangleD(left / hInchesPerUnit, top / hInchesPerUnit, width / hInchesPerUnit, height / hInchesPerUnit);
+            return crossTab.Page.Unit.ConvertFromHInches(new RectangleD(left, top, width, height));
         }
         #endregion
     }
