@@ -143,11 +143,6 @@ namespace Stimulsoft.Report.RT.Helpers
     /// </summary>
     public sealed class ElledorZipCodeHelper
     {
-        #region Fields
-        private readonly Panel panel;
-        private readonly double size;
-        #endregion
-
         #region Methods
         public void DrawZipCode(ElledorZipCode zipCode, Windows.Foundation.Rect rect)
         {
@@ -157,8 +152,6 @@ namespace Stimulsoft.Report.RT.Helpers
         #region Constructor
         public ElledorZipCodeHelper(Panel panel, double size)
         {
-            this.panel = panel;
-            this.size = size;
         }
         #endregion
     }
