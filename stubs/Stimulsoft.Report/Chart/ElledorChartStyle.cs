@@ -1,6 +1,5 @@
 // Stand-in for the report engine: the styles of a chart (the colours its series take; nothing is drawn). The chart's
 // styles are chart styles of the report (Stimulsoft.Report.ElledorChartStyle) with a number.
-using Stimulsoft.Base.Drawing;
 using Windows.UI;
 
 namespace Stimulsoft.Report.Chart

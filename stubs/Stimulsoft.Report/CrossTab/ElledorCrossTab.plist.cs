@@ -1,6 +1,5 @@
 // Stand-in for the report engine: the properties a cross-tab lists in the designer's property grid.
 using System.Collections.Generic;
-using Stimulsoft.Report.Components;
 using Stimulsoft.Report.RT.PropertyGrid;
 
 namespace Stimulsoft.Report.CrossTab
