@@ -82,7 +82,7 @@ namespace Stimulsoft.XamlCompiler
             }
 
             var connects = new List<string>();
-            foreach (var element in new[] { root }.Concat(root.Descendants()))
+            foreach (var element in root.DescendantsAndSelf())
             {
                 if (element == root && isApplication) continue;
                 var elementType = FindType(compilation, element, element.Name) ?? (element == root ? type.BaseType : null);
