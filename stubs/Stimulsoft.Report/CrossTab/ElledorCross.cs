@@ -11,7 +11,7 @@ namespace Stimulsoft.Report.CrossTab.Core
     public class ElledorCross
     {
         #region Fields
-        private readonly Dictionary<long, string> cellTexts = new Dictionary<long, string>();
+        private readonly Dictionary<(int X, int Y), string> cellTexts = new Dictionary<(int X, int Y), string>();
         private readonly List<double> columnWidths = new List<double>();
         private readonly List<double> rowHeights = new List<double>();
         #endregion
@@ -46,13 +46,13 @@ namespace Stimulsoft.Report.CrossTab.Core
         #region Methods
         public void SetTextOfCell(int x, int y, string text)
         {
-            this.cellTexts[((long)y << 32) | (uint)x] = text;
+            this.cellTexts[(x, y)] = text;
         }
 
         public string GetTextOfCell(int x, int y)
         {
             string text;
-            return this.cellTexts.TryGetValue(((long)y << 32) | (uint)x, out text) ? text : null;
+            return this.cellTexts.TryGetValue((x, y), out text) ? text : null;
         }
 
         /// <summary>
