@@ -98,11 +98,10 @@ namespace Stimulsoft.Report
                 var property = type.GetProperty(name);
                 if (property == null || !property.CanWrite || element.Attribute(name) != null) continue;
 
-                var value = property.GetValue(comp);
-                if (value == null || (defaults != null && Equals(ElledorTextFormat.Format(value), ElledorTextFormat.Format(property.GetValue(defaults))))) continue;
+                var text = ElledorTextFormat.Format(property.GetValue(comp));
+                if (text == null || (defaults != null && text == ElledorTextFormat.Format(property.GetValue(defaults)))) continue;
 
-                var text = ElledorTextFormat.Format(value);
-                if (text != null) element.Add(new XAttribute(name, text));
+                element.Add(new XAttribute(name, text));
             }
         }
 
