@@ -1,6 +1,7 @@
 // Stand-in for the report engine: the types a data column may have, with their names.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Stimulsoft.Report.Dictionary
 {
@@ -10,25 +11,22 @@ namespace Stimulsoft.Report.Dictionary
     public class ElledorTypeWrapper
     {
         #region Fields
-        private static readonly Dictionary<Type, string> names = new Dictionary<Type, string>
+        /// <summary>
+        /// The simple types and their short names.
+        /// </summary>
+        private static readonly (Type Type, string Name)[] simpleTypes =
         {
-            { typeof(bool), "bool" }, { typeof(byte), "byte" }, { typeof(byte[]), "byte[]" }, { typeof(char), "char" },
-            { typeof(DateTime), "DateTime" }, { typeof(decimal), "decimal" }, { typeof(double), "double" },
-            { typeof(Guid), "Guid" }, { typeof(short), "short" }, { typeof(int), "int" }, { typeof(long), "long" },
-            { typeof(System.Drawing.Image), "Image" }, { typeof(object), "object" }, { typeof(sbyte), "sbyte" },
-            { typeof(float), "float" }, { typeof(string), "string" }, { typeof(TimeSpan), "TimeSpan" },
-            { typeof(ushort), "ushort" }, { typeof(uint), "uint" }, { typeof(ulong), "ulong" }
+            (typeof(bool), "bool"), (typeof(byte), "byte"), (typeof(byte[]), "byte[]"), (typeof(char), "char"),
+            (typeof(DateTime), "DateTime"), (typeof(decimal), "decimal"), (typeof(double), "double"), (typeof(Guid), "Guid"),
+            (typeof(short), "short"), (typeof(int), "int"), (typeof(long), "long"), (typeof(System.Drawing.Image), "Image"),
+            (typeof(object), "object"), (typeof(sbyte), "sbyte"), (typeof(float), "float"), (typeof(string), "string"),
+            (typeof(TimeSpan), "TimeSpan"), (typeof(ushort), "ushort"), (typeof(uint), "uint"), (typeof(ulong), "ulong")
         };
 
         /// <summary>
         /// The simple types, by their short names (string is the 16th, at index 15).
         /// </summary>
-        public static readonly Type[] SimpleTypes =
-        {
-            typeof(bool), typeof(byte), typeof(byte[]), typeof(char), typeof(DateTime), typeof(decimal), typeof(double),
-            typeof(Guid), typeof(short), typeof(int), typeof(long), typeof(System.Drawing.Image), typeof(object), typeof(sbyte),
-            typeof(float), typeof(string), typeof(TimeSpan), typeof(ushort), typeof(uint), typeof(ulong)
-        };
+        public static readonly Type[] SimpleTypes = simpleTypes.Select(simple => simple.Type).ToArray();
         #endregion
 
         #region Properties
@@ -72,8 +70,11 @@ namespace Stimulsoft.Report.Dictionary
             var underlying = Nullable.GetUnderlyingType(type);
             if (underlying != null) return ToString(underlying) + "?";
 
-            string name;
-            return names.TryGetValue(type, out name) ? name : type.ToString();
+            foreach (var simple in simpleTypes)
+            {
+                if (simple.Type == type) return simple.Name;
+            }
+            return type.ToString();
         }
 
         public override string ToString()
