@@ -62,7 +62,10 @@ namespace Stimulsoft.Report.Dictionary
             return items;
         }
 
-        private static object Parse(string text, Type type)
+        /// <summary>
+        /// Reads a value of a type from its invariant text.
+        /// </summary>
+        internal static object Parse(string text, Type type)
         {
             if (type == typeof(Guid)) return Guid.Parse(text);
             if (type == typeof(TimeSpan)) return TimeSpan.Parse(text, CultureInfo.InvariantCulture);

@@ -29,12 +29,10 @@ namespace Stimulsoft.Report.Dictionary
                 if (this.valueObject != null || this.Value == null) return this.valueObject ?? this.Value;
 
                 var type = Nullable.GetUnderlyingType(this.Type) ?? this.Type;
-                if (type == typeof(TimeSpan)) return TimeSpan.TryParse(this.Value, CultureInfo.InvariantCulture, out var time) ? (object)time : this.Value;
-                if (type == typeof(Guid)) return Guid.TryParse(this.Value, out var guid) ? (object)guid : this.Value;
-                if (!typeof(IConvertible).IsAssignableFrom(type)) return this.Value;
+                if (type != typeof(TimeSpan) && type != typeof(Guid) && !typeof(IConvertible).IsAssignableFrom(type)) return this.Value;
                 try
                 {
-                    return Convert.ChangeType(this.Value, type, CultureInfo.InvariantCulture);
+                    return ElledorDialogInfo.Parse(this.Value, type);
                 }
                 catch (Exception e) when (e is FormatException || e is InvalidCastException || e is OverflowException)
                 {
