@@ -33,9 +33,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Xml.Linq;
 using Stimulsoft.Base.Drawing;
-using Stimulsoft.Report.Chart;
 using Stimulsoft.Report.Components;
-using Stimulsoft.Report.Dictionary;
 using Windows.Storage;
 
 namespace Stimulsoft.Report
@@ -211,23 +209,16 @@ namespace Stimulsoft.Report
 
         private static ElledorComponent CreateComponent(string type)
         {
-            switch (type)
-            {
-                case "Text":
-                    return new ElledorText();
-                case "CheckBox":
-                    return new ElledorCheckBox();
-                case "Container":
-                    return new ElledorContainer();
-                case "DataBand":
-                    return new ElledorDataBand();
-                case "Chart":
-                    return new ElledorChart();
-                default:
-                    var componentType = typeof(ElledorReport).Assembly.GetTypes().FirstOrDefault(t => t.Name == "Elledor" + type && typeof(ElledorComponent).IsAssignableFrom(t) && !t.IsAbstract);
-                    return componentType != null ? (ElledorComponent)Activator.CreateInstance(componentType) : new ElledorComponent();
-            }
+            Type componentType;
+            return ComponentTypes.Value.TryGetValue("Elledor" + type, out componentType) ? (ElledorComponent)Activator.CreateInstance(componentType) : new ElledorComponent();
         }
+
+        /// <summary>
+        /// The classes of components (the first of each name), by their names; looked up once, when a report is first read.
+        /// </summary>
+        private static readonly Lazy<Dictionary<string, Type>> ComponentTypes = new Lazy<Dictionary<string, Type>>(() =>
+            typeof(ElledorReport).Assembly.GetTypes().Where(t => typeof(ElledorComponent).IsAssignableFrom(t) && !t.IsAbstract)
+                .GroupBy(t => t.Name).ToDictionary(g => g.Key, g => g.First()));
 
         private static bool ReadBool(XElement element, string name, bool defaultValue)
         {
