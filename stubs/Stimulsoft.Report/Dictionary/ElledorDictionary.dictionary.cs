@@ -105,7 +105,7 @@ namespace Stimulsoft.Report.Dictionary
                 var businessObject = this.BusinessObjects[data.Name];
                 if (businessObject == null)
                 {
-                    businessObject = new ElledorBusinessObject(data.Category, data.Name, data.Alias ?? data.Name, Guid.NewGuid().ToString("N"));
+                    businessObject = new ElledorBusinessObject(data.Category, data.Name, data.Alias, Guid.NewGuid().ToString("N"));
                     this.BusinessObjects.Add(businessObject);
                 }
                 this.SynchronizeColumns(data.BusinessObjectValue, businessObject);
