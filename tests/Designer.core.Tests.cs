@@ -2,6 +2,7 @@ using System;
 using System.Threading.Tasks;
 using Stimulsoft.Base.Drawing;
 using Stimulsoft.Report;
+using Stimulsoft.Report.Chart;
 using Stimulsoft.Report.Components;
 using Stimulsoft.Report.Design;
 using Stimulsoft.Report.Design.RT;
@@ -130,7 +131,9 @@ namespace Stimulsoft.Tests
         public async Task UndoStateRestoresThePageAsItWasSaved()
         {
             var text = new ElledorText { Name = "Text1", ClientRectangle = new RectangleD(10, 10, 100, 20) };
-            var page = NewPage(text);
+            var chart = new ElledorChart { Name = "Chart1" };
+            chart.Series.Add(new ElledorClusteredColumnSeries { Title = new ElledorExpression("Sales") });
+            var page = NewPage(text, chart);
 
             var undo = await ElledorUndoRedo.CreateURFromObjectAsync(page, 0);
             text.Left = 50;
@@ -138,6 +141,7 @@ namespace Stimulsoft.Tests
 
             Assert.Equal(10, restored.Components[0].Left);
             Assert.Equal("Text1", restored.Components[0].Name);
+            Assert.Equal("Sales", ((ElledorChart)restored.Components[1]).Series[0].CoreTitle);
         }
 
         [Fact]

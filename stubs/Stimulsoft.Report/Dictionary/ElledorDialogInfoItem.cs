@@ -70,11 +70,18 @@ namespace Stimulsoft.Report.Dictionary
     public abstract class ElledorDialogInfoItem<T> : ElledorDialogInfoItem
     {
         #region Properties
+        /// <summary>
+        /// Gets or sets the key (the default of T while none is set).
+        /// </summary>
         public T Key
         {
             get
             {
-                return (T)this.KeyObject;
+                return this.KeyObject == null ? default(T) : (T)this.KeyObject;
+            }
+            set
+            {
+                this.KeyObject = this.KeyObjectTo = value;
             }
         }
 
@@ -98,7 +105,11 @@ namespace Stimulsoft.Report.Dictionary
         {
             get
             {
-                return (T)this.KeyObject;
+                return this.KeyObject == null ? default(T) : (T)this.KeyObject;
+            }
+            set
+            {
+                this.KeyObject = value;
             }
         }
 
@@ -106,7 +117,11 @@ namespace Stimulsoft.Report.Dictionary
         {
             get
             {
-                return (T)this.KeyObjectTo;
+                return this.KeyObjectTo == null ? default(T) : (T)this.KeyObjectTo;
+            }
+            set
+            {
+                this.KeyObjectTo = value;
             }
         }
 

@@ -1,9 +1,7 @@
 // Stand-in for the report engine: the base of the report's styles, and how a style is written to and read from XML
-// (the public properties of plain values; no other serializer).
+// (the public properties of plain values, see ElledorTextFormat; no other serializer).
 using System;
 using System.Collections.Generic;
-using System.Linq;
-using System.Reflection;
 using System.Xml.Linq;
 using Stimulsoft.Report.Components;
 using Stimulsoft.Report.RT.PropertyGrid;
@@ -82,11 +80,11 @@ namespace Stimulsoft.Report
         {
             var element = new XElement("Style");
             if (!(this is ElledorStyle)) element.Add(new XAttribute("Type", this.GetType().Name));
-            WriteProperties(element, this);
+            ElledorTextFormat.WriteProperties(element, this);
             foreach (ElledorStyleCondition condition in this.Conditions)
             {
                 var conditionElement = new XElement("Condition");
-                WriteProperties(conditionElement, condition);
+                ElledorTextFormat.WriteProperties(conditionElement, condition);
                 element.Add(conditionElement);
             }
             return element;
@@ -96,38 +94,14 @@ namespace Stimulsoft.Report
         {
             string typeName = (string)element.Attribute("Type") ?? "ElledorStyle";
             var style = (ElledorBaseStyle)Activator.CreateInstance(typeof(ElledorBaseStyle).Assembly.GetType("Stimulsoft.Report." + typeName, true));
-            ReadProperties(element, style);
+            ElledorTextFormat.ReadProperties(element, style);
             foreach (XElement conditionElement in element.Elements("Condition"))
             {
                 var condition = new ElledorStyleCondition();
-                ReadProperties(conditionElement, condition);
+                ElledorTextFormat.ReadProperties(conditionElement, condition);
                 style.Conditions.Add(condition);
             }
             return style;
-        }
-
-        private static PropertyInfo[] GetProperties(object obj)
-        {
-            return obj.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance)
-                .Where(p => p.CanRead && p.GetSetMethod() != null && p.GetIndexParameters().Length == 0).ToArray();
-        }
-
-        private static void WriteProperties(XElement element, object obj)
-        {
-            foreach (PropertyInfo property in GetProperties(obj))
-            {
-                string text = ElledorTextFormat.Format(property.GetValue(obj));
-                if (text != null) element.Add(new XAttribute(property.Name, text));
-            }
-        }
-
-        private static void ReadProperties(XElement element, object obj)
-        {
-            foreach (PropertyInfo property in GetProperties(obj))
-            {
-                string text = (string)element.Attribute(property.Name);
-                if (text != null) property.SetValue(obj, ElledorTextFormat.Parse(text, property.PropertyType));
-            }
         }
         #endregion
     }

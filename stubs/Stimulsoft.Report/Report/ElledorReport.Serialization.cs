@@ -25,6 +25,19 @@
 // Values="true/false" and Checked="true|false" (CheckBox), DrillDownPage="Page2" (a click opens that page as a
 // report of its own; the page is then skipped when the report renders) and SortingColumn="DataBand1.Name" (a click
 // sorts the band by that column). Texts are kept as written; rendering puts the values in (see RenderAsync).
+// A component or page also takes, as an attribute named after it, each other public read-write property whose value is a
+// string, bool, number, enum, colour, brush, expression, font or border (as ElledorTextFormat writes it) and differs from
+// a new one's: ComponentStyle="Style1", CanGrow="True", Locked="True", Font="Arial;10;Bold", PaperSize="Letter",
+// DataRelationName="..", CountData="5"... (X, Y, Width, Height, Type and Checked keep the meanings above). The objects
+// that the editors set are child elements named after their properties, whose Type names the class, with their own such
+// properties as attributes, one element per item of a collection:
+//       <Component Type="Text" Name="Text3" Text="{Sum}" ... ComponentStyle="Style1">
+//         <TextFormat Type="ElledorNumberFormatService" DecimalDigits="0" />
+//         <Conditions Type="ElledorCondition" Column="Sum" Value1="0" TextColor="#FFFF0000" Enabled="True" />
+//       </Component>
+// These are a page's Watermark, a text's TextFormat, the Conditions of a component (an icon set condition's IconSetItem1
+// to IconSetItem5 in it), the Filters of a data band and of a multi condition, and a chart's Series (each with its
+// Conditions and Filters), ConstantLines and Strips.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -210,14 +223,16 @@ namespace Stimulsoft.Report
         private static ElledorComponent CreateComponent(string type)
         {
             Type componentType;
-            return ComponentTypes.Value.TryGetValue("Elledor" + type, out componentType) ? (ElledorComponent)Activator.CreateInstance(componentType) : new ElledorComponent();
+            return ClassTypes.Value.TryGetValue("Elledor" + type, out componentType) && typeof(ElledorComponent).IsAssignableFrom(componentType)
+                ? (ElledorComponent)Activator.CreateInstance(componentType) : new ElledorComponent();
         }
 
         /// <summary>
-        /// The classes of components (the first of each name), by their names; looked up once, when a report is first read.
+        /// The classes of the engine (the first of each name), by their names: the components and the objects they hold;
+        /// looked up once, when a report is first read.
         /// </summary>
-        private static readonly Lazy<Dictionary<string, Type>> ComponentTypes = new Lazy<Dictionary<string, Type>>(() =>
-            typeof(ElledorReport).Assembly.GetTypes().Where(t => typeof(ElledorComponent).IsAssignableFrom(t) && !t.IsAbstract)
+        private static readonly Lazy<Dictionary<string, Type>> ClassTypes = new Lazy<Dictionary<string, Type>>(() =>
+            typeof(ElledorReport).Assembly.GetTypes().Where(t => t.IsClass && !t.IsAbstract)
                 .GroupBy(t => t.Name).ToDictionary(g => g.Key, g => g.First()));
 
         private static bool ReadBool(XElement element, string name, bool defaultValue)
@@ -286,12 +301,12 @@ namespace Stimulsoft.Report
         private static XElement WritePage(ElledorPage page, ElledorPagesCollection pages)
         {
             var element = new XElement("Page");
-            WriteComponent(element, page, pages);
             element.Add(new XAttribute("PageWidth", Format(page.PageWidth)));
             element.Add(new XAttribute("PageHeight", Format(page.PageHeight)));
             element.Add(new XAttribute("Margins", string.Join(",", new[] { page.Margins.Left, page.Margins.Right, page.Margins.Top, page.Margins.Bottom }.Select(Format))));
             element.Add(new XAttribute("Orientation", page.Orientation.ToString()));
             if (page.Skip) element.Add(new XAttribute("Skip", "true"));
+            WriteComponent(element, page, pages);
             return element;
         }
 
@@ -306,7 +321,6 @@ namespace Stimulsoft.Report
             if (comp.TagValue != null) element.Add(new XAttribute("Tag", comp.TagValue.ToString()));
             if (comp.HyperlinkValue != null) element.Add(new XAttribute("Hyperlink", comp.HyperlinkValue.ToString()));
             WriteBrush(element, comp.Brush);
-            WriteDesignProperties(element, comp);
 
             if (!(comp is ElledorPage))
             {
@@ -349,6 +363,7 @@ namespace Stimulsoft.Report
                 if (bandInteraction != null && bandInteraction.CollapsingEnabled) element.Add(new XAttribute("Collapsing", "true"));
                 if (bandInteraction != null && bandInteraction.SelectionEnabled) element.Add(new XAttribute("Selection", "true"));
             }
+            WriteDesignProperties(element, comp);
 
             var container = comp as ElledorContainer;
             if (container == null) return;

@@ -1,6 +1,7 @@
 // Stand-in for the report engine: writing a report to a file and a page or components to XML, for the designer's
 // save, undo/redo and clipboard (the same XML as the report file, see ElledorReport.Serialization.cs).
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
@@ -86,48 +87,83 @@ namespace Stimulsoft.Report
         }
 
         /// <summary>
-        /// Writes the properties that the designer sets (locks, restrictions, alignment, font, border, lines...) that
-        /// differ from a new component's, as attributes named after them.
+        /// Writes what the designer's property grid, page setup and editors set, as far as it differs from a new object's:
+        /// each public read-write property whose value ElledorTextFormat writes, as an attribute named after it (but for
+        /// the attributes already written and the properties kept in other forms), then the objects of ObjectProperties,
+        /// each as a child element named after its property, whose Type names its class (one per item of a collection),
+        /// written in the same way.
         /// </summary>
-        private static void WriteDesignProperties(XElement element, ElledorComponent comp)
+        private static void WriteDesignProperties(XElement element, object obj)
         {
-            var type = comp.GetType();
-            var defaults = type.GetConstructor(Type.EmptyTypes) != null ? Activator.CreateInstance(type) : null;
-            foreach (var name in DesignProperties)
+            ElledorTextFormat.WriteProperties(element, obj, CreateObject(obj.GetType()), PropertiesInOtherForms);
+            foreach (var name in ObjectProperties)
             {
-                var property = type.GetProperty(name);
-                if (property == null || !property.CanWrite || element.Attribute(name) != null) continue;
+                var property = obj.GetType().GetProperty(name);
+                var value = property != null ? property.GetValue(obj) : null;
+                foreach (var item in value as IEnumerable ?? new[] { value })
+                {
+                    if (item == null) continue;
 
-                var text = ElledorTextFormat.Format(property.GetValue(comp));
-                if (text == null || (defaults != null && text == ElledorTextFormat.Format(property.GetValue(defaults)))) continue;
-
-                element.Add(new XAttribute(name, text));
+                    var child = new XElement(name, new XAttribute("Type", item.GetType().Name));
+                    WriteDesignProperties(child, item);
+                    element.Add(child);
+                }
             }
         }
 
         /// <summary>
-        /// Reads the properties that WriteDesignProperties wrote.
+        /// Reads what WriteDesignProperties wrote: an object property gets a new object of the class of its element, a
+        /// collection the objects of its elements in place of its items.
         /// </summary>
-        private static void ReadDesignProperties(XElement element, ElledorComponent comp)
+        private static void ReadDesignProperties(XElement element, object obj)
         {
-            var type = comp.GetType();
-            foreach (var name in DesignProperties)
+            ElledorTextFormat.ReadProperties(element, obj, PropertiesInOtherForms);
+            foreach (var name in ObjectProperties)
             {
-                var property = type.GetProperty(name);
-                var attribute = element.Attribute(name);
-                if (property == null || !property.CanWrite || attribute == null) continue;
+                var property = obj.GetType().GetProperty(name);
+                if (property == null) continue;
 
-                var value = ElledorTextFormat.Parse(attribute.Value, property.PropertyType);
-                if (value != null) property.SetValue(comp, value);
+                var items = property.GetValue(obj) as IList;
+                if (items != null) items.Clear();
+                foreach (XElement child in element.Elements(name))
+                {
+                    var item = CreateObject(ClassTypes.Value[(string)child.Attribute("Type")]);
+                    ReadDesignProperties(child, item);
+                    if (items != null) items.Add(item);
+                    else property.SetValue(obj, item);
+                }
             }
         }
 
-        private static readonly string[] DesignProperties =
+        /// <summary>
+        /// Creates an object of a class through its constructor of the fewest parameters, each given its type's default.
+        /// </summary>
+        private static object CreateObject(Type type)
         {
-            "Locked", "Linked", "Restrictions", "Dockable", "HorAlignment", "VertAlignment", "WordWrap", "AllowHtmlTags",
-            "Angle", "Font", "TextBrush", "Border", "Columns", "ColumnWidth", "ColumnGaps", "DataSourceName",
-            "BusinessObjectGuid", "DataColumn", "File", "Color", "Size", "Style", "Round", "LeftSide", "TopSide",
-            "RightSide", "BottomSide", "ReferenceToGuid"
+            var constructor = type.GetConstructors().OrderBy(c => c.GetParameters().Length).First();
+            return constructor.Invoke(constructor.GetParameters()
+                .Select(p => p.ParameterType.IsValueType ? Activator.CreateInstance(p.ParameterType) : null).ToArray());
+        }
+
+        /// <summary>
+        /// The properties not kept as attributes of their own names: Type names the class; X, Y, Width and Height place a
+        /// component (a page's size is its PageWidth, PageHeight and Margins); Checked is a check box's IsChecked; and the
+        /// designer's selection and highlight of the moment.
+        /// </summary>
+        private static readonly HashSet<string> PropertiesInOtherForms = new HashSet<string>
+        {
+            "Type", "Left", "Top", "Width", "Height", "Checked", "IsChecked", "IsSelected", "SelectionTick", "HighlightState"
+        };
+
+        /// <summary>
+        /// The objects (or collections of objects) that the designer's editors set: a page's watermark, a text's format,
+        /// the conditions of a component or a series and their icon set items, the filters of a data band, a multi
+        /// condition or a series, and a chart's series, constant lines and strips.
+        /// </summary>
+        private static readonly string[] ObjectProperties =
+        {
+            "Watermark", "TextFormat", "Conditions", "Filters", "Series", "ConstantLines", "Strips", "IconSetItem1",
+            "IconSetItem2", "IconSetItem3", "IconSetItem4", "IconSetItem5"
         };
 
         /// <summary>
