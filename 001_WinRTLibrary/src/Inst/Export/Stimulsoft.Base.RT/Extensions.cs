@@ -56,12 +56,12 @@ namespace Stimulsoft.Base.RT.Extensions
             if (string.IsNullOrEmpty(str)) 
                 return new string[0];
 
-            int len = str.Length / size;
+            int len = (str.Length + size - 1) / size;
             string[] arr = new string[len];
             int j = 0;
             for (int i = 0; i < len; i++)
             {
-                arr[i] = str.Substring(j, size);
+                arr[i] = str.Substring(j, Math.Min(size, str.Length - j));
                 j += size;
             }
             return arr;
