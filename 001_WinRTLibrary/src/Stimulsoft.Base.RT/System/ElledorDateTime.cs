@@ -53,7 +53,7 @@ namespace System
         private static bool? DatFirst = null;
         public static DateTime Parse(string value)
         {
-            char separator = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern[1];
+            char separator = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.DateSeparator[0];
 
             if (DatFirst == null)
                 DatFirst = DateTimeFormatter.ShortDate.Format(testDT).Split(separator)[0] == "31";
@@ -72,6 +72,9 @@ namespace System
             int n1 = int.Parse(lvalue[0]);
             int n2 = int.Parse(lvalue[1]);
             int n3 = int.Parse(lvalue[2]);
+
+            if (System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern.TrimStart().StartsWith("y"))
+                return new DateTime(n1, n2, n3);
 
             if (DatFirst == true)
                 return new DateTime(n3, n2, n1);
