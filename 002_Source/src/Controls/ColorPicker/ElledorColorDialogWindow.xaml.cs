@@ -39,7 +39,8 @@ namespace Stimulsoft.Controls.RT.Controls.ColorPicker
         {
             if (ColorButton != null)
             {
-                ColorButton.InvokeSelectedColor(colorPicker.NewColor);
+                if (dialogResult)
+                    ColorButton.InvokeSelectedColor(colorPicker.NewColor);
                 ColorButton = null;
             }
 
