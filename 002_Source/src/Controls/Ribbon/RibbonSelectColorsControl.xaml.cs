@@ -54,6 +54,7 @@ namespace Stimulsoft.Controls.RT.Controls.Ribbon
         public static void Collect()
         {
             DefaultRibbonSelectColorsControl = null;
+            popupWindow = null;
         }
 
         private void Localize()
