@@ -113,6 +113,17 @@ namespace Stimulsoft.Controls.RT.Controls
 
         private void ItemsVectorChanged(Windows.Foundation.Collections.IObservableVector<object> sender, Windows.Foundation.Collections.IVectorChangedEventArgs e)
         {
+            if (TabPanelBottom != null)
+            {
+                TabPanelBottom.Children.Clear();
+                foreach (var item in Items)
+                {
+                    var tabItem = item as TabItem;
+                    if (tabItem != null)
+                        TabPanelBottom.Children.Add(tabItem);
+                }
+            }
+
             UpdateSelectedIndex();
         }
 
