@@ -53,6 +53,9 @@ namespace Stimulsoft.Controls.RT.Controls
         {
             base.OnNavigatedTo(e);
 
+            Window.Current.SizeChanged -= OnSizeChanged;
+            Window.Current.SizeChanged += OnSizeChanged;
+
             Helpers.ElledorWindowHelper.Opened += WindowHelperOpened;
             Helpers.ElledorWindowHelper.Closed += WindowHelperClosed;
 
@@ -62,6 +65,8 @@ namespace Stimulsoft.Controls.RT.Controls
         protected override void OnNavigatedFrom(NavigationEventArgs e)
         {
             base.OnNavigatedFrom(e);
+
+            Window.Current.SizeChanged -= OnSizeChanged;
 
             Helpers.ElledorWindowHelper.Opened -= WindowHelperOpened;
             Helpers.ElledorWindowHelper.Closed -= WindowHelperClosed;
