@@ -34,7 +34,7 @@ namespace Stimulsoft.Controls.RT.Controls
                 switch (value)
                 {
                     case ElledorDateTimeFormat.DateTime:
-                        this.dateFormat = "MMMM d, yyyy hh:mm";
+                        this.dateFormat = "MMMM d, yyyy HH:mm";
                         break;
 
                     case ElledorDateTimeFormat.Date:
@@ -42,7 +42,7 @@ namespace Stimulsoft.Controls.RT.Controls
                         break;
 
                     case ElledorDateTimeFormat.Time:
-                        this.dateFormat = "hh:mm";
+                        this.dateFormat = "HH:mm";
                         break;
 
                     default:
