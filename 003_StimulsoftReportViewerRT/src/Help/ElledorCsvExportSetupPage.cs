@@ -4,6 +4,7 @@ using System.Runtime.CompilerServices;
 using Stimulsoft.Base.Localization;
 using Stimulsoft.Controls.RT;
 using Stimulsoft.Controls.RT.Controls;
+using Stimulsoft.Report.RT.Exceptions;
 using Stimulsoft.Report.RT.HelpOnline;
 using Windows.Storage;
 using Windows.UI.Xaml;
@@ -118,9 +119,19 @@ namespace Stimulsoft.Report.Viewer.RT.Export.Native
                 OpenAfterExport = this.checkBoxOpenAfterExport.IsOn
             };
 
-            await this.exportService.ExportCsvAsync(this.report, file, settings);
-
-            this.viewerControl.HideProgressBar();
+            try
+            {
+                await this.exportService.ExportCsvAsync(this.report, file, settings);
+            }
+            catch (Exception ex)
+            {
+                ElledorExceptionProvider.Show(ex);
+                return;
+            }
+            finally
+            {
+                this.viewerControl.HideProgressBar();
+            }
 
             this.SaveSettings();
 
