@@ -20,6 +20,7 @@ namespace Stimulsoft.Report.Viewer.RT.Parameters
     using Stimulsoft.Controls.RT.Controls;
     using Stimulsoft.Report.Dictionary;
     using Stimulsoft.Report.Engine;
+    using Stimulsoft.Report.RT.Exceptions;
     using Stimulsoft.Report.Viewer.RT.Parameters.List;
     using Stimulsoft.Report.Viewer.RT.Parameters.Range;
     using Stimulsoft.Report.Viewer.RT.Parameters.Value;
@@ -472,9 +473,18 @@ namespace Stimulsoft.Report.Viewer.RT.Parameters
             this.ShowProgressBar();
             await Task.Delay(20);
 
-            await this.CheckVariablesAsync();
-            
-            await this.report.RenderAsync();
+            try
+            {
+                await this.CheckVariablesAsync();
+
+                await this.report.RenderAsync();
+            }
+            catch (Exception ex)
+            {
+                this.HideProgressBar();
+                ElledorExceptionProvider.Show(ex);
+                return;
+            }
 
             this.viewerControl.viewerPresenter.SetNewReport(this.report);
             this.viewerControl.viewerPresenter.ribbon2013MainMenu.RefreshPageNofM();
