@@ -50,6 +50,12 @@ namespace Stimulsoft.Report.Viewer.RT.Parameters.Value
 			this.textBox.IsEnabled = !this.checkBoxNotAssigned.IsChecked.GetValueOrDefault();
 		}
 
+		private void TextBoxTextChanged(object sender, TextChangedEventArgs e)
+		{
+			if (this.oldValue != null && this.textBox.Text != this.oldValue.Value)
+				this.oldValue = null;
+		}
+
 		private void DropDownButtonItemChanged(object sender, ElledorParameterInfoValueEventArgs e)
 		{
 			this.oldValue = e.NewValue as ElledorDialogInfoValue;
@@ -73,6 +79,7 @@ namespace Stimulsoft.Report.Viewer.RT.Parameters.Value
             this.panelContent = new StackPanel { Orientation = Orientation.Horizontal };
 
 			this.textBox = new ElledorTextBox { Width = 300, MaxLength = 1 };
+			this.textBox.TextChanged += this.TextBoxTextChanged;
 
 			this.checkBoxNotAssigned = new ElledorCheckBox
 			{
