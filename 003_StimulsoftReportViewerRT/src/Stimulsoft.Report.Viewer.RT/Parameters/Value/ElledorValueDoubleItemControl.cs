@@ -19,8 +19,13 @@ namespace Stimulsoft.Report.Viewer.RT.Parameters.Value
         {
             get
             {
-                if ((checkBoxNotAssigned.IsChecked != true) && (oldValue == null))
+                if ((checkBoxNotAssigned.IsChecked != true) && ((oldValue == null) || allowUserValues))
+                {
+                    if (variableType == typeof(decimal) || variableType == typeof(decimal?))
+                        return decimal.TryParse(textBox.Text, out var decimalValue) ? (object)decimalValue : null;
+
                     return double.TryParse(textBox.Text, out var value) ? (object)value : null;
+                }
 
                 if ((checkBoxNotAssigned.IsChecked == true) || (oldValue == null) || (oldValue.Key == null))
                     return null;
@@ -109,7 +114,7 @@ namespace Stimulsoft.Report.Viewer.RT.Parameters.Value
             allowUserValues = variable.DialogInfo.AllowUserValues;
 
             this.variableType = variable.Type;
-            var isDecimal = false;
+            var isDecimal = variable.Type == typeof(decimal) || variable.Type == typeof(decimal?);
             textBox.Text = variable.Value;
 
             var list = new List<ElledorDialogInfoValue>();
