@@ -915,6 +915,7 @@ namespace Stimulsoft.Report.Viewer.RT
                                 array = checkBox.Values.Split(',');
                             }
 
+                            if (array != null)
                             if (checkBox.CheckedValue == null ||
                                 System.Globalization.CultureInfo.InvariantCulture.TextInfo.ToLower(checkBox.CheckedValue.ToString()).Trim() ==
                                 System.Globalization.CultureInfo.InvariantCulture.TextInfo.ToLower(array[1]).Trim())
@@ -1198,15 +1199,17 @@ namespace Stimulsoft.Report.Viewer.RT
                     if (!calledFromTimer)
                     {
                         if (this.chartInteractionRecallTimer == null)
+                        {
                             this.chartInteractionRecallTimer = new DispatcherTimer();
+                            this.chartInteractionRecallTimer.Tick += (sender, args) =>
+                            {
+                                this.ProcessChartInteractionMouseDown(InteractionChartInteractionPoint, InteractionChartInteractionLatestChart, InteractionChartInteractionRect, true);
+                            };
+                        }
                         else
                             this.StopRecallTimer();
 
                         this.chartInteractionRecallTimer.Interval = opt.RecallTime;
-                        this.chartInteractionRecallTimer.Tick += (sender, args) =>
-                        {
-                            this.ProcessChartInteractionMouseDown(InteractionChartInteractionPoint, InteractionChartInteractionLatestChart, InteractionChartInteractionRect, true);
-                        };
 
                         InteractionChartInteractionLatestChart = comp as ElledorChart;
                         InteractionChartInteractionPoint = pts;
