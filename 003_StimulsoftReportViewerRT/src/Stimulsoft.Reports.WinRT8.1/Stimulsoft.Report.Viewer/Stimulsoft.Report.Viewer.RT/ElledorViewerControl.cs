@@ -369,7 +369,7 @@ namespace Stimulsoft.Report.Viewer.RT
                     break;
 
                 case ElledorFileTypeShareInViewer.cvs:
-                    this.lastShareFileType = ".cvs";
+                    this.lastShareFileType = ".csv";
                     break;
 
                 case ElledorFileTypeShareInViewer.dbf:
@@ -384,6 +384,7 @@ namespace Stimulsoft.Report.Viewer.RT
 
         async void OnDeferredPDFRequestedHandler(DataProviderRequest request)
         {
+            DataProviderDeferral dataProviderDeferral = request.GetDeferral();
             LockDeferredPDFRequestedHandler = true;
 
             this.exportfile = await ApplicationData.Current.TemporaryFolder.CreateFileAsync(GetReportName() + this.lastShareFileType, CreationCollisionOption.ReplaceExisting);
@@ -406,7 +407,6 @@ namespace Stimulsoft.Report.Viewer.RT
             while (LockDeferredPDFRequestedHandler)
                 await Task.Delay(1);
             
-            DataProviderDeferral dataProviderDeferral = request.GetDeferral();
             dataProviderDeferral.Complete();
         }
 
