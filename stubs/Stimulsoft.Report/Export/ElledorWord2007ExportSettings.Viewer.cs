@@ -10,6 +10,10 @@ namespace Stimulsoft.Report.Export
         /// Gets or sets the quality of the images, from 0 to 1.
         /// </summary>
         public float ImageQuality { get; set; } = 0.75f;
+
+        public bool UsePageHeadersAndFooters { get; set; }
+
+        public bool RemoveEmptySpaceAtBottom { get; set; }
         #endregion
     }
 }

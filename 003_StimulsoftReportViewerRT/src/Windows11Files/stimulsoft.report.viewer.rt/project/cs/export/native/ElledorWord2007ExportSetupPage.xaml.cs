@@ -136,7 +136,9 @@ namespace Stimulsoft.Report.Viewer.RT.Export.Native
                     PageRange = this.pagesRange.GetPagesRange(),
                     ImageResolution = float.Parse(this.comboBoxImageResolution.SelectedItem as string),
                     ImageQuality = (float)(this.sliderImageQuality.Value / 100),
-                    OpenAfterExport = this.checkBoxOpenAfterExport.IsOn
+                    OpenAfterExport = this.checkBoxOpenAfterExport.IsOn,
+                    UsePageHeadersAndFooters = this.checkBoxUsePageHeadersAndFooters.IsOn,
+                    RemoveEmptySpaceAtBottom = this.checkboxRemoveEmptySpaceAtBottom.IsOn
                 };
 
                 await this.exportService.ExportWordAsync(this.report, file, settings);
