@@ -80,6 +80,7 @@ namespace Stimulsoft.Report.Viewer.RT.Parameters.Value
             }
             else
             {                
+                checkBoxNotAssigned.IsChecked = false;
                 textBox.Text = allowUserValue ? oldValue.Key.ToString() : oldValue.Value;
             }
             
