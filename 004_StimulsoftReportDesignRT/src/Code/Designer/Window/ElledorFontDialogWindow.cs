@@ -154,10 +154,14 @@ namespace Stimulsoft.Report.Design.RT
             }
             #endregion
 
-            if (this.fontValue.Style == System.Drawing.FontStyle.Regular) this.listBoxFontStyle.SelectedIndex = 0;
+            System.Drawing.FontStyle style = this.fontValue.Style;
+            if (!this.fontValue.Bold && !this.fontValue.Italic) this.listBoxFontStyle.SelectedIndex = 0;
             else if (this.fontValue.Bold && this.fontValue.Italic) this.listBoxFontStyle.SelectedIndex = 3;
             else if (this.fontValue.Bold) this.listBoxFontStyle.SelectedIndex = 2;
             else if (this.fontValue.Italic) this.listBoxFontStyle.SelectedIndex = 1;
+            this.checkBoxUnderline.IsChecked = (style & System.Drawing.FontStyle.Underline) != 0;
+            this.checkBoxStrikeout.IsChecked = (style & System.Drawing.FontStyle.Strikeout) != 0;
+            this.fontValue.Style = style;
             Lock = false;
 
             this.UpdateSample();
@@ -218,7 +222,7 @@ namespace Stimulsoft.Report.Design.RT
             if (this.fontSizeChanged)
             {
                 float newValue;
-                if (!float.TryParse(this.textBoxSize.Text, out newValue))
+                if (!float.TryParse(this.textBoxSize.Text, out newValue) || (newValue <= 0))
                 {
                     this.textBoxSize.ShowError = Visibility.Visible;
                 }
