@@ -87,7 +87,7 @@ namespace Stimulsoft.Report.Design.RT.Components
 			{
 				areaRect = new Base.Drawing.RectangleD(
 					rect.Right - controlHeight / 2,
-					rect.Y + (rect.Height - controlWidth) / 5,
+					rect.Y + (rect.Height - controlWidth) / 2,
 					controlHeight, controlWidth);
 			}
 			else
