@@ -611,6 +611,7 @@ namespace Stimulsoft.Report.Design.RT.Panels
                     if (file != null)
                     {
                         stream = await file.OpenStreamForWriteAsync();
+                        stream.SetLength(0);
                         page.Save(stream);
                         stream.Flush();
                     }
