@@ -243,17 +243,18 @@ namespace Stimulsoft.Report.Design.RT.Editors.DataBand
             }
 
             var arr = str.Split('.');
-            if (arr.Length >= 2 && DataSource != null)
+            var dataSource = DataSource;
+            if (arr.Length >= 2 && dataSource != null)
             {
                 for (var i = 0; i < arr.Length - 1; i++)
                 {
-                    var relations = DataSource.GetParentRelations();
+                    var relations = dataSource.GetParentRelations();
                     foreach (var relation in relations)
                     {
                         if (relation.Alias != arr[i])
                             continue;
                         arr[i] = relation.NameInSource;
-                        DataSource = relation.ParentSource;
+                        dataSource = relation.ParentSource;
                         break;
                     }
                 }
