@@ -20,7 +20,7 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid.PropertiesObject
         public override IElledorProperty GetProperty(IElledorPropertyGrid progGrid, Object[] objs)
         {
             return new ElledorDoubleProperty(progGrid, objs, this.propertyName,
-                this.updatePage, this.updateOnlyComponents, this.updatePropertyGrid, this.startEvent, this.updateSelection, this.startEvent);
+                this.updatePage, this.updateOnlyComponents, this.updatePropertyGrid, this.canBeNegative, this.updateSelection, this.startEvent);
         }
         #endregion
 
