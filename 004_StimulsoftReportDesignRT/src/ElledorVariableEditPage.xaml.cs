@@ -314,9 +314,19 @@ namespace Stimulsoft.Report.Design.RT.Dictionary
                                     var tsr = objVal as TimeSpanRange;
                                     if (!tsr.From.HasValue)
                                         this.checkBoxNotAssignedFrom.IsChecked = true;
+                                    else
+                                    {
+                                        TimeSpan tsFrom = tsr.From.GetValueOrDefault();
+                                        this.dateTimePickerDefaultValueFrom.CurrentlySelectedDate = new DateTime(ndt.Year, ndt.Month, ndt.Day, tsFrom.Hours, tsFrom.Minutes, tsFrom.Seconds);
+                                    }
 
                                     if (!tsr.To.HasValue)
                                         this.checkBoxNotAssignedTo.IsChecked = true;
+                                    else
+                                    {
+                                        TimeSpan tsTo = tsr.To.GetValueOrDefault();
+                                        this.dateTimePickerDefaultValueTo.CurrentlySelectedDate = new DateTime(ndt.Year, ndt.Month, ndt.Day, tsTo.Hours, tsTo.Minutes, tsTo.Seconds);
+                                    }
                                 }
                                 else
                                 {
