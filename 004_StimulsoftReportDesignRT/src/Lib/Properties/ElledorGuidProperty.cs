@@ -20,7 +20,13 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid.Properties
         protected override void SetNewValue(object value)
         {
             Guid newValue;
-            Guid.TryParse(this.defaultValue, out newValue);
+            if (!Guid.TryParse(this.defaultValue, out newValue) && !String.IsNullOrEmpty(this.defaultValue))
+            {
+                this.textBox.ShowError = Visibility.Visible;
+                ElledorPropertyGridHelper.ShowError();
+                return;
+            }
+            this.textBox.ShowError = Visibility.Collapsed;
 
             for (int index = 0; index < this.objs.Length; index++)
             {
