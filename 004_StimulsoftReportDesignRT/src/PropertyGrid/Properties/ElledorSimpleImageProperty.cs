@@ -38,7 +38,7 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid.Properties
             if (!editor.DialogResult) return;
             var style = objs[0] as ElledorStyle;
             if (style != null) style.Image = editor.Bitmap;
-            string val = style.Image != null ? ElledorLocalization.Get("Components", "ElledorImage") : ElledorLocalization.Get("Report", "NotAssigned");
+            string val = style != null && style.Image != null ? ElledorLocalization.Get("Components", "ElledorImage") : ElledorLocalization.Get("Report", "NotAssigned");
             editorButton.Content = "(" + val + ")";
             UpdateReport();
 		}
