@@ -171,6 +171,7 @@ namespace Stimulsoft.Report.Design.RT.Visuals
         {
             this.canvasWatermarkBehindTruePage.Children.Clear();
             this.canvasWatermarkBehindFalsePage.Children.Clear();
+            this.canvasPageColumns.Children.Clear();
 
             var watermark = this.currentPage.Watermark;
             double canvasWidth = this.canvasWatermarkBehindTruePage.Width;
@@ -321,7 +322,7 @@ namespace Stimulsoft.Report.Design.RT.Visuals
 
                 if (coords.Count % 2 != 0) coords.Add(columnLeft);
 
-                int count = coords.Count / 2;
+                int count = coords.Count;
                 for (int index = 0; index < count; index += 2)
                 {
                     columnLeft = coords[index];
