@@ -1094,7 +1094,9 @@ namespace Stimulsoft.Report.Design.RT.CrossTab
                 if (dataColumn == null) return;
 
                 var column = dataColumn.Column;
-                var alias = this.selectedCrossTab.BusinessObject.GetFullName() + "." +
+                var alias = (this.selectedCrossTab.BusinessObject != null
+                                ? this.selectedCrossTab.BusinessObject.GetFullName()
+                                : this.selectedDataSource.Name) + "." +
                             ElledorDataBuilder.GetColumnPathForCrossTab(this.designerControl.DictionaryPanelService.UndoElements, column, null, false);
 
                 ObservableCollection<CrossTabElement> collection = null;
