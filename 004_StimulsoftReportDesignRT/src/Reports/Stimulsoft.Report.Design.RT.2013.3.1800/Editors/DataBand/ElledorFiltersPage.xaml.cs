@@ -162,6 +162,7 @@ namespace Stimulsoft.Report.Design.RT.Editors.DataBand
 
                 this.listBoxFilters.Items.Add(filter);
             }
+            this.CheckState();
         }
 
         private async Task BuildFiltersAsync(IEnumerable<ElledorFilter> filters)
