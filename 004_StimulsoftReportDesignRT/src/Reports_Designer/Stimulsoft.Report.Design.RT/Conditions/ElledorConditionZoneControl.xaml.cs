@@ -45,6 +45,7 @@ namespace Stimulsoft.Report.Design.RT.Conditions
             blockUpdateSample = true;
 
             colorButtonTextColor.SelectedBrush = new SolidColorBrush(textColor);
+            SelectedTextColor = textColor;
             colorButtonBackColor.SelectedBrush = new SolidColorBrush(backColor);
             SelectedBackColor = backColor;
             SelectedFont = font;
