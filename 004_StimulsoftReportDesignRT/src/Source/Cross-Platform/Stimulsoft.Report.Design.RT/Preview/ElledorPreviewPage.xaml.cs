@@ -112,7 +112,7 @@ namespace Stimulsoft.Report.Design.RT.Preview
             this.designerControl.LoadRightPanelState(this.lastState);
             this.designerControl.UnlockDesignerControl();
 
-            this.designerControl.rootFrame.GoBack();
+            if (e.NavigationMode != NavigationMode.Back) this.designerControl.rootFrame.GoBack();
             this.designerControl.MainMenuPanelService.mainMenu.RootTabControl.SelectedIndex = 0;
         }
         
