@@ -54,6 +54,7 @@ namespace Stimulsoft.Report.Design.RT.Conditions
                 popupWindow.Closed += DefaultStylesControl.PopupWindowClosed;
             }
 
+            DefaultStylesControl.designerControl = designerControl;
             DefaultStylesControl.applyMethod = applyMethod;
             DefaultStylesControl.currentButton = button;
             DefaultStylesControl.currentStyleName = styleName;
