@@ -82,7 +82,7 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid.Properties
                     int value1 = (int)info1.GetValue(this.objs[index], null);
                     if (value1 != value)
                     {
-                        value = 1;
+                        value = -1;
                         break;
                     }
                 }
