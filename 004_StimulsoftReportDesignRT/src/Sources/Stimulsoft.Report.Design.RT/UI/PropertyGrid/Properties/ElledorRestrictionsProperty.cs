@@ -34,6 +34,7 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid.Properties
 		protected override void SetNewValue(object value)
 		{
 			ElledorRestrictions restrictions = (ElledorRestrictions)value;
+			this.restrictionsValue = restrictions;
 
 			for (int index = 0; index < this.objs.Length; index++)
 			{
