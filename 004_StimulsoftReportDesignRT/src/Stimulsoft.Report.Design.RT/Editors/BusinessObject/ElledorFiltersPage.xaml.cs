@@ -173,6 +173,8 @@ namespace Stimulsoft.Report.Design.RT.Editors.BusinessObject
 
                 this.listBoxFilters.Items.Add(firstFilterLevel);                
             }
+
+            this.CheckState();
         }
 
         private async Task BuildFiltersAsync(IEnumerable<ElledorFilter> filters)
