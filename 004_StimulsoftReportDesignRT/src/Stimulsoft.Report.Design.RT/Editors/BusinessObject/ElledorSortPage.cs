@@ -177,6 +177,11 @@ namespace Stimulsoft.Report.Design.RT.Editors.BusinessObject
                             index++;
                         }
                     }
+                    else
+                    {
+                        while (index < (currSort.Length - 1) && (currSort[index + 1] != "ASC") && (currSort[index + 1] != "DESC"))
+                            index++;
+                    }
 
                     StringBuilder expession = new StringBuilder();
                     if (startIndex < currSort.Length)
@@ -187,7 +192,6 @@ namespace Stimulsoft.Report.Design.RT.Editors.BusinessObject
                             expession.Append(currSort[indexExp]);
                         }
                     }
-                    index++;
 
                     AddLevel(expession.ToString(), descend ? 0 : 1);
                 }
