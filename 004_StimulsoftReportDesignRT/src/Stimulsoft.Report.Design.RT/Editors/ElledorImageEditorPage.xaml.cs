@@ -187,7 +187,7 @@ namespace Stimulsoft.Report.Design.RT.Editors
                 this.imageComp.ImageData.Value = ElledorExpressionPacker.UnPackExpression(
                     ((ElledorImageDataPage)this.rootFrame.Content).codeEditorExpression.Text, this.designerControl, true);
             }
-            else
+            else if (this.pageImageURL.IsChecked.GetValueOrDefault())
             {
                 this.imageComp.ImageURL.Value = ElledorExpressionPacker.UnPackExpression(
                     ((ElledorImageURLPage)this.rootFrame.Content).codeEditorExpression.Text, this.designerControl, true);
