@@ -470,7 +470,7 @@ namespace Stimulsoft.Report.Design.RT.Panels
                     if (IsSkipColumn(dataColumn))
                         continue;
 
-                    if (dataColumn.DataSource != null &&
+                    if (dataColumn.BusinessObject != null &&
                         !this.RestrictionsIsAllowShow(dataColumn.BusinessObject.Name + "." + dataColumn.Name, ElledorDataType.DataColumn))
                         continue;
 
@@ -495,7 +495,7 @@ namespace Stimulsoft.Report.Design.RT.Panels
                     if (IsSkipColumn(dataColumn))
                         continue;
 
-                    if (dataColumn.DataSource != null &&
+                    if (dataColumn.BusinessObject != null &&
                         !this.RestrictionsIsAllowShow(dataColumn.BusinessObject.Name + "." + dataColumn.Name, ElledorDataType.DataColumn))
                         continue;
 
