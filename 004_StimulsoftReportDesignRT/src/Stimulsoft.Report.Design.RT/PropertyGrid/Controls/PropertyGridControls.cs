@@ -98,6 +98,7 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid.Controls
 			// get access to the content presenter in the current style
 			_expandSite = this.GetTemplateChild("ExpandSite") as Windows.UI.Xaml.Controls.ContentPresenter;
 			_expandSite.Content = this.Content;
+			_expandSite.Visibility = this.IsExpanded ? Windows.UI.Xaml.Visibility.Visible : Windows.UI.Xaml.Visibility.Collapsed;
 			_headerSite = this.GetTemplateChild("HeaderSite") as Windows.UI.Xaml.Controls.Primitives.ToggleButton;
 			_headerSite.Content = this.Header;
 			_headerSite.IsChecked = this.IsExpanded;
@@ -119,8 +120,8 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid.Controls
 			// property, so it invokes this callback method.)
 			
 			PropertyGridExpander me = (PropertyGridExpander)d; // this.
-			me._headerSite.IsChecked = (bool)e.NewValue;
-			me._expandSite.Visibility = (bool)e.NewValue ? Windows.UI.Xaml.Visibility.Visible : Windows.UI.Xaml.Visibility.Collapsed;
+			if (me._headerSite != null) me._headerSite.IsChecked = (bool)e.NewValue;
+			if (me._expandSite != null) me._expandSite.Visibility = (bool)e.NewValue ? Windows.UI.Xaml.Visibility.Visible : Windows.UI.Xaml.Visibility.Collapsed;
 			
 			me.UpdateVisualState();
 
