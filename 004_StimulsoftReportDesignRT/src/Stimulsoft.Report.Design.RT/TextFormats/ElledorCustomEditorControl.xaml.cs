@@ -89,7 +89,8 @@ namespace Stimulsoft.Report.Design.RT.TextFormats
 
         private void ListBoxFormatsSelectionChanged(object sender, Windows.UI.Xaml.Controls.SelectionChangedEventArgs e)
         {
-            this.textBoxFormatMask.Text = this.listBoxFormats.SelectedItem as string;
+            int selectedIndex = this.listBoxFormats.SelectedIndex;
+            this.textBoxFormatMask.Text = selectedIndex >= 0 ? this.Formats[selectedIndex] : null;
             this.InvokeUpdateSample();
         }
     }
