@@ -62,7 +62,7 @@ namespace Stimulsoft.Report.Design.RT.TextFormats
         private void Build()
         {
             var services = ElledorConfig.GetServices(ElledorLoadServiceType.Text);            
-            Type currentType = this.textComponent.TextFormat.GetType();
+            Type currentType = this.textComponent.TextFormat != null ? this.textComponent.TextFormat.GetType() : null;
 
             int index = 0;
             foreach (ElledorService service in services)
@@ -95,6 +95,8 @@ namespace Stimulsoft.Report.Design.RT.TextFormats
 
         private void UpdateSelection()
         {
+            if (this.listBoxFormats.SelectedItem == null) return;
+
             var format = ((this.listBoxFormats.SelectedItem as ElledorListBoxItem).Tag as ElledorFormatService);
 
             if (!format.IsFormatStringFromVariable) this.labelSample.Text = format.Format(format.Sample);
