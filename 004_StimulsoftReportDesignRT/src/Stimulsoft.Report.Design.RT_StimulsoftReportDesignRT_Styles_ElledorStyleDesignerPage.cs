@@ -309,8 +309,9 @@ namespace Stimulsoft.Report.Design.RT.Styles
             }
         }
 
-        private void ButtonStyleCutClick(object sender, RoutedEventArgs e)
+        private async void ButtonStyleCutClick(object sender, RoutedEventArgs e)
         {
+            await CheckUndoRedoAsync();
             ButtonStyleCopyClick(null, null);
             RemoveStyle();
         }
