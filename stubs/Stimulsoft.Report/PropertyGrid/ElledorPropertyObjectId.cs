@@ -190,6 +190,7 @@ namespace Stimulsoft.Report.RT.PropertyGrid
         ListOfValuesOpen,
         ListOfWeights,
         Locked,
+        LogarithmicScale,
         LongDialogInfoKey,
         Margins,
         Marker,

@@ -501,7 +501,7 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid
         #region IElledorPropertiesHelper.LogarithmicScale
         public IElledorPropertyObject LogarithmicScale()
         {
-            return new PropertiesObject.ElledorBoolPropertyObject(ElledorPropertyObjectId.Locked, "Locked", false, true, false, false);
+            return new PropertiesObject.ElledorBoolPropertyObject(ElledorPropertyObjectId.LogarithmicScale, "LogarithmicScale", false, true, false, false);
         }
         #endregion
 
