@@ -225,7 +225,7 @@ namespace Stimulsoft.Report.Design.RT.Tools
             }
             
             var isTouchMode = Environment.TickCount - this.LastManipulationCompletedTickCount <= 300;
-            if (!isTouchMode)
+            if (e != null && isTouchMode)
                 return;
 
             this.IsManipulationStarted = false;
