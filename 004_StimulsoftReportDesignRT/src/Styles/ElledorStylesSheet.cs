@@ -30,9 +30,10 @@ namespace Stimulsoft.Report.Design.RT.Styles
         /// </summary>
         internal void LoadFromString(string text)
         {
+            var loaded = XDocument.Parse(text).Root.Elements().Select(element => ElledorBaseStyle.LoadStyleFromString(element.ToString())).ToList();
             this.styles.Clear();
-            foreach (XElement element in XDocument.Parse(text).Root.Elements())
-                this.styles.Add(ElledorBaseStyle.LoadStyleFromString(element.ToString()));
+            foreach (var style in loaded)
+                this.styles.Add(style);
         }
 
         /// <summary>
