@@ -219,6 +219,7 @@ namespace Stimulsoft.Report.Design.RT
                 }
                 catch (System.Exception e)
                 {
+                    designer.LockRefreshDesigner = false;
                     Stimulsoft.Report.RT.Exceptions.ElledorExceptionProvider.Show(e);
                 }
             }
@@ -271,6 +272,7 @@ namespace Stimulsoft.Report.Design.RT
                 }
                 catch (System.Exception e)
                 {
+                    designer.LockRefreshDesigner = false;
                     Stimulsoft.Report.RT.Exceptions.ElledorExceptionProvider.Show(e);
                 }
             }
@@ -469,6 +471,7 @@ namespace Stimulsoft.Report.Design.RT
                 }
                 catch (System.Exception e)
                 {
+                    designer.LockRefreshDesigner = false;
                     Stimulsoft.Report.RT.Exceptions.ElledorExceptionProvider.Show(e);
                 }
             }
@@ -781,7 +784,7 @@ namespace Stimulsoft.Report.Design.RT
                         if (value)
                             comp2.Border.Side = comp2.Border.Side | side;
                         else
-                            comp2.Border.Side = comp2.Border.Side ^ side;
+                            comp2.Border.Side = comp2.Border.Side & ~side;
                     }
                 }
             }
