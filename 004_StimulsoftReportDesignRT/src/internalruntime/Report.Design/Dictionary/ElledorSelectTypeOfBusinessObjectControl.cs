@@ -127,7 +127,7 @@ namespace Stimulsoft.Report.Design.RT.Dictionary
                 #endregion
             }
 
-            if (canWeCreateNewObject && parentBusinessObject != null)
+            if (canWeCreateNewObject && parentBusinessObject != null && this.radioButtonChildOfBusinessObject.IsChecked == true)
             {
                 #region Choose existing business object
                 var columns = this.GetColumns();
@@ -163,7 +163,7 @@ namespace Stimulsoft.Report.Design.RT.Dictionary
 
             #region Stage #2. Create a new business object, and automatically create all members of the business object
             var businessObjectNew = new ElledorBusinessObject();
-            if (this.parentBusinessObject != null)
+            if (this.parentBusinessObject != null && this.radioButtonChildOfBusinessObject.IsChecked == true)
             {
                 if (dataColumn != null)
                 {
