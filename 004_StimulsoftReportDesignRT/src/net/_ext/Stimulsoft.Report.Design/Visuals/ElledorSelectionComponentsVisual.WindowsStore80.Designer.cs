@@ -129,7 +129,7 @@ namespace Stimulsoft.Report.Design.RT.Visuals
 
         internal void SimpleUpdate()
         {
-            if ((DesignerControl.CurrentPageViewControl == null) && (DesignerControl.SelectedObject is ElledorPage)) return;
+            if ((DesignerControl.CurrentPageViewControl == null) || (DesignerControl.SelectedObject is ElledorPage)) return;
 
             var rect = ElledorTableHelper.GetSelectedRectangle(DesignerControl, true);
 
