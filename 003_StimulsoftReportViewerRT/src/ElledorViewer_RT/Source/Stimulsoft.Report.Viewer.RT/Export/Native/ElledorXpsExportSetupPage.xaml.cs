@@ -1,6 +1,7 @@
 using Stimulsoft.Base.Localization;
 using Stimulsoft.Report;
 using Stimulsoft.Report.Export;
+using Stimulsoft.Report.RT.Exceptions;
 using Stimulsoft.Report.RT.HelpOnline;
 using System;
 using Stimulsoft.Controls.RT;
@@ -94,8 +95,19 @@ namespace Stimulsoft.Report.Viewer.RT.Export.Native
                         PageRange = this.pagesRange.GetPagesRange(),
                         OpenAfterExport = this.checkBoxOpenAfterExport.IsOn
                     };
-                    await srv.ExportPowerPointAsync(this.report, sFile, setting);
-                    this.viewerControl.HideProgressBar();
+                    try
+                    {
+                        await srv.ExportPowerPointAsync(this.report, sFile, setting);
+                    }
+                    catch (Exception ex)
+                    {
+                        ElledorExceptionProvider.Show(ex);
+                        return;
+                    }
+                    finally
+                    {
+                        this.viewerControl.HideProgressBar();
+                    }
                     this.SaveSettings();
                     this.GoBack();
                 }
