@@ -1,8 +1,10 @@
+using System;
 using System.Runtime.CompilerServices;
 using Stimulsoft.Base.Localization;
 using Stimulsoft.Controls.RT;
 using Stimulsoft.Controls.RT.Controls;
 using Stimulsoft.Report.Export;
+using Stimulsoft.Report.RT.Exceptions;
 using Stimulsoft.Report.RT.HelpOnline;
 using Stimulsoft.Report.Viewer.RT.Export.Native;
 using Windows.UI.Xaml;
@@ -135,9 +137,19 @@ namespace Stimulsoft.Report.Viewer.RT.Export.Native
                     OpenAfterExport = checkBoxOpenAfterExport.IsOn,
                 };
 
-                await this.exportService.ExportHtmlAsync(this.report, file, exportSettings);
-                
-                this.viewerControl.HideProgressBar();
+                try
+                {
+                    await this.exportService.ExportHtmlAsync(this.report, file, exportSettings);
+                }
+                catch (Exception ex)
+                {
+                    ElledorExceptionProvider.Show(ex);
+                    return;
+                }
+                finally
+                {
+                    this.viewerControl.HideProgressBar();
+                }
 
                 SaveSettings();
 
