@@ -11,6 +11,7 @@ using Stimulsoft.Base.Localization;
 using Stimulsoft.Controls.RT;
 using Stimulsoft.Controls.RT.Controls;
 using Stimulsoft.Report.Export;
+using Stimulsoft.Report.RT.Exceptions;
 using Stimulsoft.Report.RT.HelpOnline;
 
 namespace Stimulsoft.Report.Viewer.RT.Export.Native
@@ -193,9 +194,19 @@ namespace Stimulsoft.Report.Viewer.RT.Export.Native
                     OpenAfterExport = this.checkBoxOpenAfterExport.IsOn,
                 };
 
-                await this.exportService.ExportTxtAsync(this.report, file, settings);
-
-                this.viewerControl.HideProgressBar();
+                try
+                {
+                    await this.exportService.ExportTxtAsync(this.report, file, settings);
+                }
+                catch (Exception ex)
+                {
+                    ElledorExceptionProvider.Show(ex);
+                    return;
+                }
+                finally
+                {
+                    this.viewerControl.HideProgressBar();
+                }
 
                 this.SaveSettings();
 
