@@ -8,6 +8,7 @@ using Stimulsoft.Report.Export;
 using Stimulsoft.Base.Localization;
 using Stimulsoft.Controls.RT;
 using Stimulsoft.Report;
+using Stimulsoft.Report.RT.Exceptions;
 using Stimulsoft.Report.RT.HelpOnline;
 
 namespace Stimulsoft.Report.Viewer.RT.Export.Native
@@ -108,8 +109,19 @@ namespace Stimulsoft.Report.Viewer.RT.Export.Native
                 PageRange = this.pagesRange.GetPagesRange(),
                 OpenAfterExport = this.checkBoxOpenAfterExport.IsOn
             };
-            await this.exportService.ExportExcelAsync(this.report, file, settings);
-            this.viewerControl.HideProgressBar();
+            try
+            {
+                await this.exportService.ExportExcelAsync(this.report, file, settings);
+            }
+            catch (Exception ex)
+            {
+                ElledorExceptionProvider.Show(ex);
+                return;
+            }
+            finally
+            {
+                this.viewerControl.HideProgressBar();
+            }
 
             this.SaveSettings();
             this.GoBack();
