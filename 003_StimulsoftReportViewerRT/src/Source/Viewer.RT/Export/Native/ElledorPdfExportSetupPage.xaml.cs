@@ -4,6 +4,7 @@ using Stimulsoft.Controls.RT;
 using Stimulsoft.Controls.RT.Controls;
 using Stimulsoft.Report.Export;
 using Stimulsoft.Report.RT;
+using Stimulsoft.Report.RT.Exceptions;
 using Stimulsoft.Report.RT.HelpOnline;
 using Windows.ApplicationModel;
 using Windows.Storage;
@@ -115,9 +116,19 @@ internal sealed partial class ElledorPdfExportSetupPage : ElledorPageBase
             OpenAfterExport = this.checkBoxOpenAfterExport.IsOn
         };
 
-        await this.exportService.ExportPdfAsync(this.report, storageFile, settings);
-
-        this.viewerControl.HideProgressBar();
+        try
+        {
+            await this.exportService.ExportPdfAsync(this.report, storageFile, settings);
+        }
+        catch (Exception ex)
+        {
+            ElledorExceptionProvider.Show(ex);
+            return;
+        }
+        finally
+        {
+            this.viewerControl.HideProgressBar();
+        }
 
         this.SaveSettings();
         this.GoBack();
