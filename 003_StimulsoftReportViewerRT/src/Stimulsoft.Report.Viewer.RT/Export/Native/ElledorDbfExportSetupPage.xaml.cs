@@ -15,6 +15,7 @@ using Stimulsoft.Base;
 using Stimulsoft.Base.Localization;
 using Stimulsoft.Report;
 using Stimulsoft.Report.Export;
+using Stimulsoft.Report.RT.Exceptions;
 using Stimulsoft.Report.Viewer.RT;
 using System.Diagnostics;
 using Write = System.Diagnostics.Debug;
@@ -180,9 +181,19 @@ namespace Stimulsoft.Report.Viewer.RT.Export.Native
                     CodePage = (ElledorDbfCodePages)(this.comboBoxEncoding.SelectedItem as Stimulsoft.Controls.RT.Controls.ElledorComboBoxItem).Tag,
                     OpenAfterExport = this.checkBoxOpenAfterExport.IsOn
                 };
-                await this.exportService.ExportDbfAsync(this.report, currentFile, settings);
-
-                this.viewerControl.HideProgressBar();
+                try
+                {
+                    await this.exportService.ExportDbfAsync(this.report, currentFile, settings);
+                }
+                catch (Exception ex)
+                {
+                    ElledorExceptionProvider.Show(ex);
+                    return;
+                }
+                finally
+                {
+                    this.viewerControl.HideProgressBar();
+                }
 
                 this.SaveSettings();
                 this.GoBack();
