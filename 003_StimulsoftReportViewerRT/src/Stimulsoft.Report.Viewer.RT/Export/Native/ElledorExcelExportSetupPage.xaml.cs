@@ -1,6 +1,7 @@
 using Stimulsoft.Base.Localization;
 using Stimulsoft.Controls.RT.Controls;
 using Stimulsoft.Report.Export;
+using Stimulsoft.Report.RT.Exceptions;
 using Stimulsoft.Report.RT.HelpOnline;
 using System;
 using System.CodeDom.Compiler;
@@ -139,37 +140,48 @@ namespace Stimulsoft.Report.Viewer.RT.Export.Native
             if (file != null)
             {
                 this.viewerControl.ShowProgressBar(null);
-                if (this.exportService is ElledorExcelExportService)
+                try
                 {
-                    var excelSettings = new ElledorExcelExportSettings()
+                    if (this.exportService is ElledorExcelExportService)
                     {
-                        PageRange = this.pagesRange.GetPagesRange(),
-                        UseOnePageHeaderAndFooter = this.checkBoxUseOnePageHeaderAndFooter.IsOn,
-                        ExportDataOnly = this.checkBoxExportDataOnly.IsOn,
-                        ExportEachPageToSheet = this.checkBoxExportEachPageToSheet.IsOn,
-                        ExportPageBreaks = this.checkBoxExportPageBreaks.IsOn,
-                        ImageResolution = this.Resolution,
-                        ImageQuality = this.ImageQuality,
-                        OpenAfterExport = this.checkBoxOpenAfterExport.IsOn,
-                    };
-                    await (this.exportService as ElledorExcelExportService).ExportExcelAsync(this.report, file, excelSettings);
+                        var excelSettings = new ElledorExcelExportSettings()
+                        {
+                            PageRange = this.pagesRange.GetPagesRange(),
+                            UseOnePageHeaderAndFooter = this.checkBoxUseOnePageHeaderAndFooter.IsOn,
+                            ExportDataOnly = this.checkBoxExportDataOnly.IsOn,
+                            ExportEachPageToSheet = this.checkBoxExportEachPageToSheet.IsOn,
+                            ExportPageBreaks = this.checkBoxExportPageBreaks.IsOn,
+                            ImageResolution = this.Resolution,
+                            ImageQuality = this.ImageQuality,
+                            OpenAfterExport = this.checkBoxOpenAfterExport.IsOn,
+                        };
+                        await (this.exportService as ElledorExcelExportService).ExportExcelAsync(this.report, file, excelSettings);
+                    }
+                    else if (this.exportService is ElledorExcel2007ExportService)
+                    {
+                        var excel2007Settings = new ElledorExcel2007ExportSettings()
+                        {
+                            PageRange = this.pagesRange.GetPagesRange(),
+                            UseOnePageHeaderAndFooter = this.checkBoxUseOnePageHeaderAndFooter.IsOn,
+                            ExportDataOnly = this.checkBoxExportDataOnly.IsOn,
+                            ExportEachPageToSheet = this.checkBoxExportEachPageToSheet.IsOn,
+                            ExportPageBreaks = this.checkBoxExportPageBreaks.IsOn,
+                            ImageResolution = this.Resolution,
+                            ImageQuality = this.ImageQuality,
+                            OpenAfterExport = this.checkBoxOpenAfterExport.IsOn,
+                        };
+                        await (this.exportService as ElledorExcel2007ExportService).ExportExcelAsync(this.report, file, excel2007Settings);
+                    }
                 }
-                else if (this.exportService is ElledorExcel2007ExportService)
+                catch (Exception ex)
                 {
-                    var excel2007Settings = new ElledorExcel2007ExportSettings()
-                    {
-                        PageRange = this.pagesRange.GetPagesRange(),
-                        UseOnePageHeaderAndFooter = this.checkBoxUseOnePageHeaderAndFooter.IsOn,
-                        ExportDataOnly = this.checkBoxExportDataOnly.IsOn,
-                        ExportEachPageToSheet = this.checkBoxExportEachPageToSheet.IsOn,
-                        ExportPageBreaks = this.checkBoxExportPageBreaks.IsOn,
-                        ImageResolution = this.Resolution,
-                        ImageQuality = this.ImageQuality,
-                        OpenAfterExport = this.checkBoxOpenAfterExport.IsOn,
-                    };
-                    await (this.exportService as ElledorExcel2007ExportService).ExportExcelAsync(this.report, file, excel2007Settings);
+                    ElledorExceptionProvider.Show(ex);
+                    return;
                 }
-                this.viewerControl.HideProgressBar();
+                finally
+                {
+                    this.viewerControl.HideProgressBar();
+                }
                 this.SaveSettings();
                 this.GoBack();
             }
