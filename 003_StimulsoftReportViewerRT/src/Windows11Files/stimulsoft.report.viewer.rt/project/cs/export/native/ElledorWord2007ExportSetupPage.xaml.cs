@@ -1,10 +1,12 @@
 #pragma warning disable 1591
 
+using System;
 using Windows.UI.Xaml;
 using Windows.UI.Xaml.Automation;
 using Windows.UI.Xaml.Navigation;
 using Stimulsoft.Controls.RT.Controls;
 using Stimulsoft.Report.Export;
+using Stimulsoft.Report.RT.Exceptions;
 
 namespace Stimulsoft.Report.Viewer.RT.Export.Native
 {
@@ -141,9 +143,19 @@ namespace Stimulsoft.Report.Viewer.RT.Export.Native
                     RemoveEmptySpaceAtBottom = this.checkboxRemoveEmptySpaceAtBottom.IsOn
                 };
 
-                await this.exportService.ExportWordAsync(this.report, file, settings);
-
-                this.viewerControl.HideProgressBar();
+                try
+                {
+                    await this.exportService.ExportWordAsync(this.report, file, settings);
+                }
+                catch (Exception ex)
+                {
+                    ElledorExceptionProvider.Show(ex);
+                    return;
+                }
+                finally
+                {
+                    this.viewerControl.HideProgressBar();
+                }
 
                 this.SaveSettings();
 
