@@ -26,7 +26,7 @@ namespace Stimulsoft.Report.Viewer.RT.Parameters.Value
             get
             {
                 var check = checkBoxNotAssigned.IsChecked;
-                if (!check.GetValueOrDefault() && oldValue == null) return long.TryParse(textBox.Text, out var value) ? (object)value : null;
+                if (!check.GetValueOrDefault() && (oldValue == null || allowUserValue)) return long.TryParse(textBox.Text, out var value) ? (object)value : null;
                 if ((check.GetValueOrDefault() && check.HasValue) || oldValue == null || oldValue.Key == null) return null;
 
                 return oldValue.Key;
