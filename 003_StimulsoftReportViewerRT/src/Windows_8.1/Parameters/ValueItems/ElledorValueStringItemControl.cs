@@ -18,7 +18,7 @@ namespace Stimulsoft.Report.Viewer.RT.Parameters.Value
         #endregion
 
         #region Properties
-        public object Value { get { return oldValue == null ? textBox.Text : oldValue.Key; } }
+        public object Value { get { return oldValue == null || allowUserValues ? textBox.Text : oldValue.Key; } }
 
         public ElledorRequestFromUserType RequestFromUserType
         {
