@@ -49,6 +49,7 @@ namespace Stimulsoft.Report.Viewer.RT.Parameters.Value
 
 			if (value != null && value.Key is bool)
 			{
+				checkBoxNotAssigned.IsChecked = false;
 				this.checkBoxValue.IsChecked = (bool) value.Key;
 			}
 			else
