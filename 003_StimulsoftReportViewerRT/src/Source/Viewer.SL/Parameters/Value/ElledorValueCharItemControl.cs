@@ -67,6 +67,7 @@ namespace Stimulsoft.Report.Viewer.RT.Parameters.Value
 			}
 			else
 			{
+				this.checkBoxNotAssigned.IsChecked = false;
 				this.textBox.Text = this.oldValue.Value;
 			}
 		}
