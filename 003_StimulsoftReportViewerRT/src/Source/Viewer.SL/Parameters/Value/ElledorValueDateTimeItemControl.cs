@@ -56,6 +56,7 @@ namespace Stimulsoft.Report.Viewer.RT.Parameters.Value
 			}
 			else
 			{
+				this.checkBoxNotAssigned.IsChecked = false;
 				this.dateTimeInput1.Text = ((DateTime)this.oldValue.Key).ToShortDateString();
 			}
 		}
