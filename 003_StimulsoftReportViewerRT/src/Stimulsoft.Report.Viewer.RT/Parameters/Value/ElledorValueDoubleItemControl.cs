@@ -74,6 +74,7 @@ namespace Stimulsoft.Report.Viewer.RT.Parameters.Value
             }
             else
             {
+                checkBoxNotAssigned.IsChecked = false;
                 textBox.Text = allowUserValues ? oldValue.Key.ToString() : oldValue.Value;
             }
         }
