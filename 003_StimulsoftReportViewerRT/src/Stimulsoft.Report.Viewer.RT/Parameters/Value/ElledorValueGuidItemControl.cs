@@ -59,6 +59,7 @@ namespace Stimulsoft.Report.Viewer.RT.Parameters.Value
             }
             else
             {
+                checkBoxNotAssigned.IsChecked = false;
                 textBox.Text = oldValue.Value;
             }
         }
