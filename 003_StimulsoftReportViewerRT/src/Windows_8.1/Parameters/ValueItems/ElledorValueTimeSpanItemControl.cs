@@ -52,6 +52,7 @@ namespace Stimulsoft.Report.Viewer.RT.Parameters.Value
             }
             else
             {
+                checkBoxNotAssigned.IsChecked = false;
                 this.timePicker.Text = ((TimeSpan)timeSpanDialogInfoEntry.Key).ToString();
             }
             
