@@ -175,6 +175,9 @@ namespace Stimulsoft.Report.Design.RT.Editors.DataBand
 
                             i++;
                         }
+                    else
+                        while (i < sort.Length - 1 && sort[i + 1] != "ASC" && sort[i + 1] != "DESC")
+                            i++;
                     var column = string.Empty;
                     if (j < sort.Length)
                         for (var n = j; n <= i; n++)
