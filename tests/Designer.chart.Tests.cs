@@ -62,5 +62,16 @@ namespace Stimulsoft.Tests
             Assert.Equal(new[] { ElledorColors.Green, ElledorColors.Blue }, Assert.IsType<ElledorChartStyle>(loaded[1]).StyleColors);
             Assert.Equal(ElledorColors.Yellow, Assert.IsType<ElledorDialogStyle>(loaded[2]).BackColor);
         }
+
+        [Fact]
+        public void StylesSheetThatCannotBeReadLeavesTheReportsStylesAsTheyWere()
+        {
+            var styles = new ElledorStylesCollection { new ElledorCrossTabStyle { Name = "Old" } };
+            string text = "<ElledorStyles><Style /><Style Type=\"ElledorMissingStyle\" /></ElledorStyles>";
+
+            Assert.ThrowsAny<System.Exception>(() => new ElledorStylesSheet(styles).LoadFromString(text));
+
+            Assert.Equal(new[] { "Old" }, styles.Select(s => s.Name));
+        }
     }
 }
