@@ -916,15 +916,17 @@ namespace Stimulsoft.Report.Viewer.RT
                             }
 
                             if (array != null)
-                            if (checkBox.CheckedValue == null ||
-                                System.Globalization.CultureInfo.InvariantCulture.TextInfo.ToLower(checkBox.CheckedValue.ToString()).Trim() ==
-                                System.Globalization.CultureInfo.InvariantCulture.TextInfo.ToLower(array[1]).Trim())
                             {
-                                checkBox.CheckedValue = array[0];
-                            }
-                            else
-                            {
-                                checkBox.CheckedValue = array[1];
+                                if (checkBox.CheckedValue == null ||
+                                    System.Globalization.CultureInfo.InvariantCulture.TextInfo.ToLower(checkBox.CheckedValue.ToString()).Trim() ==
+                                    System.Globalization.CultureInfo.InvariantCulture.TextInfo.ToLower(array[1]).Trim())
+                                {
+                                    checkBox.CheckedValue = array[0];
+                                }
+                                else
+                                {
+                                    checkBox.CheckedValue = array[1];
+                                }
                             }
 
                             this.InvalidateVisualComponent(comp);
