@@ -16,7 +16,7 @@
 //     </Page>
 //   </ElledorReport>
 //
-// The Variable and BusinessObject elements are those of a dictionary file (see ElledorDictionary.Synchronization.cs).
+// The Variable and BusinessObject elements are those of a dictionary file (see ElledorDictionary.File.cs).
 // Sizes are in hundredths of inch (a default page is A4, 827 x 1169, with margins of 39); X and Y of a component are
 // relative to its parent: the page inside its margins, or its container. Component Type is the name of the component's
 // class without its Elledor prefix (Text, CheckBox, Container, DataBand, Chart, PageHeaderBand, Image...).
