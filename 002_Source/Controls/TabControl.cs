@@ -27,16 +27,7 @@ namespace Stimulsoft.Controls.RT.Controls
             TabPanelBottom = GetTemplateChild("TabPanelBottom") as TabPanel;
             ContentBottom = GetTemplateChild("ContentBottom") as ContentPresenter;
 
-            if (TabPanelBottom != null)
-            {
-                TabPanelBottom.Children.Clear();
-                foreach (var item in Items)
-                {
-                    var tabItem = item as TabItem;
-                    if (tabItem != null)
-                        TabPanelBottom.Children.Add(tabItem);
-                }
-            }
+            FillTabPanel();
 
             UpdateSelectedIndex();
 
@@ -111,7 +102,7 @@ namespace Stimulsoft.Controls.RT.Controls
             }
         }
 
-        private void ItemsVectorChanged(Windows.Foundation.Collections.IObservableVector<object> sender, Windows.Foundation.Collections.IVectorChangedEventArgs e)
+        private void FillTabPanel()
         {
             if (TabPanelBottom != null)
             {
@@ -123,6 +114,11 @@ namespace Stimulsoft.Controls.RT.Controls
                         TabPanelBottom.Children.Add(tabItem);
                 }
             }
+        }
+
+        private void ItemsVectorChanged(Windows.Foundation.Collections.IObservableVector<object> sender, Windows.Foundation.Collections.IVectorChangedEventArgs e)
+        {
+            FillTabPanel();
 
             UpdateSelectedIndex();
         }
