@@ -68,10 +68,10 @@ namespace Stimulsoft.Report.Design.RT.Editors.DataBand
                 {
                     data.Add(new ElledorSystemTextEditorElement((string)state1[0], (ElledorDictImageId)state1[1]));
                     this.gridView.SelectedIndex = 1;
-                    panelCountData.Visibility = (Visibility)state1[2];
-                    numericUpDownCountData.IsEnabled = (bool)state1[3];
-                    numericUpDownCountData.Value = (int)state1[4];
                 }
+                panelCountData.Visibility = (Visibility)state1[2];
+                numericUpDownCountData.IsEnabled = (bool)state1[3];
+                numericUpDownCountData.Value = (int)state1[4];
             }
             else
             {
