@@ -236,7 +236,7 @@ namespace Stimulsoft.Controls.RT.Controls
         {
             if (this.ElledorDatePicker == null) return;
             DateTime dt = this.ElledorDatePicker.CurrentlySelectedDate;
-            this.ElledorDatePicker.CurrentlySelectedDate = new DateTime(dt.Year, dt.Month, dt.Day, this.gridView1.SelectedIndex, this.gridView2.SelectedIndex, 0);
+            this.ElledorDatePicker.ApplyNewDateTime(new DateTime(dt.Year, dt.Month, dt.Day, this.gridView1.SelectedIndex, this.gridView2.SelectedIndex, 0));
             this.ElledorDatePicker.HidePopup();
         }
 
