@@ -56,8 +56,8 @@ namespace Stimulsoft.Controls.RT.Controls
             this.gridView1.SelectionChanged += this.HoutMinuteGridView_SelectionChanged;
             this.gridView2.SelectionChanged += this.HoutMinuteGridView_SelectionChanged;
 
-            this.buttonDate.Click += this.buttonDate_Click;
-            this.buttonTime.Click += this.buttonTime_Click;
+            this.buttonDate.Checked += this.buttonDate_Click;
+            this.buttonTime.Checked += this.buttonTime_Click;
             this.buttonOK.Click += this.buttonOK_Click;
             ((ButtonBase)GetTemplateChild("buttonHeader")).Click += this.buttonHeader_Click;
             ((ButtonBase)GetTemplateChild("buttonBack")).Click += this.buttonBack_Click;

@@ -60,7 +60,7 @@ namespace Stimulsoft.Report.Design.RT.PropertyGrid.Properties
 
 			CheckValue();
 
-			timePicker = new ElledorDatePicker {DateTimeFormat = ElledorDateTimeFormat.YearMonthDay};
+			timePicker = new ElledorDatePicker {DateTimeFormat = ElledorDateTimeFormat.Time, CurrentlySelectedDate = DateTime.Today.Add(defaultValue)};
 
             Grid.SetColumn(timePicker, 1);
 		    timePicker.DateChanged += DateChanged;
